@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-public class BotInputCallback
+public class BotInputCallback : DxInput.InputCallbackType
 {
     private BotInterface m_bot;
 
@@ -13,7 +13,7 @@ public class BotInputCallback
     /// <summary>
     /// Input that arrives before a bot is set is dropped.
     /// </summary>
-    public void input(int actionID, int data)
+    public override void input(int actionID, int data)
     {
         if (m_bot == null) return;
         Module1.ForwardInput(m_bot, actionID, data);
@@ -129,16 +129,19 @@ public class BotInterface
         }
 
         /* bindings */
-        protected List<Action> m_bindings = new List<Action>();
+        protected internal List<Action> m_bindings = new List<Action>();
 
-        protected Device m_device;
+        protected internal Device m_device;
 
-        protected virtual void onInput(int id, int data)
+        protected internal virtual void onInput(int id, int data)
         {
         }
     }
 
     protected List<Device> m_devices = new List<Device>();
+
+    /* devices that take input, in listing order */
+    internal List<BoundDevice> m_boundDevices = new List<BoundDevice>();
 
     public BotInterface()
     {

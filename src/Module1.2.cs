@@ -117,7 +117,7 @@ internal partial class Module1
 
     internal static unsafe std.lx* PairTreeIteratorValue(std.ls.iterator* self)
     {
-        std.lx* value = bkx((std.ls.const_iterator*)self);
+        std.lx* value = PairNodeValue(PairTreeIteratorNode((std.ls.const_iterator*)self));
         return value;
     }
 
@@ -169,7 +169,7 @@ internal partial class Module1
 
     internal static unsafe Device** DeviceVectorUfill(std.lv* self, Device** _Ptr, uint _Count, Device** _Val)
     {
-        bmx(_Ptr, _Count, _Val, (std.nd*)((nint)self + 4));
+        DeviceUninitFill(_Ptr, _Count, _Val, (std.nd*)((nint)self + 4), default, default);
         // Returns one past the last filled slot, _Ptr + _Count * 4 bytes. For example, 5 slots
         // from 0x4000 end at 0x4014.
         Device** end = (Device**)((nint)_Ptr + (int)(_Count * 4u));
@@ -391,7 +391,7 @@ internal partial class Module1
 
     internal static unsafe void DeviceVectorDestroyRange(std.lv* self, Device** _First, Device** _Last)
     {
-        bna(_First, _Last, (std.nd*)((nint)self + 4));
+        DestroyDeviceRange(_First, _Last, (std.nd*)((nint)self + 4), default);
     }
 
     internal static unsafe std.mb* ConstructDeviceVectorIterator(std.mb* self, Device** _Ptr, std._Container_base_secure* _Pvector)
@@ -655,7 +655,7 @@ internal partial class Module1
 
     internal static unsafe Device** DeviceVectorUmove(std.lv* self, Device** _First, Device** _Last, Device** _Ptr)
     {
-        Device** end = bnz(_First, _Last, _Ptr, (std.nd*)((nint)self + 4));
+        Device** end = DeviceUninitMove(_First, _Last, _Ptr, (std.nd*)((nint)self + 4), default, default);
         return end;
     }
 
@@ -762,7 +762,7 @@ internal partial class Module1
 
     internal static unsafe void DeviceUninitFill(Device** _First, uint _Count, Device** _Val, std.nd* allocator, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
     {
-        bog(_First, _Count, _Val);
+        DeviceFillN(_First, _Count, _Val, rangeTag);
     }
 
     internal static unsafe void DestroyDeviceRange(Device** _First, Device** _Last, std.nd* _Al, std._Scalar_ptr_iterator_tag pointerTag)
@@ -818,7 +818,7 @@ internal partial class Module1
     }
 
     [STAThread]
-    internal static int main(string[] args)
+    internal static int Main(string[] args)
     {
         int result = 0;
         // Visual styles and text rendering must be configured before any form is created, or the
@@ -839,7 +839,7 @@ internal partial class Module1
     /// <returns>The address of the object.</returns>
     internal static unsafe void* DeleteSerialInterface(SerialInterface* self, uint flags)
     {
-        byn(self);
+        ClosePort(self);
         // Bit 0 of flags chooses between destroying only and destroying then freeing. The address
         // is returned either way.
         if ((flags & 1u) != 0u)
@@ -1151,7 +1151,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyIteratorF(std.oz* self)
     {
-        brv((std.pi*)self);
+        agz((std._Iterator_base*)self);
     }
 
     internal static unsafe void DestroyIteratorE(std.pa* self)

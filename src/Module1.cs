@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
@@ -10,4 +11,12 @@ internal partial class Module1
         int result = SendMessageW(hWnd, Msg, wParam, lParam);
         return result;
     }
+
+    /// <summary>
+    /// The number the next snapshot file takes.
+    /// </summary>
+    internal static int tl;
+
+    [DllImport("user32.dll")]
+    internal static extern int SendMessageW(IntPtr hWnd, uint Msg, uint wParam, nint lParam);
 }

@@ -197,7 +197,7 @@ internal partial class Module1
 
     internal unsafe static void baf(sbyte* _First, uint _Count, sbyte* _Val, std.cb* _Al, std._Scalar_ptr_iterator_tag _PtrTag, std._Range_checked_iterator_tag _RangeTag)
     {
-        bbo(_First, _Count, _Val);
+        bcn(_First, _Count, _Val, _RangeTag);
     }
 
     internal unsafe static std._Nonscalar_ptr_iterator_tag bag(std.ao** _Src, std.ao** _Dest)
@@ -821,11 +821,11 @@ internal partial class Module1
     internal unsafe static void bgj(std.ls* b)
     {
         biy(b, b, 0);
-        bip(b, *(std.mh._Node**)biw(b));
-        *(int*)biw(b) = *(int*)((byte*)b + 20);
+        bip(b, *(std.mh._Node**)PairTreeRoot(b));
+        *(int*)PairTreeRoot(b) = *(int*)((byte*)b + 20);
         *(int*)((byte*)b + 24) = 0;
         *(int*)bir(b) = *(int*)((byte*)b + 20);
-        *(int*)biv(b) = *(int*)((byte*)b + 20);
+        *(int*)PairTreeLmost(b) = *(int*)((byte*)b + 20);
     }
 
     internal unsafe static std.lp.iterator* bgm(std.lp.iterator* b)
@@ -836,7 +836,7 @@ internal partial class Module1
 
     internal unsafe static std.ln* bgn(std.lp.iterator* b)
     {
-        std.ln* result = bjh((std.lp.const_iterator*)b);
+        std.ln* result = ObjectNodeValue(ObjectTreeIteratorNode((std.lp.const_iterator*)b));
         return result;
     }
 
@@ -848,7 +848,7 @@ internal partial class Module1
 
     internal unsafe static std.lp.iterator* bgp(std.lp.iterator* b)
     {
-        bji((std.lp.const_iterator*)b);
+        IncrementObjectTreeConstIterator((std.lp.const_iterator*)b);
         return b;
     }
 
@@ -886,13 +886,13 @@ internal partial class Module1
 
     internal unsafe static std.lx* bgu(std.ls.iterator* b)
     {
-        std.lx* result = bjk(b);
+        std.lx* result = PairTreeIteratorValue(b);
         return result;
     }
 
     internal unsafe static std.ls.iterator* bgv(std.ls.iterator* b)
     {
-        bjm((std.ls.const_iterator*)b);
+        IncrementPairTreeConstIterator((std.ls.const_iterator*)b);
         return b;
     }
 
@@ -1011,7 +1011,7 @@ internal partial class Module1
 
     internal unsafe static void bhr(std.mk* b)
     {
-        bjb((std.my*)b);
+        DestroyPairTreeBase((std.my*)b);
     }
 
     /// <summary>
@@ -1025,7 +1025,7 @@ internal partial class Module1
 
     internal unsafe static std.ao* bht(std.mg._Node* _Pnode)
     {
-        std.ao* result = bid(bka(_Pnode));
+        std.ao* result = bid(ObjectNodeValue(_Pnode));
         return result;
     }
 
@@ -1049,7 +1049,7 @@ internal partial class Module1
 
     internal unsafe static std.mg._Node** bib(std.lp* b)
     {
-        std.mg._Node** result = bjz(*(std.mg._Node**)((byte*)b + 20));
+        std.mg._Node** result = ObjectNodeParent(*(std.mg._Node**)((byte*)b + 20));
         return result;
     }
 
@@ -1086,7 +1086,7 @@ internal partial class Module1
 
     internal unsafe static std.kw* bii(std.mh._Node* _Pnode)
     {
-        std.kw* result = bja(bko(_Pnode));
+        std.kw* result = PairTreeKey(PairNodeValue(_Pnode));
         return result;
     }
 
@@ -1123,8 +1123,8 @@ internal partial class Module1
             ptr = *bij(ptr);
             // Destroys the node's value before its storage is released on the next line; the count
             // of 1 frees one node.
-            bje((std.mz*)((byte*)b + 8), _Rootnode);
-            bjd((std.mz*)((byte*)b + 8), _Rootnode, 1u);
+            DestroyPairNode((std.mz*)((byte*)b + 8), _Rootnode);
+            DeallocatePairNode((std.mz*)((byte*)b + 8), _Rootnode, 1u);
             _Rootnode = ptr;
         }
     }
@@ -1152,7 +1152,7 @@ internal partial class Module1
         *bik(ptr) = *bik(_Wherenode);
         // When _Wherenode is the root, the root link held by the tree is updated instead of a
         // parent's child link.
-        if (_Wherenode != *(std.mh._Node**)biw(b))
+        if (_Wherenode != *(std.mh._Node**)PairTreeRoot(b))
         {
             if (_Wherenode != *bij(*bik(_Wherenode)))
             {
@@ -1165,7 +1165,7 @@ internal partial class Module1
         }
         else
         {
-            *(std.mh._Node**)biw(b) = ptr;
+            *(std.mh._Node**)PairTreeRoot(b) = ptr;
         }
         *bij(ptr) = _Wherenode;
         *bik(_Wherenode) = ptr;

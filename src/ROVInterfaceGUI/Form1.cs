@@ -65,19 +65,22 @@ namespace ROVInterfaceGUI
         private ToolStripMenuItem reconnectToolStripMenuItem;
         private ToolStripMenuItem pingToolStripMenuItem;
         private unsafe HWND__* hwndcap;
-        private unsafe DxInput* input;
-        public static unsafe ROVInterface* rov;
+        private DxInput input;
+        public static ROVInterface rov;
         public static unsafe ROVSettings* rovSet;
         public static CommandConsole cmdConsole;
         public static Settings settingsWindow;
-        public static unsafe BotInputCallback* inputCallback;
+        public static BotInputCallback inputCallback;
         private Label label20;
 
         [DllImport("user32.dll")]
         private static extern unsafe int IsWindow(HWND__* hWnd);
 
         [DllImport("user32.dll", EntryPoint = "SendMessageW")]
-        private static extern unsafe int SendMessage(HWND__* hWnd, uint msg, uint wParam, int lParam);
+        private static extern unsafe int SendMessage(HWND__* hWnd, uint msg, uint wParam, nint lParam);
+
+        [DllImport("avicap32.dll")]
+        private static extern unsafe HWND__* capCreateCaptureWindowW([MarshalAs(UnmanagedType.LPWStr)] string lpszWindowName, int dwStyle, int x, int y, int nWidth, int nHeight, IntPtr hwndParent, int nID);
 
         public Form1()
         {
@@ -729,7 +732,7 @@ namespace ROVInterfaceGUI
         {
             if (rov != null)
             {
-                LBL_HeadingData.Text = Convert.ToString(rov->ROVHeading(0));
+                LBL_HeadingData.Text = Convert.ToString(rov.ROVHeading(0));
             }
         }
 
@@ -744,11 +747,44 @@ namespace ROVInterfaceGUI
             if (rov != null)
             {
                 settingsWindow.SaveData();
-                rov->Destroy(1u);
+                rov.Destroy(1u);
                 rov = null;
-                inputCallback->SetInterface(null);
+                inputCallback.setBot(null);
             }
             this.reconnectToolStripMenuItem.Text = "Connect";
+        }
+
+        /// <summary>
+        /// Creates the interface, hands it to the input callback, and the menu reads "Reconnect".
+        /// </summary>
+        private void ConnectRov()
+        {
+            rov = new ROVInterface();
+            inputCallback.setBot(rov);
+            this.reconnectToolStripMenuItem.Text = "Reconnect";
+        }
+
+        /// <summary>
+        /// Builds the dialogs and the joystick input, opens the capture window over panVideo on the
+        /// chosen driver with preview on, and connects, so the program starts connected.
+        /// </summary>
+        private unsafe void Form1_Load(object sender, EventArgs e)
+        {
+            settingsWindow = new Settings();
+            cmdConsole = new CommandConsole();
+            inputCallback = new BotInputCallback();
+            this.input = new DxInput(inputCallback);
+            this.timer2.Enabled = true;
+            // WS_CHILD | WS_VISIBLE
+            this.hwndcap = capCreateCaptureWindowW("Video", 0x50000000, 0, 0, this.panVideo.Width, this.panVideo.Height, this.panVideo.Handle, 0);
+            SendMessage(this.hwndcap, 0x40a, (uint) settingsWindow.GetCaptureDriverIndex(), 0);
+            SendMessage(this.hwndcap, 0x432, 1, 0);
+            ConnectRov();
+        }
+
+        private void Form1_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            DisconnectRov();
         }
 
         private void timer1_Tick(object sender, EventArgs e)
@@ -787,7 +823,7 @@ namespace ROVInterfaceGUI
                 // unmanaged memory.
                 ptr = Marshal.StringToHGlobalUni(lpString);
                 // WM_CAP_FILE_SAVEDIBW writes the grabbed frame to the given path as a bitmap.
-                saveResult = (int) SendMessage(this.hwndcap, 0x47d, 0, (int) ptr);
+                saveResult = (int) SendMessage(this.hwndcap, 0x47d, 0, (nint) ptr);
             }
             else
             {
@@ -807,19 +843,19 @@ namespace ROVInterfaceGUI
         /// </summary>
         private unsafe void TB_UpDown_ValueChanged(object sender, EventArgs e)
         {
-            rov->SetMotor(2, (short) this.TB_UpDown.Value);
+            rov.SetMotor(2, (short) this.TB_UpDown.Value);
             this.LBL_Voltage_Data.Text = Convert.ToString(this.TB_UpDown.Value);
         }
 
         private unsafe void TV_LeftRight_ValueChanged(object sender, EventArgs e)
         {
-            rov->SetMotor(1, (short) this.TB_LeftRight.Value);
+            rov.SetMotor(1, (short) this.TB_LeftRight.Value);
             this.LBL_InternalTmp_Data.Text = Convert.ToString(this.TB_LeftRight.Value);
         }
 
         private unsafe void TB_ForwardReverse_ValueChanged(object sender, EventArgs e)
         {
-            rov->SetMotor(0, (short) this.TB_ForwardReverse.Value);
+            rov.SetMotor(0, (short) this.TB_ForwardReverse.Value);
             this.LBL_WaterTmp_Data.Text = Convert.ToString(this.TB_ForwardReverse.Value);
         }
 
@@ -834,18 +870,18 @@ namespace ROVInterfaceGUI
                 this.pictureBox3.Image = (System.Drawing.Image) manager.GetObject("ROVFRONTON");
                 // Every light reported by the vehicle is set to 100 when turning on and to 0 when
                 // turning off.
-                for (int lightIndex = 0; lightIndex < rov->GetNumLights(); lightIndex++)
+                for (int lightIndex = 0; lightIndex < rov.GetNumLights(); lightIndex++)
                 {
-                    rov->SetLight(lightIndex, 100);
+                    rov.SetLight(lightIndex, 100);
                 }
             }
             else
             {
                 this.BTN_LightToggle.Text = "Turn Lights ON";
                 this.pictureBox3.Image = (System.Drawing.Image) manager.GetObject("ROVFRONT");
-                for (int lightLoopCount = 0; lightLoopCount < rov->GetNumLights(); lightLoopCount++)
+                for (int lightLoopCount = 0; lightLoopCount < rov.GetNumLights(); lightLoopCount++)
                 {
-                    rov->SetLight(lightLoopCount, 0);
+                    rov.SetLight(lightLoopCount, 0);
                 }
             }
         }
@@ -859,7 +895,7 @@ namespace ROVInterfaceGUI
             this.TB_ForwardReverse.Value = 0;
             this.TB_LeftRight.Value = 0;
             this.TB_UpDown.Value = 0;
-            rov->Ping();
+            rov.Ping();
         }
 
         /// <summary>
@@ -914,7 +950,7 @@ namespace ROVInterfaceGUI
         {
             if (rov != null)
             {
-                rov->Ping();
+                rov.Ping();
             }
         }
 
@@ -923,7 +959,7 @@ namespace ROVInterfaceGUI
         /// </summary>
         private unsafe void updateInput(object sender, EventArgs e)
         {
-            input->Update();
+            input.Update();
         }
 
         /// <summary>
