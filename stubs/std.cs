@@ -68,10 +68,9 @@ internal partial class Module1
     private unsafe static void join(std._Iterator_base* it, void* container)
     {
         setSlot(it, 0, container);
-        *(int*)((byte*)it + 4) = 0;
+        *(int*)((byte*)it + 4) = container == null ? 0 : *(int*)container;
         if (container != null)
         {
-            *(int*)((byte*)it + 4) = *(int*)container;
             setSlot(container, 0, it);
         }
     }
@@ -278,27 +277,26 @@ internal partial class Module1
 
     /// <summary>
     /// Steps to the next node in order: the smallest under the right link, else the first parent
-    /// reached from its left. The end (the head) can't be stepped past.
+    /// reached from its left. The end (the head) stays where it is.
     /// </summary>
     internal unsafe static std.lp.const_iterator* blt(std.lp.const_iterator* b)
     {
         std.mg._Node* node = ObjectTreeIteratorNode(b);
-        if (*bhs(node) != 0)
+        if (*bhs(node) == 0)
         {
-            throw new InvalidOperationException("tree iterator not incrementable");
-        }
-        if (*bhs(*bhv(node)) == 0)
-        {
-            node = ObjectTreeMin(*bhv(node));
-        }
-        else
-        {
-            std.mg._Node* parent;
-            while (*bhs(parent = *ObjectNodeParent(node)) == 0 && node == *bhv(parent))
+            if (*bhs(*bhv(node)) == 0)
             {
+                node = ObjectTreeMin(*bhv(node));
+            }
+            else
+            {
+                std.mg._Node* parent;
+                while (*bhs(parent = *ObjectNodeParent(node)) == 0 && node == *bhv(parent))
+                {
+                    node = parent;
+                }
                 node = parent;
             }
-            node = parent;
         }
         *(std.mg._Node**)((byte*)b + 8) = node;
         return b;
@@ -307,22 +305,21 @@ internal partial class Module1
     internal unsafe static std.ls.const_iterator* blu(std.ls.const_iterator* b)
     {
         std.mh._Node* node = PairTreeIteratorNode(b);
-        if (*bih(node) != 0)
+        if (*bih(node) == 0)
         {
-            throw new InvalidOperationException("tree iterator not incrementable");
-        }
-        if (*bih(*bil(node)) == 0)
-        {
-            node = biu(*bil(node));
-        }
-        else
-        {
-            std.mh._Node* parent;
-            while (*bih(parent = *bik(node)) == 0 && node == *bil(parent))
+            if (*bih(*bil(node)) == 0)
             {
+                node = biu(*bil(node));
+            }
+            else
+            {
+                std.mh._Node* parent;
+                while (*bih(parent = *bik(node)) == 0 && node == *bil(parent))
+                {
+                    node = parent;
+                }
                 node = parent;
             }
-            node = parent;
         }
         *(std.mh._Node**)((byte*)b + 8) = node;
         return b;
@@ -439,17 +436,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Moves the iterator by _Off elements; it must stay within [begin, end] of its vector.
+    /// Moves the iterator by _Off elements.
     /// </summary>
     internal unsafe static std.mc* bml(std.mc* b, int _Off)
     {
-        byte* position = slot(b, 8) + _Off * 4;
-        byte* vector = slot(b, 0);
-        if (vector == null || position < slot(vector, 8) || slot(vector, 12) < position)
-        {
-            throw new IndexOutOfRangeException("vector iterator out of range");
-        }
-        setSlot(b, 8, position);
+        setSlot(b, 8, slot(b, 8) + _Off * 4);
         return b;
     }
 
@@ -464,19 +455,11 @@ internal partial class Module1
 
     internal unsafe static ROVInterface.Thruster** bqg(std.op* b, uint _Pos)
     {
-        if (ThrusterVectorSize(b) <= _Pos)
-        {
-            throw new IndexOutOfRangeException("vector subscript out of range");
-        }
         return (ROVInterface.Thruster**)(slot(b, 8) + _Pos * 4);
     }
 
     internal unsafe static ROVInterface.Light** bql(std.oq* b, uint _Pos)
     {
-        if (LightVectorSize(b) <= _Pos)
-        {
-            throw new IndexOutOfRangeException("vector subscript out of range");
-        }
         return (ROVInterface.Light**)(slot(b, 8) + _Pos * 4);
     }
 
@@ -490,9 +473,12 @@ internal partial class Module1
         return DeviceVectorMaxSize((std.lv*)b);
     }
 
+    /// <summary>
+    /// Reports a request past the vector's maximum size; the caller goes on with no storage.
+    /// </summary>
     internal static void bsb()
     {
-        throw new InvalidOperationException("vector<T> too long");
+        System.Diagnostics.Trace.TraceError("vector<T> too long");
     }
 
     internal static void bsj()

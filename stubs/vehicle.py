@@ -11,6 +11,7 @@ each second. Packets: [action, deviceId, offset, length] then length data bytes;
 """
 import os
 import select
+import signal
 import struct
 import sys
 import time
@@ -90,6 +91,7 @@ def main():
     if os.path.lexists(link):
         os.remove(link)
     os.symlink(os.ttyname(slave), link)
+    signal.signal(signal.SIGTERM, lambda signum, frame: sys.exit(0))
     say('vehicle on %s' % link)
     vehicle = Vehicle(master)
     next_tick = time.monotonic() + 1
@@ -104,7 +106,7 @@ def main():
             if time.monotonic() >= next_tick:
                 vehicle.tick()
                 next_tick += 1
-    except KeyboardInterrupt:
+    except (KeyboardInterrupt, SystemExit):
         pass
     finally:
         if os.path.islink(link):
