@@ -99,13 +99,9 @@ public class Bench : Workspace
     /// </summary>
     public void Expect(int mark, params string[] lines)
     {
-        Until(() => Follows(Lines(mark), lines));
-        Assert.Equal(lines, Lines(mark).Where(lines.Contains).Take(lines.Length));
-    }
-
-    private static bool Follows(List<string> printed, string[] lines)
-    {
-        return printed.Where(lines.Contains).Take(lines.Length).SequenceEqual(lines);
+        Func<IEnumerable<string>> seen = () => Lines(mark).Where(lines.Contains).Take(lines.Length);
+        Until(() => seen().SequenceEqual(lines));
+        Assert.Equal(lines, seen());
     }
 
     /// <summary>
