@@ -76,7 +76,7 @@ public class BotInterface
         /// </summary>
         internal void mapOutputToInput(BotPacket packet)
         {
-            if (packet.action == 'O' && packet.deviceId == getDeviceId()
+            if (packet.action == 'O' && packet.deviceId == (byte)getDeviceId()
                 && fitsIn(packet.data, m_output, packet.offset - 1, packet.length))
             {
                 Array.Copy(packet.data, 0, m_output, packet.offset - 1, packet.length);
@@ -163,7 +163,7 @@ public class BotInterface
         //find devices with matching IDs
         foreach (Device device in m_devices)
         {
-            if (device.getDeviceId() == command.deviceId
+            if ((byte)device.getDeviceId() == command.deviceId
                 && fitsIn(command.data, device.m_output, command.offset - 1, command.length))
             {
                 /* copy data */

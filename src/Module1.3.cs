@@ -6,11 +6,12 @@ partial class Module1
 {
     /// <summary>
     /// Opens an existing port exclusively for read and write, storing the handle in serial's first
-    /// int.
+    /// int, or 0 (closed) when the open fails with INVALID_HANDLE_VALUE.
     /// </summary>
     internal unsafe static SerialInterface* OpenPort(SerialInterface* serial, char* portName)
     {
-        *(int*)serial = CreateFileW(portName, 0xC0000000, 0, null, 3, 0, null);
+        int handle = CreateFileW(portName, 0xC0000000, 0, null, 3, 0, null);
+        *(int*)serial = handle == -1 ? 0 : handle;
         return serial;
     }
 

@@ -2,7 +2,7 @@
  * Stand-in for the Windows DLLs the program imports, which these machines lack: one native
  * library that Mono loads for kernel32.dll, user32.dll and avicap32.dll.
  *  - kernel32: CreateFileW, CloseHandle, WriteFile, ReadFile and SetCommTimeouts over the POSIX
- *    file calls; a handle is a file descriptor.
+ *    file calls; a handle is a file descriptor, and 0, as NULL on Windows, is no handle.
  *  - avicap32/user32: capture windows with one capture driver, index 0, whose frames are a
  *    generated test picture that changes with each grab. Preview is accepted and nothing is drawn.
  */
@@ -77,16 +77,22 @@ intptr_t CreateFileW(const uint16_t *name, uint32_t access, uint32_t share, void
     return fd < 0 ? -1 : fd;
 }
 
+/* The descriptor behind a handle; NULL (0) is never one, so calls on it fail as on Windows. */
+static int fd_of(intptr_t handle)
+{
+    return handle == 0 ? -1 : (int)handle;
+}
+
 int CloseHandle(intptr_t handle)
 {
-    return close((int)handle) == 0;
+    return close(fd_of(handle)) == 0;
 }
 
 int WriteFile(intptr_t handle, const void *buffer, uint32_t count, uint32_t *written, void *overlapped)
 {
     uint32_t done = 0;
     while (done < count) {
-        ssize_t n = write((int)handle, (const char *)buffer + done, count - done);
+        ssize_t n = write(fd_of(handle), (const char *)buffer + done, count - done);
         if (n < 0)
             break;
         done += n;
@@ -99,10 +105,10 @@ int WriteFile(intptr_t handle, const void *buffer, uint32_t count, uint32_t *wri
 /* With the read timeouts set to return at once, nothing having arrived is a read of 0 bytes. */
 int ReadFile(intptr_t handle, void *buffer, uint32_t count, uint32_t *read_count, void *overlapped)
 {
-    ssize_t n = read((int)handle, buffer, count);
+    ssize_t n = read(fd_of(handle), buffer, count);
     if (read_count)
         *read_count = n < 0 ? 0 : n;
-    return n >= 0 || (fcntl((int)handle, F_GETFL) & O_NONBLOCK);
+    return n >= 0 || (fcntl(fd_of(handle), F_GETFL) & O_NONBLOCK);
 }
 
 typedef struct {
@@ -113,7 +119,7 @@ typedef struct {
 /* MAXDWORD with no read totals: a read returns at once with what has arrived. */
 int SetCommTimeouts(intptr_t handle, const COMMTIMEOUTS *timeouts)
 {
-    int flags = fcntl((int)handle, F_GETFL);
+    int flags = fcntl(fd_of(handle), F_GETFL);
     if (flags < 0)
         return 0;
     if (timeouts->ReadIntervalTimeout == MAXDWORD && !timeouts->ReadTotalTimeoutMultiplier
@@ -121,7 +127,7 @@ int SetCommTimeouts(intptr_t handle, const COMMTIMEOUTS *timeouts)
         flags |= O_NONBLOCK;
     else
         flags &= ~O_NONBLOCK;
-    return fcntl((int)handle, F_SETFL, flags) == 0;
+    return fcntl(fd_of(handle), F_SETFL, flags) == 0;
 }
 
 /* ---- avicap32 and user32 ---- */

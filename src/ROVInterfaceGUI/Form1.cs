@@ -824,6 +824,7 @@ namespace ROVInterfaceGUI
                 ptr = Marshal.StringToHGlobalUni(lpString);
                 // WM_CAP_FILE_SAVEDIBW writes the grabbed frame to the given path as a bitmap.
                 saveResult = (int) SendMessage(this.hwndcap, 0x47d, 0, (nint) ptr);
+                Marshal.FreeHGlobal(ptr);
             }
             else
             {
@@ -843,19 +844,19 @@ namespace ROVInterfaceGUI
         /// </summary>
         private unsafe void TB_UpDown_ValueChanged(object sender, EventArgs e)
         {
-            rov.SetMotor(2, (short) this.TB_UpDown.Value);
+            rov?.SetMotor(2, (short) this.TB_UpDown.Value);
             this.LBL_Voltage_Data.Text = Convert.ToString(this.TB_UpDown.Value);
         }
 
         private unsafe void TV_LeftRight_ValueChanged(object sender, EventArgs e)
         {
-            rov.SetMotor(1, (short) this.TB_LeftRight.Value);
+            rov?.SetMotor(1, (short) this.TB_LeftRight.Value);
             this.LBL_InternalTmp_Data.Text = Convert.ToString(this.TB_LeftRight.Value);
         }
 
         private unsafe void TB_ForwardReverse_ValueChanged(object sender, EventArgs e)
         {
-            rov.SetMotor(0, (short) this.TB_ForwardReverse.Value);
+            rov?.SetMotor(0, (short) this.TB_ForwardReverse.Value);
             this.LBL_WaterTmp_Data.Text = Convert.ToString(this.TB_ForwardReverse.Value);
         }
 
@@ -870,7 +871,7 @@ namespace ROVInterfaceGUI
                 this.pictureBox3.Image = (System.Drawing.Image) manager.GetObject("ROVFRONTON");
                 // Every light reported by the vehicle is set to 100 when turning on and to 0 when
                 // turning off.
-                for (int lightIndex = 0; lightIndex < rov.GetNumLights(); lightIndex++)
+                for (int lightIndex = 0; rov != null && lightIndex < rov.GetNumLights(); lightIndex++)
                 {
                     rov.SetLight(lightIndex, 100);
                 }
@@ -879,7 +880,7 @@ namespace ROVInterfaceGUI
             {
                 this.BTN_LightToggle.Text = "Turn Lights ON";
                 this.pictureBox3.Image = (System.Drawing.Image) manager.GetObject("ROVFRONT");
-                for (int lightLoopCount = 0; lightLoopCount < rov.GetNumLights(); lightLoopCount++)
+                for (int lightLoopCount = 0; rov != null && lightLoopCount < rov.GetNumLights(); lightLoopCount++)
                 {
                     rov.SetLight(lightLoopCount, 0);
                 }
@@ -895,7 +896,7 @@ namespace ROVInterfaceGUI
             this.TB_ForwardReverse.Value = 0;
             this.TB_LeftRight.Value = 0;
             this.TB_UpDown.Value = 0;
-            rov.Ping();
+            rov?.Ping();
         }
 
         /// <summary>

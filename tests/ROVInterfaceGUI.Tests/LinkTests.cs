@@ -113,7 +113,15 @@ public class LinkTests : IClassFixture<Bench>
             Assert.Null(Form1.rov);
             Assert.Equal("Connect", item.Text);
 
+            // Disconnected, the controls still move and send nothing.
             int mark = m_bench.Mark();
+            Bench.Find<TrackBar>(form, "TB_UpDown").Value = 30;
+            Bench.Find<Button>(form, "BTN_StopROV").PerformClick();
+            Bench.Find<Button>(form, "BTN_LightToggle").PerformClick();
+            Assert.Equal("Turn Lights OFF", Bench.Find<Button>(form, "BTN_LightToggle").Text);
+            Workspace.Until(() => false, 300);
+            Assert.Empty(m_bench.Lines(mark));
+
             item.PerformClick();
             m_bench.Expect(mark, "query");
             Assert.Equal("Reconnect", item.Text);
@@ -156,6 +164,9 @@ public class ProtocolTests
             rov.Interpret('O', 3, 0, 8);
             rov.Interpret('O', 4, 1, 8, 9);
             Assert.Equal(new byte[] { 1, 2 }, device.m_output);
+            BotInterface.Device high = rov.List(200, 'T', 2, 2);
+            rov.Interpret('O', 200, 1, 3, 4);
+            Assert.Equal(new byte[] { 3, 4 }, high.m_output);
             rov.Destroy(1u);
         }
     }
@@ -170,6 +181,9 @@ public class ProtocolTests
         Assert.Equal(new byte[] { 0, 0 }, device.m_output);
         device.mapOutputToInput(new BotPacket((sbyte)'O', 6, 1, 2, new byte[] { 4, 1 }));
         Assert.Equal(new byte[] { 4, 1 }, device.m_output);
+        BotInterface.Device high = new BotInterface.Device(null, 200, (byte)'S', 0, 2);
+        high.mapOutputToInput(new BotPacket((sbyte)'O', 200, 1, 2, new byte[] { 4, 1 }));
+        Assert.Equal(new byte[] { 4, 1 }, high.m_output);
     }
 
     [Fact]

@@ -6,13 +6,15 @@ using Xunit;
 public class StartTests
 {
     [Fact]
-    public void StartShowsTheMainWindowWithItsGroupsAndPictures()
+    public unsafe void StartShowsTheMainWindowWithItsGroupsAndPictures()
     {
         using (Workspace workspace = new Workspace())
         using (Form1 form = new Form1())
         {
             form.Show();
             Assert.True(Workspace.Until(() => Form1.rov != null));
+            // With no vehicle on the port, the port stays closed.
+            Assert.False(Module1.IsPortOpen(new ROVSettings().m_Serial));
 
             Assert.Equal("DOFROV Remote Interface", form.Text);
             Assert.Equal(new[] { "Ballast", "Compass", "Controls", "IR", "Information", "Lights", "Misc", "Video Control" },
