@@ -117,8 +117,9 @@ public class LinkTests : IClassFixture<Bench>
             int mark = m_bench.Mark();
             Bench.Find<TrackBar>(form, "TB_UpDown").Value = 30;
             Bench.Find<Button>(form, "BTN_StopROV").PerformClick();
-            Bench.Find<Button>(form, "BTN_LightToggle").PerformClick();
-            Assert.Equal("Turn Lights OFF", Bench.Find<Button>(form, "BTN_LightToggle").Text);
+            Button toggle = Bench.Find<Button>(form, "BTN_LightToggle");
+            toggle.PerformClick();
+            Assert.Equal("Turn Lights OFF", toggle.Text);
             Workspace.Until(() => false, 300);
             Assert.Empty(m_bench.Lines(mark));
 
