@@ -89,9 +89,9 @@ public class BotInterface
         /// </summary>
         public int writeToOutput(byte[] buffer, int offset, int length)
         {
-            int breadalot = Math.Min(length, m_numOutput - offset);
-            Array.Copy(m_output, offset, buffer, 0, breadalot); //note: unprocessed data! That's the point.
-            return breadalot;
+            int copied = Math.Min(length, m_numOutput - offset);
+            Array.Copy(m_output, offset, buffer, 0, copied); //note: unprocessed data! That's the point.
+            return copied;
         }
     }
 

@@ -8,7 +8,7 @@ public class DxInput
         public virtual unsafe void input(int actionID, int data)
         {
             InputCallbackType self = this;
-            Module1.bfi(&self, actionID, data);
+            Module1.InputCallbackInput(&self, actionID, data);
         }
     }
 

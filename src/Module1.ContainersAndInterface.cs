@@ -896,7 +896,7 @@ internal partial class Module1
         // no signal of a bad id.
         if (thrusterID >= 0 && thrusterID < GetThrusterCount(self))
         {
-            bpw(*bqg((std.op*)((nint)self + 96), (uint)thrusterID), speed);
+            ThrusterSetSpeed(*bqg((std.op*)((nint)self + 96), (uint)thrusterID), speed);
         }
     }
 
@@ -911,7 +911,7 @@ internal partial class Module1
         // Out-of-range light ids, including negatives, change nothing.
         if (lightID >= 0 && lightID < GetLightCount(self))
         {
-            bqb(*bql((std.oq*)((nint)self + 116), (uint)lightID), power);
+            LightSetPower(*bql((std.oq*)((nint)self + 116), (uint)lightID), power);
         }
     }
 
@@ -940,7 +940,7 @@ internal partial class Module1
         {
             // The thruster pointer is fetched from slot thrusterID of the list at offset 96 of the
             // interface object.
-            speed = bpv(*bqg((std.op*)((nint)self + 96), (uint)thrusterID));
+            speed = ThrusterGetSpeed(*bqg((std.op*)((nint)self + 96), (uint)thrusterID));
         }
         else
         {
@@ -963,7 +963,7 @@ internal partial class Module1
         // Negative ids are rejected before the unsigned cast used for indexing.
         if (lightID >= 0 && lightID < GetLightCount(self))
         {
-            power = bqa(*bql((std.oq*)((nint)self + 116), (uint)lightID));
+            power = LightGetPower(*bql((std.oq*)((nint)self + 116), (uint)lightID));
         }
         else
         {
@@ -1069,7 +1069,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyControl(ROVInterface.Control* self)
     {
-        bor((BotInterface.BoundDevice*)self);
+        DestroyBoundDevice((BotInterface.BoundDevice*)self);
     }
 
     internal static unsafe sbyte ThrusterTypeCode(ROVInterface.Thruster* self)
@@ -1089,20 +1089,20 @@ internal partial class Module1
                 {
                     // The sum is cast to short and can wrap. For example, 32765 + 5 becomes
                     // -32766. There is no clamp here.
-                    bpw(self, (short)(bpv(self) + 5));
+                    ThrusterSetSpeed(self, (short)(ThrusterGetSpeed(self) + 5));
                 }
                 break;
             case 1:
                 if (data != 0)
                 {
                     // Stepping down can also wrap. For example, -32766 − 5 becomes 32765.
-                    bpw(self, (short)(bpv(self) - 5));
+                    ThrusterSetSpeed(self, (short)(ThrusterGetSpeed(self) - 5));
                 }
                 break;
             case 2:
                 // Data wider than 16 bits is truncated by the cast. For example, 70000 becomes
                 // 4464.
-                bpw(self, (short)data);
+                ThrusterSetSpeed(self, (short)data);
                 break;
         }
     }

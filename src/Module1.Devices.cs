@@ -3,7 +3,7 @@
 /// </summary>
 internal partial class Module1
 {
-    internal unsafe static short bpv(ROVInterface.Thruster* self)
+    internal unsafe static short ThrusterGetSpeed(ROVInterface.Thruster* self)
     {
         return (*self).getSpeed();
     }
@@ -11,17 +11,17 @@ internal partial class Module1
     /// <summary>
     /// Sets the speed, which sends it to the vehicle.
     /// </summary>
-    internal unsafe static void bpw(ROVInterface.Thruster* self, short speed)
+    internal unsafe static void ThrusterSetSpeed(ROVInterface.Thruster* self, short speed)
     {
         (*self).setSpeed(speed);
     }
 
-    internal unsafe static short bqa(ROVInterface.Light* self)
+    internal unsafe static short LightGetPower(ROVInterface.Light* self)
     {
         return (*self).getPower();
     }
 
-    internal unsafe static void bqb(ROVInterface.Light* self, short power)
+    internal unsafe static void LightSetPower(ROVInterface.Light* self, short power)
     {
         (*self).setPower(power);
     }
@@ -29,7 +29,7 @@ internal partial class Module1
     /// <summary>
     /// BoundDevice's destructor: lets go of its bindings and its device.
     /// </summary>
-    internal unsafe static void bor(BotInterface.BoundDevice* self)
+    internal unsafe static void DestroyBoundDevice(BotInterface.BoundDevice* self)
     {
         (*self).m_bindings.Clear();
         (*self).m_device = null;
@@ -38,7 +38,7 @@ internal partial class Module1
     /// <summary>
     /// Device's destructor: lets go of its buffers.
     /// </summary>
-    internal unsafe static void bfk(Device* self)
+    internal unsafe static void DestroyDevice(Device* self)
     {
         (*self).m_input = null;
         (*self).m_output = null;

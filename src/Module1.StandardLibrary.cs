@@ -600,7 +600,7 @@ internal partial class Module1
     /// Returns the stored DirectInput interface pointer without adding a reference, so the caller
     /// must not release it.
     /// </summary>
-    internal unsafe static IDirectInput8W* bdr(DxInput* b)
+    internal unsafe static IDirectInput8W* DxInputGetDirectInput(DxInput* b)
     {
         IDirectInput8W* result = *(IDirectInput8W**)((byte*)b + 72);
         return result;
@@ -669,9 +669,9 @@ internal partial class Module1
     /// <summary>
     /// Same rule for a Device.
     /// </summary>
-    internal unsafe static void* beh(Device* b, uint flags)
+    internal unsafe static void* DeleteDevice(Device* b, uint flags)
     {
-        bfk(b);
+        DestroyDevice(b);
         if ((flags & 1u) != 0u)
         {
             delete((byte*)b);
@@ -682,7 +682,7 @@ internal partial class Module1
     /// <summary>
     /// Only stores the flag at offset 13; nothing else on the object is touched here.
     /// </summary>
-    internal unsafe static void bek(DxInput* b, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool enable)
+    internal unsafe static void DxInputEnable(DxInput* b, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool enable)
     {
         *(bool*)((byte*)b + 13) = enable;
     }
@@ -754,7 +754,7 @@ internal partial class Module1
     /// <summary>
     /// Clears the tree held at offset 44 of the input object.
     /// </summary>
-    internal unsafe static void bfe(DxInput* b)
+    internal unsafe static void DxInputClearTree(DxInput* b)
     {
         bgj((std.ls*)((byte*)b + 44));
     }
@@ -766,7 +766,7 @@ internal partial class Module1
     /// is carried over.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool bff(DxInput* b, int actionId)
+    internal unsafe static bool DxInputBeginBinding(DxInput* b, int actionId)
     {
         bool result;
         if (*(byte*)((byte*)b + 80) != 0)
@@ -789,13 +789,13 @@ internal partial class Module1
     /// True while a binding begun by the method above has not yet been ended.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool bfh(DxInput* b)
+    internal unsafe static bool DxInputIsBinding(DxInput* b)
     {
         bool result = *(byte*)((byte*)b + 80) != 0;
         return result;
     }
 
-    internal unsafe static void bfi(DxInput.InputCallbackType* b, int actionID, int data)
+    internal unsafe static void InputCallbackInput(DxInput.InputCallbackType* b, int actionID, int data)
     {
     }
 

@@ -15,7 +15,7 @@ internal partial class Module1
     /// <summary>
     /// The number the next snapshot file takes.
     /// </summary>
-    internal static int tl;
+    internal static int SnapshotNumber;
 
     [DllImport("user32.dll")]
     internal static extern int SendMessageW(IntPtr hWnd, uint Msg, uint wParam, nint lParam);

@@ -61,7 +61,7 @@ namespace ROVInterfaceGUI
         private ToolStripMenuItem configureToolStripMenuItem;
         private ToolStripMenuItem optionsToolStripMenuItem;
         private ToolStripMenuItem commandConsoleToolStripMenuItem;
-        private ToolStripMenuItem connnectionToolStripMenuItem;
+        private ToolStripMenuItem connectionToolStripMenuItem;
         private ToolStripMenuItem reconnectToolStripMenuItem;
         private ToolStripMenuItem pingToolStripMenuItem;
         private unsafe HWND__* hwndcap;
@@ -140,7 +140,7 @@ namespace ROVInterfaceGUI
             this.menuStrip1 = new MenuStrip();
             this.configureToolStripMenuItem = new ToolStripMenuItem();
             this.optionsToolStripMenuItem = new ToolStripMenuItem();
-            this.connnectionToolStripMenuItem = new ToolStripMenuItem();
+            this.connectionToolStripMenuItem = new ToolStripMenuItem();
             this.reconnectToolStripMenuItem = new ToolStripMenuItem();
             this.pingToolStripMenuItem = new ToolStripMenuItem();
             this.commandConsoleToolStripMenuItem = new ToolStripMenuItem();
@@ -285,7 +285,7 @@ namespace ROVInterfaceGUI
             this.TB_LeftRight.Size = new Size(0x8b, 0x2d);
             this.TB_LeftRight.TabIndex = 0;
             this.TB_LeftRight.TickStyle = TickStyle.None;
-            this.TB_LeftRight.ValueChanged += new EventHandler(this.TV_LeftRight_ValueChanged);
+            this.TB_LeftRight.ValueChanged += new EventHandler(this.TB_LeftRight_ValueChanged);
 
             // TB_ForwardReverse
 
@@ -622,7 +622,7 @@ namespace ROVInterfaceGUI
 
             // menuStrip1
 
-            this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.configureToolStripMenuItem, this.connnectionToolStripMenuItem });
+            this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.configureToolStripMenuItem, this.connectionToolStripMenuItem });
             this.menuStrip1.Location = new Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new Size(0x419, 0x18);
@@ -643,12 +643,12 @@ namespace ROVInterfaceGUI
             this.optionsToolStripMenuItem.Text = "Options";
             this.optionsToolStripMenuItem.Click += new EventHandler(this.optionsToolStripMenuItem_Click);
 
-            // connnectionToolStripMenuItem
+            // connectionToolStripMenuItem
 
-            this.connnectionToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.reconnectToolStripMenuItem, this.pingToolStripMenuItem, this.commandConsoleToolStripMenuItem });
-            this.connnectionToolStripMenuItem.Name = "connnectionToolStripMenuItem";
-            this.connnectionToolStripMenuItem.Size = new Size(0x51, 20);
-            this.connnectionToolStripMenuItem.Text = "Connection";
+            this.connectionToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.reconnectToolStripMenuItem, this.pingToolStripMenuItem, this.commandConsoleToolStripMenuItem });
+            this.connectionToolStripMenuItem.Name = "connectionToolStripMenuItem";
+            this.connectionToolStripMenuItem.Size = new Size(0x51, 20);
+            this.connectionToolStripMenuItem.Text = "Connection";
 
             // reconnectToolStripMenuItem
 
@@ -794,7 +794,7 @@ namespace ROVInterfaceGUI
 
         private unsafe void BTN_TakeSnap_Click(object sender, EventArgs e)
         {
-            string lpString = null;
+            string fileName = null;
             int saveResult;
             int grabResult;
             IntPtr ptr;
@@ -810,18 +810,18 @@ namespace ROVInterfaceGUI
             {
                 grabResult = 0;
             }
-            // The file name comes from a shared counter. For example, if Module1.tl is 3, the file
-            // is "Snapshot3.bmp" and the counter becomes 4, so each click writes a new file.
-            lpString = "Snapshot";
-            int tl = Module1.tl;
-            Module1.tl = tl + 1;
-            lpString = lpString + Convert.ToString(tl);
-            lpString = lpString + ".bmp";
+            // The file name comes from a shared counter. For example, if Module1.SnapshotNumber is 3,
+            // the file is "Snapshot3.bmp" and the counter becomes 4, so each click writes a new file.
+            fileName = "Snapshot";
+            int number = Module1.SnapshotNumber;
+            Module1.SnapshotNumber = number + 1;
+            fileName = fileName + Convert.ToString(number);
+            fileName = fileName + ".bmp";
             if (IsWindow(this.hwndcap) != 0)
             {
                 // SendMessage is bound to SendMessageW, so the path must be a UTF-16 string in
                 // unmanaged memory.
-                ptr = Marshal.StringToHGlobalUni(lpString);
+                ptr = Marshal.StringToHGlobalUni(fileName);
                 // WM_CAP_FILE_SAVEDIBW writes the grabbed frame to the given path as a bitmap.
                 saveResult = (int) SendMessage(this.hwndcap, 0x47d, 0, (nint) ptr);
                 Marshal.FreeHGlobal(ptr);
@@ -848,7 +848,7 @@ namespace ROVInterfaceGUI
             this.LBL_Voltage_Data.Text = Convert.ToString(this.TB_UpDown.Value);
         }
 
-        private unsafe void TV_LeftRight_ValueChanged(object sender, EventArgs e)
+        private unsafe void TB_LeftRight_ValueChanged(object sender, EventArgs e)
         {
             rov?.SetMotor(1, (short) this.TB_LeftRight.Value);
             this.LBL_InternalTmp_Data.Text = Convert.ToString(this.TB_LeftRight.Value);
@@ -880,9 +880,9 @@ namespace ROVInterfaceGUI
             {
                 this.BTN_LightToggle.Text = "Turn Lights ON";
                 this.pictureBox3.Image = (System.Drawing.Image) manager.GetObject("ROVFRONT");
-                for (int lightLoopCount = 0; rov != null && lightLoopCount < rov.GetNumLights(); lightLoopCount++)
+                for (int lightIndex = 0; rov != null && lightIndex < rov.GetNumLights(); lightIndex++)
                 {
-                    rov.SetLight(lightLoopCount, 0);
+                    rov.SetLight(lightIndex, 0);
                 }
             }
         }

@@ -18,7 +18,7 @@ public class VideoTests : IClassFixture<Bench>
     {
         using (Form1 form = m_bench.Start())
         {
-            Module1.tl = 0;
+            Module1.SnapshotNumber = 0;
             Button snapshot = Bench.Find<Button>(form, "BTN_TakeSnap");
             snapshot.PerformClick();
             snapshot.PerformClick();
@@ -38,7 +38,7 @@ public class VideoTests : IClassFixture<Bench>
     {
         using (Form1 form = m_bench.Start())
         {
-            Module1.tl = 0;
+            Module1.SnapshotNumber = 0;
             Button snapshot = Bench.Find<Button>(form, "BTN_TakeSnap");
             Choose(form, 3);
             snapshot.PerformClick();
