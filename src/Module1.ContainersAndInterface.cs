@@ -11,46 +11,46 @@ using System.Security.Permissions;
 
 internal partial class Module1
 {
-    internal static unsafe std.mh._Node** PairTreeLmost(std.ls* self)
+    internal static unsafe std.mh._Node** PairTreeRmost(std.ls* self)
     {
-        std.mh._Node** result = bil(*(std.mh._Node**)((nint)self + 20));
+        std.mh._Node** result = PairNodeRight(*(std.mh._Node**)((nint)self + 20));
         return result;
     }
 
     internal static unsafe std.mh._Node** PairTreeRoot(std.ls* self)
     {
-        std.mh._Node** result = bik(*(std.mh._Node**)((nint)self + 20));
+        std.mh._Node** result = PairNodeParent(*(std.mh._Node**)((nint)self + 20));
         return result;
     }
 
-    internal static unsafe void PairTreeLrotate(std.ls* self, std.mh._Node* _Wherenode)
+    internal static unsafe void PairTreeRrotate(std.ls* self, std.mh._Node* _Wherenode)
     {
         // Pair-tree rotation with the same order of steps: move the inner child, copy the parent,
         // re-point the parent side, then link the two nodes.
-        std.mh._Node* pivot = *bij(_Wherenode);
-        *bij(_Wherenode) = *bil(pivot);
-        if (*bih(*bil(pivot)) == 0)
+        std.mh._Node* pivot = *PairNodeLeft(_Wherenode);
+        *PairNodeLeft(_Wherenode) = *PairNodeRight(pivot);
+        if (*PairNodeHeadFlag(*PairNodeRight(pivot)) == 0)
         {
-            *bik(*bil(pivot)) = _Wherenode;
+            *PairNodeParent(*PairNodeRight(pivot)) = _Wherenode;
         }
 
-        *bik(pivot) = *bik(_Wherenode);
+        *PairNodeParent(pivot) = *PairNodeParent(_Wherenode);
         // The root link is reached through the head at offset 20, so the head must already exist.
         if (_Wherenode == *PairTreeRoot(self))
         {
             *PairTreeRoot(self) = pivot;
         }
-        else if (_Wherenode == *bil(*bik(_Wherenode)))
+        else if (_Wherenode == *PairNodeRight(*PairNodeParent(_Wherenode)))
         {
-            *bil(*bik(_Wherenode)) = pivot;
+            *PairNodeRight(*PairNodeParent(_Wherenode)) = pivot;
         }
         else
         {
-            *bij(*bik(_Wherenode)) = pivot;
+            *PairNodeLeft(*PairNodeParent(_Wherenode)) = pivot;
         }
 
-        *bil(pivot) = _Wherenode;
-        *bik(_Wherenode) = pivot;
+        *PairNodeRight(pivot) = _Wherenode;
+        *PairNodeParent(_Wherenode) = pivot;
     }
 
     internal static unsafe std.kw* PairTreeKey(std.lx* _Val)
@@ -63,7 +63,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyPairTreeBase(std.my* self)
     {
-        ccu((std._Container_base_secure*)self);
+        DestroyContainerBase((std._Container_base_secure*)self);
     }
 
     internal static unsafe std.ms* ConstructPairAllocator(std.ms* self)
@@ -84,7 +84,7 @@ internal partial class Module1
 
     internal static unsafe std.lp.iterator* ConstructObjectTreeIterator(std.lp.iterator* self, std.mg._Node* _Pnode, std.lp* _Plist)
     {
-        bhb((std.lp.const_iterator*)self, _Pnode, _Plist);
+        ConstructObjectTreeConstIterator((std.lp.const_iterator*)self, _Pnode, _Plist);
         return self;
     }
 
@@ -97,7 +97,7 @@ internal partial class Module1
 
     internal static unsafe std.lp.const_iterator* DecrementObjectTreeConstIterator(std.lp.const_iterator* self)
     {
-        bkw(self);
+        ObjectTreeConstIteratorPrevious(self);
         std.lp.const_iterator* result = self;
         return result;
     }
@@ -111,7 +111,7 @@ internal partial class Module1
 
     internal static unsafe std.ls.iterator* ConstructPairTreeIterator(std.ls.iterator* self, std.mh._Node* _Pnode, std.ls* _Plist)
     {
-        bfb((std.ls.const_iterator*)self, _Pnode, _Plist);
+        ConstructPairTreeConstIterator((std.ls.const_iterator*)self, _Pnode, _Plist);
         return self;
     }
 
@@ -130,7 +130,7 @@ internal partial class Module1
 
     internal static unsafe std.ls.const_iterator* DecrementPairTreeConstIterator(std.ls.const_iterator* self)
     {
-        bkz(self);
+        PairTreeConstIteratorPrevious(self);
         std.ls.const_iterator* result = self;
         return result;
     }
@@ -190,13 +190,13 @@ internal partial class Module1
 
     internal static unsafe std.lr* ConstructIteratorBaseA(std.lr* self)
     {
-        aga((std._Iterator_base*)self);
+        ConstructIteratorBase((std._Iterator_base*)self);
         return self;
     }
 
     internal static unsafe std.lu* ConstructIteratorBaseB(std.lu* self)
     {
-        aga((std._Iterator_base*)self);
+        ConstructIteratorBase((std._Iterator_base*)self);
         return self;
     }
 
@@ -230,13 +230,13 @@ internal partial class Module1
 
     internal static unsafe void ObjectTreeClear(std.lp* self)
     {
-        bll(self, self, 0);
+        OrphanObjectTreeIterators(self, self, 0);
         // Every node below the root is erased first. Then root, leftmost and rightmost are all
         // pointed back at the head node stored at offset 20, and the count at offset 24 is zeroed.
-        ObjectTreeErase(self, *bib(self));
-        *bib(self) = *(std.mg._Node**)((nint)self + 20);
+        ObjectTreeErase(self, *ObjectTreeRoot(self));
+        *ObjectTreeRoot(self) = *(std.mg._Node**)((nint)self + 20);
         *(int*)((nint)self + 24) = 0;
-        *bia(self) = *(std.mg._Node**)((nint)self + 20);
+        *ObjectTreeLmost(self) = *(std.mg._Node**)((nint)self + 20);
         *ObjectTreeRmost(self) = *(std.mg._Node**)((nint)self + 20);
     }
 
@@ -246,80 +246,81 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ObjectTreeInit(std.lp* self)
     {
-        *(std.mg._Node**)((nint)self + 20) = bkk(self);
-        *bhs(*(std.mg._Node**)((nint)self + 20)) = 1;
-        *bib(self) = *(std.mg._Node**)((nint)self + 20);
-        *bia(self) = *(std.mg._Node**)((nint)self + 20);
+        *(std.mg._Node**)((nint)self + 20) = ObjectTreeBuyHead(self);
+        *ObjectNodeHeadFlag(*(std.mg._Node**)((nint)self + 20)) = 1;
+        *ObjectTreeRoot(self) = *(std.mg._Node**)((nint)self + 20);
+        *ObjectTreeLmost(self) = *(std.mg._Node**)((nint)self + 20);
         *ObjectTreeRmost(self) = *(std.mg._Node**)((nint)self + 20);
         *(int*)((nint)self + 24) = 0;
     }
 
     internal static unsafe void ObjectTreeLrotate(std.lp* self, std.mg._Node* _Wherenode)
     {
-        // Left rotation. The pivot is the child reached through bhv, and its other child is handed
-        // to _Wherenode.
-        std.mg._Node* pivot = *bhv(_Wherenode);
-        *bhv(_Wherenode) = *bhu(pivot);
+        // Left rotation. The pivot is the child reached through ObjectNodeRight, and its other
+        // child is handed to _Wherenode.
+        std.mg._Node* pivot = *ObjectNodeRight(_Wherenode);
+        *ObjectNodeRight(_Wherenode) = *ObjectNodeLeft(pivot);
         // The moved child's parent link is updated only when it is a real node, not the flagged
         // head.
-        if (*bhs(*bhu(pivot)) == 0)
+        if (*ObjectNodeHeadFlag(*ObjectNodeLeft(pivot)) == 0)
         {
-            *ObjectNodeParent(*bhu(pivot)) = _Wherenode;
+            *ObjectNodeParent(*ObjectNodeLeft(pivot)) = _Wherenode;
         }
 
         *ObjectNodeParent(pivot) = *ObjectNodeParent(_Wherenode);
         // Whatever referred to _Wherenode must now refer to the pivot: the root link if _Wherenode
         // was the root, otherwise the matching child slot of its parent.
-        if (_Wherenode == *bib(self))
+        if (_Wherenode == *ObjectTreeRoot(self))
         {
-            *bib(self) = pivot;
+            *ObjectTreeRoot(self) = pivot;
         }
-        else if (_Wherenode == *bhu(*ObjectNodeParent(_Wherenode)))
+        else if (_Wherenode == *ObjectNodeLeft(*ObjectNodeParent(_Wherenode)))
         {
-            *bhu(*ObjectNodeParent(_Wherenode)) = pivot;
+            *ObjectNodeLeft(*ObjectNodeParent(_Wherenode)) = pivot;
         }
         else
         {
-            *bhv(*ObjectNodeParent(_Wherenode)) = pivot;
+            *ObjectNodeRight(*ObjectNodeParent(_Wherenode)) = pivot;
         }
 
-        *bhu(pivot) = _Wherenode;
+        *ObjectNodeLeft(pivot) = _Wherenode;
         *ObjectNodeParent(_Wherenode) = pivot;
     }
 
     internal static unsafe std.mg._Node** ObjectTreeRmost(std.lp* self)
     {
-        std.mg._Node** result = bhv(*(std.mg._Node**)((nint)self + 20));
+        std.mg._Node** result = ObjectNodeRight(*(std.mg._Node**)((nint)self + 20));
         return result;
     }
 
     internal static unsafe void ObjectTreeRrotate(std.lp* self, std.mg._Node* _Wherenode)
     {
-        // Mirror of the left rotation, with the roles of bhu and bhv swapped.
-        std.mg._Node* pivot = *bhu(_Wherenode);
-        *bhu(_Wherenode) = *bhv(pivot);
-        if (*bhs(*bhv(pivot)) == 0)
+        // Mirror of the left rotation, with the roles of ObjectNodeLeft and ObjectNodeRight
+        // swapped.
+        std.mg._Node* pivot = *ObjectNodeLeft(_Wherenode);
+        *ObjectNodeLeft(_Wherenode) = *ObjectNodeRight(pivot);
+        if (*ObjectNodeHeadFlag(*ObjectNodeRight(pivot)) == 0)
         {
-            *ObjectNodeParent(*bhv(pivot)) = _Wherenode;
+            *ObjectNodeParent(*ObjectNodeRight(pivot)) = _Wherenode;
         }
 
         *ObjectNodeParent(pivot) = *ObjectNodeParent(_Wherenode);
         // The root or the parent's child slot is re-pointed before _Wherenode's parent link is
         // overwritten below.
-        if (_Wherenode == *bib(self))
+        if (_Wherenode == *ObjectTreeRoot(self))
         {
-            *bib(self) = pivot;
+            *ObjectTreeRoot(self) = pivot;
         }
-        else if (_Wherenode == *bhv(*ObjectNodeParent(_Wherenode)))
+        else if (_Wherenode == *ObjectNodeRight(*ObjectNodeParent(_Wherenode)))
         {
-            *bhv(*ObjectNodeParent(_Wherenode)) = pivot;
+            *ObjectNodeRight(*ObjectNodeParent(_Wherenode)) = pivot;
         }
         else
         {
-            *bhu(*ObjectNodeParent(_Wherenode)) = pivot;
+            *ObjectNodeLeft(*ObjectNodeParent(_Wherenode)) = pivot;
         }
 
-        *bhv(pivot) = _Wherenode;
+        *ObjectNodeRight(pivot) = _Wherenode;
         *ObjectNodeParent(_Wherenode) = pivot;
     }
 
@@ -356,11 +357,11 @@ internal partial class Module1
 
     internal static unsafe void PairTreeInit(std.ls* self)
     {
-        *(std.mh._Node**)((nint)self + 20) = bks(self);
-        *bih(*(std.mh._Node**)((nint)self + 20)) = 1;
+        *(std.mh._Node**)((nint)self + 20) = PairTreeBuyHead(self);
+        *PairNodeHeadFlag(*(std.mh._Node**)((nint)self + 20)) = 1;
         *PairTreeRoot(self) = *(std.mh._Node**)((nint)self + 20);
-        *bir(self) = *(std.mh._Node**)((nint)self + 20);
         *PairTreeLmost(self) = *(std.mh._Node**)((nint)self + 20);
+        *PairTreeRmost(self) = *(std.mh._Node**)((nint)self + 20);
         *(int*)((nint)self + 24) = 0;
     }
 
@@ -377,14 +378,14 @@ internal partial class Module1
 
     internal static unsafe std.lp.const_iterator* IncrementObjectTreeConstIterator(std.lp.const_iterator* self)
     {
-        blt(self);
+        ObjectTreeConstIteratorNext(self);
         std.lp.const_iterator* result = self;
         return result;
     }
 
     internal static unsafe std.ls.const_iterator* IncrementPairTreeConstIterator(std.ls.const_iterator* self)
     {
-        blu(self);
+        PairTreeConstIteratorNext(self);
         std.ls.const_iterator* result = self;
         return result;
     }
@@ -396,13 +397,13 @@ internal partial class Module1
 
     internal static unsafe std.mb* ConstructDeviceVectorIterator(std.mb* self, Device** _Ptr, std._Container_base_secure* _Pvector)
     {
-        bhe((std.mc*)self, _Ptr, _Pvector);
+        ConstructDeviceVectorConstIterator((std.mc*)self, _Ptr, _Pvector);
         return self;
     }
 
     internal static unsafe int DeviceVectorIteratorDifference(std.mc* self, std.mc* _Right)
     {
-        bmc(self, _Right);
+        DeviceVectorIteratorCompat(self, _Right);
         // Distance in elements between two positions, from their raw addresses at offset 8 divided
         // by 4. For example, 0x5010 − 0x5000 gives 4.
         int difference = *(int*)((nint)self + 8) - *(int*)((nint)_Right + 8) >> 2;
@@ -430,7 +431,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool DeviceVectorIteratorLess(std.mc* self, std.mc* _Right)
     {
-        bmc(self, _Right);
+        DeviceVectorIteratorCompat(self, _Right);
         int flag;
         // Positions are ordered by comparing their addresses at offset 8 as unsigned values.
         if ((uint)(*(int*)((nint)self + 8)) < (uint)(*(int*)((nint)_Right + 8)))
@@ -449,22 +450,22 @@ internal partial class Module1
     [SpecialName]
     internal static unsafe std.mb* AssignDeviceVectorIterator(std.mb* self, std.mb* other)
     {
-        bhe((std.mc*)self, (std.mc*)other);
+        AssignDeviceVectorConstIterator((std.mc*)self, (std.mc*)other);
         return self;
     }
 
     internal static unsafe void ObjectTreeErase(std.lp* self, std.mg._Node* _Rootnode)
     {
         std.mg._Node* node = _Rootnode;
-        // Walks while the current node is not flagged by bhs. The subtree reached through bhv is
-        // erased by recursion, and the other side is followed in this loop. That keeps recursion
-        // depth to one side of the tree.
-        while (*bhs(node) == 0)
+        // Walks while the current node is not flagged as the head. The subtree reached through
+        // ObjectNodeRight is erased by recursion, and the other side is followed in this loop. That
+        // keeps recursion depth to one side of the tree.
+        while (*ObjectNodeHeadFlag(node) == 0)
         {
-            ObjectTreeErase(self, *bhv(node));
+            ObjectTreeErase(self, *ObjectNodeRight(node));
             // The next node is read before the current one is destroyed and freed; reading it
             // afterwards would touch released memory.
-            node = *bhu(node);
+            node = *ObjectNodeLeft(node);
             DestroyObjectNode((std.na*)((nint)self + 8), _Rootnode);
             DeallocateObjectNode((std.na*)((nint)self + 8), _Rootnode, 1u);
             _Rootnode = node;
@@ -473,11 +474,11 @@ internal partial class Module1
 
     internal static unsafe std.mg._Node* ObjectTreeMax(std.mg._Node* _Pnode)
     {
-        // Descends through bhv until the next child is flagged. _Pnode must be a real node, not
-        // the head.
-        while (*bhs(*bhv(_Pnode)) == 0)
+        // Descends through ObjectNodeRight until the next child is flagged. _Pnode must be a real
+        // node, not the head.
+        while (*ObjectNodeHeadFlag(*ObjectNodeRight(_Pnode)) == 0)
         {
-            _Pnode = *bhv(_Pnode);
+            _Pnode = *ObjectNodeRight(_Pnode);
         }
 
         std.mg._Node* node = _Pnode;
@@ -486,11 +487,11 @@ internal partial class Module1
 
     internal static unsafe std.mg._Node* ObjectTreeMin(std.mg._Node* _Pnode)
     {
-        // Descends through bhu to the extreme node on that side. This stops at _Pnode itself when
-        // the first child is already flagged.
-        while (*bhs(*bhu(_Pnode)) == 0)
+        // Descends through ObjectNodeLeft to the extreme node on that side. This stops at _Pnode
+        // itself when the first child is already flagged.
+        while (*ObjectNodeHeadFlag(*ObjectNodeLeft(_Pnode)) == 0)
         {
-            _Pnode = *bhu(_Pnode);
+            _Pnode = *ObjectNodeLeft(_Pnode);
         }
 
         std.mg._Node* node = _Pnode;
@@ -515,7 +516,7 @@ internal partial class Module1
 
     internal static unsafe std.mg._Node* AllocateObjectNodes(std.na* self, uint _Count)
     {
-        std.mg._Node* nodes = bnf(_Count, 0);
+        std.mg._Node* nodes = AllocateObjectNodeMemory(_Count, 0);
         return nodes;
     }
 
@@ -542,7 +543,7 @@ internal partial class Module1
 
     internal static unsafe std.mh._Node* AllocatePairNodes(std.mz* self, uint _Count)
     {
-        std.mh._Node* nodes = bni(_Count, 0);
+        std.mh._Node* nodes = AllocatePairNodeMemory(_Count, 0);
         return nodes;
     }
 
@@ -561,13 +562,13 @@ internal partial class Module1
 
     internal static unsafe Device** AllocateDevices(std.nd* self, uint _Count)
     {
-        Device** devices = bnj(_Count, 0);
+        Device** devices = AllocateDeviceMemory(_Count, 0);
         return devices;
     }
 
     internal static unsafe std.mb* AdvanceDeviceVectorIterator(std.mb* self, int _Off)
     {
-        bml((std.mc*)self, _Off);
+        AdvanceDeviceVectorConstIterator((std.mc*)self, _Off);
         std.mb* result = self;
         return result;
     }
@@ -575,7 +576,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool DeviceVectorIteratorEqual(std.mc* self, std.mc* _Right)
     {
-        bmc(self, _Right);
+        DeviceVectorIteratorCompat(self, _Right);
         int flag;
         // Two positions are equal when the addresses at offset 8 match.
         if (*(int*)((nint)self + 8) == *(int*)((nint)_Right + 8))
@@ -599,7 +600,7 @@ internal partial class Module1
 
     internal static unsafe std.mi* ConstructIteratorBaseC(std.mi* self)
     {
-        aga((std._Iterator_base*)self);
+        ConstructIteratorBase((std._Iterator_base*)self);
         return self;
     }
 
@@ -631,13 +632,13 @@ internal partial class Module1
 
     internal static unsafe std.mr* ConstructObjectTreeBase(std.mr* self, std.ml* allocator)
     {
-        cct((std._Container_base_secure*)self);
+        ConstructContainerBase((std._Container_base_secure*)self);
         return self;
     }
 
     internal static unsafe std.my* ConstructPairTreeBase(std.my* self, std.ms* allocator)
     {
-        cct((std._Container_base_secure*)self);
+        ConstructContainerBase((std._Container_base_secure*)self);
         return self;
     }
 
@@ -725,7 +726,7 @@ internal partial class Module1
     internal static unsafe void DestroyObjectNodeValue(std.mg._Node* self)
     {
         // The value lives at offset 12 of the node, after the link fields.
-        bdu((std.ln*)((nint)self + 12));
+        DestroyObjectValue((std.ln*)((nint)self + 12));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -795,7 +796,7 @@ internal partial class Module1
 
     internal static unsafe Device** DeviceUninitMove(Device** _First, Device** _Last, Device** _Dest, std.nd* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag)
     {
-        Device** end = bom(_First, _Last, _Dest, _Al);
+        Device** end = DeviceUninitCopy(_First, _Last, _Dest, _Al);
         return end;
     }
 
@@ -896,7 +897,7 @@ internal partial class Module1
         // no signal of a bad id.
         if (thrusterID >= 0 && thrusterID < GetThrusterCount(self))
         {
-            ThrusterSetSpeed(*bqg((std.op*)((nint)self + 96), (uint)thrusterID), speed);
+            ThrusterSetSpeed(*ThrusterVectorAt((std.op*)((nint)self + 96), (uint)thrusterID), speed);
         }
     }
 
@@ -911,7 +912,7 @@ internal partial class Module1
         // Out-of-range light ids, including negatives, change nothing.
         if (lightID >= 0 && lightID < GetLightCount(self))
         {
-            LightSetPower(*bql((std.oq*)((nint)self + 116), (uint)lightID), power);
+            LightSetPower(*LightVectorAt((std.oq*)((nint)self + 116), (uint)lightID), power);
         }
     }
 
@@ -940,7 +941,7 @@ internal partial class Module1
         {
             // The thruster pointer is fetched from slot thrusterID of the list at offset 96 of the
             // interface object.
-            speed = ThrusterGetSpeed(*bqg((std.op*)((nint)self + 96), (uint)thrusterID));
+            speed = ThrusterGetSpeed(*ThrusterVectorAt((std.op*)((nint)self + 96), (uint)thrusterID));
         }
         else
         {
@@ -963,7 +964,7 @@ internal partial class Module1
         // Negative ids are rejected before the unsigned cast used for indexing.
         if (lightID >= 0 && lightID < GetLightCount(self))
         {
-            power = LightGetPower(*bql((std.oq*)((nint)self + 116), (uint)lightID));
+            power = LightGetPower(*LightVectorAt((std.oq*)((nint)self + 116), (uint)lightID));
         }
         else
         {
@@ -1151,7 +1152,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyIteratorF(std.oz* self)
     {
-        agz((std._Iterator_base*)self);
+        DestroyIteratorBase((std._Iterator_base*)self);
     }
 
     internal static unsafe void DestroyIteratorE(std.pa* self)
@@ -1191,25 +1192,25 @@ internal partial class Module1
     [SpecialName]
     internal static unsafe std.pe* AssignIteratorRootD(std.pe* self, std.pe* other)
     {
-        aga((std._Iterator_base*)self, (std._Iterator_base*)other);
+        AssignIteratorBase((std._Iterator_base*)self, (std._Iterator_base*)other);
         return self;
     }
 
     internal static unsafe void DestroyIteratorRootD(std.pe* self)
     {
-        agz((std._Iterator_base*)self);
+        DestroyIteratorBase((std._Iterator_base*)self);
     }
 
     [SpecialName]
     internal static unsafe std.pg* AssignIteratorRootE(std.pg* self, std.pg* other)
     {
-        aga((std._Iterator_base*)self, (std._Iterator_base*)other);
+        AssignIteratorBase((std._Iterator_base*)self, (std._Iterator_base*)other);
         return self;
     }
 
     internal static unsafe void DestroyIteratorRootE(std.pg* self)
     {
-        agz((std._Iterator_base*)self);
+        DestroyIteratorBase((std._Iterator_base*)self);
     }
 
     internal static unsafe uint ThrusterVectorCapacity(std.op* self)
@@ -1247,20 +1248,20 @@ internal partial class Module1
         }
         else
         {
-            // Requests above the value returned by bry do not allocate. bsb is called instead and
-            // the pointers stay null.
-            if (bry(self) < _Capacity)
+            // Requests above the value returned by ThrusterVectorMaxSize do not allocate.
+            // ThrusterVectorTooLong is called instead and the pointers stay null.
+            if (ThrusterVectorMaxSize(self) < _Capacity)
             {
-                bsb();
+                ThrusterVectorTooLong();
             }
             else
             {
-                *(ROVInterface.Thruster***)((nint)self + 8) = bse((std.os*)((nint)self + 4), _Capacity);
+                *(ROVInterface.Thruster***)((nint)self + 8) = AllocateThrusters((std.os*)((nint)self + 4), _Capacity);
                 *(int*)((nint)self + 12) = *(int*)((nint)self + 8);
                 *(int*)((nint)self + 16) = *(int*)((nint)self + 8) + (int)_Capacity * 4;
             }
 
-            // True is reported even when the size check took the bsb branch.
+            // True is reported even when the size check took the ThrusterVectorTooLong branch.
             bought = true;
         }
 
@@ -1273,9 +1274,9 @@ internal partial class Module1
         // first, then the whole block of (limit − begin) / 4 slots is freed.
         if (*(int*)((nint)self + 8) != 0)
         {
-            ccv((std._Container_base_secure*)self);
-            brz(self, *(ROVInterface.Thruster***)((nint)self + 8), *(ROVInterface.Thruster***)((nint)self + 12));
-            bsd((std.os*)((nint)self + 4), *(ROVInterface.Thruster***)((nint)self + 8), (uint)(*(int*)((nint)self + 16) - *(int*)((nint)self + 8) >> 2));
+            OrphanAllIterators((std._Container_base_secure*)self);
+            ThrusterVectorDestroyRange(self, *(ROVInterface.Thruster***)((nint)self + 8), *(ROVInterface.Thruster***)((nint)self + 12));
+            DeallocateThrusters((std.os*)((nint)self + 4), *(ROVInterface.Thruster***)((nint)self + 8), (uint)(*(int*)((nint)self + 16) - *(int*)((nint)self + 8) >> 2));
         }
 
         *(int*)((nint)self + 8) = 0;
@@ -1285,7 +1286,7 @@ internal partial class Module1
 
     internal static unsafe ROVInterface.Thruster** ThrusterVectorUfill(std.op* self, ROVInterface.Thruster** _Ptr, uint _Count, ROVInterface.Thruster** _Val)
     {
-        btb(_Ptr, _Count, _Val, (std.os*)((nint)self + 4));
+        ThrusterUninitFill(_Ptr, _Count, _Val, (std.os*)((nint)self + 4));
         // End of the filled run is _Ptr advanced by _Count pointers of 4 bytes each.
         ROVInterface.Thruster** end = (ROVInterface.Thruster**)((nint)_Ptr + (int)(_Count * 4u));
         return end;
@@ -1293,7 +1294,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseContainerBase(std.ph* self)
     {
-        ccu((std._Container_base_secure*)self);
+        DestroyContainerBase((std._Container_base_secure*)self);
     }
 
     internal static unsafe std.os* ConstructThrusterAllocator(std.os* self)
@@ -1343,14 +1344,15 @@ internal partial class Module1
         }
         else
         {
-            // Requests above the value returned by bsg go to bsj and allocate nothing.
-            if (bsg(self) < _Capacity)
+            // Requests above the value returned by LightVectorMaxSize go to LightVectorTooLong and
+            // allocate nothing.
+            if (LightVectorMaxSize(self) < _Capacity)
             {
-                bsj();
+                LightVectorTooLong();
             }
             else
             {
-                *(ROVInterface.Light***)((nint)self + 8) = bsm((std.ox*)((nint)self + 4), _Capacity);
+                *(ROVInterface.Light***)((nint)self + 8) = AllocateLights((std.ox*)((nint)self + 4), _Capacity);
                 *(int*)((nint)self + 12) = *(int*)((nint)self + 8);
                 *(int*)((nint)self + 16) = *(int*)((nint)self + 8) + (int)_Capacity * 4;
             }

@@ -5,26 +5,26 @@ internal partial class Module1
     /// <summary>
     /// Forwards to the range operation with the allocator stored 4 bytes into b.
     /// </summary>
-    internal unsafe static BotInterface.BoundDevice.Action* ayr(std.hi* b, BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, BotInterface.BoundDevice.Action* _Ptr)
+    internal unsafe static BotInterface.BoundDevice.Action* ActionVectorUmove(std.hi* b, BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, BotInterface.BoundDevice.Action* _Ptr)
     {
         BotInterface.BoundDevice.Action* result;
-        BotInterface.BoundDevice.Action* ptr = bai(_First, _Last, _Ptr, (std.ie*)((byte*)b + 4));
+        BotInterface.BoundDevice.Action* ptr = ActionUncheckedMove(_First, _Last, _Ptr, (std.ie*)((byte*)b + 4));
         result = ptr;
         return result;
     }
 
-    internal unsafe static sbyte* ayw(std.gq* b, sbyte* _First, sbyte* _Last, sbyte* _Ptr)
+    internal unsafe static sbyte* CharVectorUmove(std.gq* b, sbyte* _First, sbyte* _Last, sbyte* _Ptr)
     {
         sbyte* result;
-        sbyte* ptr = bao(_First, _Last, _Ptr, (std.cb*)((byte*)b + 4));
+        sbyte* ptr = CharUncheckedMove(_First, _Last, _Ptr, (std.cb*)((byte*)b + 4));
         result = ptr;
         return result;
     }
 
-    internal unsafe static std.ao* aza(std.hh* b, std.ao* _First, std.ao* _Last, std.ao* _Ptr)
+    internal unsafe static std.ao* StringVectorUmove(std.hh* b, std.ao* _First, std.ao* _Last, std.ao* _Ptr)
     {
         std.ao* result;
-        std.ao* ptr = bau(_First, _Last, _Ptr, (std.il*)((byte*)b + 4));
+        std.ao* ptr = StringUncheckedMove(_First, _Last, _Ptr, (std.il*)((byte*)b + 4));
         result = ptr;
         return result;
     }
@@ -32,7 +32,7 @@ internal partial class Module1
     /// <summary>
     /// Swapping a byte with itself is skipped; otherwise the three-step exchange is used.
     /// </summary>
-    internal unsafe static void azd(sbyte* _Left, sbyte* _Right)
+    internal unsafe static void SwapChars(sbyte* _Left, sbyte* _Right)
     {
         if (_Left != _Right)
         {
@@ -42,17 +42,17 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static std.jy* aze(std.jy* b, std.jf* _Right)
+    internal unsafe static std.jy* ConstructAllocator(std.jy* b, std.jf* _Right)
     {
         return b;
     }
 
-    internal unsafe static std.ka* azg(std.ka* b, std.jm* _Right)
+    internal unsafe static std.ka* ConstructAllocator(std.ka* b, std.jm* _Right)
     {
         return b;
     }
 
-    internal unsafe static std.kb* azi(std.kb* b, std.hw* _Right)
+    internal unsafe static std.kb* ConstructAllocator(std.kb* b, std.hw* _Right)
     {
         return b;
     }
@@ -61,7 +61,7 @@ internal partial class Module1
     /// Builds a 4-byte link in place at _Ptr and copies the pointer value into it. If placement
     /// returns null nothing is written.
     /// </summary>
-    internal unsafe static void azk(std.iz._Node** _Ptr, std.iz._Node** _Val)
+    internal unsafe static void ConstructIzNodePointerInPlace(std.iz._Node** _Ptr, std.iz._Node** _Val)
     {
         std.iz._Node** ptr = (std.iz._Node**)@new(4u, (void*)_Ptr);
         if (ptr != null)
@@ -70,16 +70,16 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static std.jx* azl(std.jx* b, std.jf* _Right)
+    internal unsafe static std.jx* ConstructAllocator(std.jx* b, std.jf* _Right)
     {
         return b;
     }
 
-    internal unsafe static void azm(std.ix._Node* _Ptr)
+    internal unsafe static void DestroyIxNodeInPlace(std.ix._Node* _Ptr)
     {
     }
 
-    internal unsafe static void azn(std.ix._Node** _Ptr, std.ix._Node** _Val)
+    internal unsafe static void ConstructIxNodePointerInPlace(std.ix._Node** _Ptr, std.ix._Node** _Val)
     {
         std.ix._Node** ptr = (std.ix._Node**)@new(4u, (void*)_Ptr);
         if (ptr != null)
@@ -88,17 +88,17 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static std.jz* azo(std.jz* b, std.jm* _Right)
+    internal unsafe static std.jz* ConstructAllocator(std.jz* b, std.jm* _Right)
     {
         return b;
     }
 
-    internal unsafe static void azp(std.iy._Node* _Ptr)
+    internal unsafe static void DestroyIyNodeInPlace(std.iy._Node* _Ptr)
     {
-        azs(_Ptr, 0u);
+        DeleteIyNode(_Ptr, 0u);
     }
 
-    internal unsafe static void azq(std.iy._Node** _Ptr, std.iy._Node** _Val)
+    internal unsafe static void ConstructIyNodePointerInPlace(std.iy._Node** _Ptr, std.iy._Node** _Val)
     {
         std.iy._Node** ptr = (std.iy._Node**)@new(4u, (void*)_Ptr);
         if (ptr != null)
@@ -107,7 +107,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void azr(std.iz._Node* _Ptr)
+    internal unsafe static void DestroyIzNodeInPlace(std.iz._Node* _Ptr)
     {
     }
 
@@ -116,9 +116,9 @@ internal partial class Module1
     /// 0 the storage stays with the caller. The pointer is returned either way, so it must not be
     /// used after a freeing call.
     /// </summary>
-    internal unsafe static void* azs(std.iy._Node* b, uint flags)
+    internal unsafe static void* DeleteIyNode(std.iy._Node* b, uint flags)
     {
-        azt(b);
+        DestroyIyNodeValue(b);
         if ((flags & 1u) != 0u)
         {
             delete((byte*)b);
@@ -126,9 +126,9 @@ internal partial class Module1
         return (void*)b;
     }
 
-    internal unsafe static void azt(std.iy._Node* b)
+    internal unsafe static void DestroyIyNodeValue(std.iy._Node* b)
     {
-        ajk((std.gu*)((byte*)b + 12));
+        DestroyIyValue((std.gu*)((byte*)b + 12));
     }
 
     /// <summary>
@@ -136,7 +136,7 @@ internal partial class Module1
     /// byte.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool azu(std.ev* b, byte* _Left, byte* _Right)
+    internal unsafe static bool ByteLessFunctor(std.ev* b, byte* _Left, byte* _Right)
     {
         int num;
         if (*_Left < *_Right)
@@ -152,9 +152,9 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool azv(std.ew* b, std.ao* _Left, std.ao* _Right)
+    internal unsafe static bool StringLessFunctor(std.ew* b, std.ao* _Left, std.ao* _Right)
     {
-        bool result = ceb(_Left, _Right);
+        bool result = StringLess(_Left, _Right);
         return result;
     }
 
@@ -162,7 +162,7 @@ internal partial class Module1
     /// Less-than on signed ints.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool azw(std.ex* b, int* _Left, int* _Right)
+    internal unsafe static bool IntLessFunctor(std.ex* b, int* _Left, int* _Right)
     {
         int num;
         if (*_Left < *_Right)
@@ -177,30 +177,30 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static std.random_access_iterator_tag* azx(std.random_access_iterator_tag* b, sbyte** _Iter)
+    internal unsafe static std.random_access_iterator_tag* CharIteratorCategory(std.random_access_iterator_tag* b, sbyte** _Iter)
     {
         std.random_access_iterator_tag* result = b;
         return result;
     }
 
-    internal unsafe static std._Nonscalar_ptr_iterator_tag bac(BotInterface.BoundDevice.Action** _Src, BotInterface.BoundDevice.Action** _Dest)
+    internal unsafe static std._Nonscalar_ptr_iterator_tag ActionPointerCategory(BotInterface.BoundDevice.Action** _Src, BotInterface.BoundDevice.Action** _Dest)
     {
         std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
         return result;
     }
 
-    internal unsafe static std._Scalar_ptr_iterator_tag bae(sbyte** _Src, sbyte** _Dest)
+    internal unsafe static std._Scalar_ptr_iterator_tag CharPointerCategory(sbyte** _Src, sbyte** _Dest)
     {
         std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
         return result;
     }
 
-    internal unsafe static void baf(sbyte* _First, uint _Count, sbyte* _Val, std.cb* _Al, std._Scalar_ptr_iterator_tag _PtrTag, std._Range_checked_iterator_tag _RangeTag)
+    internal unsafe static void CharUninitFill(sbyte* _First, uint _Count, sbyte* _Val, std.cb* _Al, std._Scalar_ptr_iterator_tag _PtrTag, std._Range_checked_iterator_tag _RangeTag)
     {
-        bcn(_First, _Count, _Val, _RangeTag);
+        CharFillN(_First, _Count, _Val, _RangeTag);
     }
 
-    internal unsafe static std._Nonscalar_ptr_iterator_tag bag(std.ao** _Src, std.ao** _Dest)
+    internal unsafe static std._Nonscalar_ptr_iterator_tag StringPointerCategory(std.ao** _Src, std.ao** _Dest)
     {
         std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
         return result;
@@ -211,50 +211,50 @@ internal partial class Module1
     /// so both ends must lie on that stride or the loop never meets _Last. An empty range does
     /// nothing.
     /// </summary>
-    internal unsafe static void ayq(BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, std.ie* _Al, std._Nonscalar_ptr_iterator_tag _PtrTag)
+    internal unsafe static void DestroyActionRange(BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, std.ie* _Al, std._Nonscalar_ptr_iterator_tag _PtrTag)
     {
         while (_First != _Last)
         {
-            bbe(_Al, _First);
+            DestroyAction(_Al, _First);
             _First = (BotInterface.BoundDevice.Action*)((byte*)_First + 40);
         }
     }
 
-    internal unsafe static BotInterface.BoundDevice.Action* baj(BotInterface.BoundDevice.Action** _It)
+    internal unsafe static BotInterface.BoundDevice.Action* ActionCheckedBase(BotInterface.BoundDevice.Action** _It)
     {
         std._Unchanged_checked_iterator_base_type_tag tentative = default(std._Unchanged_checked_iterator_base_type_tag);
-        return baj(_It, tentative);
+        return ActionCheckedBase(_It, tentative);
     }
 
-    internal unsafe static std.random_access_iterator_tag* bal(std.random_access_iterator_tag* b, BotInterface.BoundDevice.Action** _Iter1, BotInterface.BoundDevice.Action** _Iter2)
+    internal unsafe static std.random_access_iterator_tag* ActionIteratorRangeCategory(std.random_access_iterator_tag* b, BotInterface.BoundDevice.Action** _Iter1, BotInterface.BoundDevice.Action** _Iter2)
     {
         std.random_access_iterator_tag* result = b;
         return result;
     }
 
-    internal unsafe static std._Undefined_move_tag bam(BotInterface.BoundDevice.Action** _Dest)
+    internal unsafe static std._Undefined_move_tag ActionMoveCategory(BotInterface.BoundDevice.Action** _Dest)
     {
         std._Undefined_move_tag result = default(std._Undefined_move_tag);
         return result;
     }
 
-    internal unsafe static void ayv(sbyte* _First, sbyte* _Last, std.cb* _Al, std._Scalar_ptr_iterator_tag _PtrTag)
+    internal unsafe static void DestroyCharRange(sbyte* _First, sbyte* _Last, std.cb* _Al, std._Scalar_ptr_iterator_tag _PtrTag)
     {
     }
 
-    internal unsafe static sbyte* bap(sbyte** _It)
+    internal unsafe static sbyte* CharCheckedBase(sbyte** _It)
     {
         std._Unchanged_checked_iterator_base_type_tag tentative = default(std._Unchanged_checked_iterator_base_type_tag);
-        return bap(_It, tentative);
+        return CharCheckedBase(_It, tentative);
     }
 
-    internal unsafe static std.random_access_iterator_tag* bar(std.random_access_iterator_tag* b, sbyte** _Iter1, sbyte** _Iter2)
+    internal unsafe static std.random_access_iterator_tag* CharIteratorRangeCategory(std.random_access_iterator_tag* b, sbyte** _Iter1, sbyte** _Iter2)
     {
         std.random_access_iterator_tag* result = b;
         return result;
     }
 
-    internal unsafe static std._Undefined_move_tag bas(sbyte** _Dest)
+    internal unsafe static std._Undefined_move_tag CharMoveCategory(sbyte** _Dest)
     {
         std._Undefined_move_tag result = default(std._Undefined_move_tag);
         return result;
@@ -263,28 +263,28 @@ internal partial class Module1
     /// <summary>
     /// Same as above for 32-byte elements.
     /// </summary>
-    internal unsafe static void ayz(std.ao* _First, std.ao* _Last, std.il* _Al, std._Nonscalar_ptr_iterator_tag _PtrTag)
+    internal unsafe static void DestroyStringRange(std.ao* _First, std.ao* _Last, std.il* _Al, std._Nonscalar_ptr_iterator_tag _PtrTag)
     {
         while (_First != _Last)
         {
-            bbc(_Al, _First);
+            DestroyString(_Al, _First);
             _First = (std.ao*)((byte*)_First + 32);
         }
     }
 
-    internal unsafe static std.ao* bav(std.ao** _It)
+    internal unsafe static std.ao* StringCheckedBase(std.ao** _It)
     {
         std._Unchanged_checked_iterator_base_type_tag tentative = default(std._Unchanged_checked_iterator_base_type_tag);
-        return bav(_It, tentative);
+        return StringCheckedBase(_It, tentative);
     }
 
-    internal unsafe static std.random_access_iterator_tag* bax(std.random_access_iterator_tag* b, std.ao** _Iter1, std.ao** _Iter2)
+    internal unsafe static std.random_access_iterator_tag* StringIteratorRangeCategory(std.random_access_iterator_tag* b, std.ao** _Iter1, std.ao** _Iter2)
     {
         std.random_access_iterator_tag* result = b;
         return result;
     }
 
-    internal unsafe static std._Swap_move_tag bay(std.ao** _Dest)
+    internal unsafe static std._Swap_move_tag StringMoveCategory(std.ao** _Dest)
     {
         std._Swap_move_tag result = default(std._Swap_move_tag);
         return result;
@@ -294,99 +294,99 @@ internal partial class Module1
     /// Assignment copies the int at 0, the byte at 4 and then the string at 8 through its own
     /// assignment, so the string's buffer is not shared.
     /// </summary>
-    internal unsafe static BotInterface.BoundDevice.Action* bba(BotInterface.BoundDevice.Action* b, BotInterface.BoundDevice.Action* _Right)
+    internal unsafe static BotInterface.BoundDevice.Action* AssignAction(BotInterface.BoundDevice.Action* b, BotInterface.BoundDevice.Action* _Right)
     {
         *(int*)b = *(int*)_Right;
         *(sbyte*)((byte*)b + 4) = *(sbyte*)((byte*)_Right + 4);
-        cdj((std.ao*)((byte*)b + 8), (std.ao*)((byte*)_Right + 8));
+        AssignString((std.ao*)((byte*)b + 8), (std.ao*)((byte*)_Right + 8));
         return b;
     }
 
-    internal unsafe static void bbb(std.il* b, std.ao* _Ptr, std.ao* _Val)
+    internal unsafe static void ConstructString(std.il* b, std.ao* _Ptr, std.ao* _Val)
     {
-        bbx(_Ptr, _Val);
+        ConstructStringInPlace(_Ptr, _Val);
     }
 
-    internal unsafe static void bbc(std.il* b, std.ao* _Ptr)
+    internal unsafe static void DestroyString(std.il* b, std.ao* _Ptr)
     {
-        bby(_Ptr);
+        DestroyStringInPlace(_Ptr);
     }
 
-    internal unsafe static void bbd(std.ie* b, BotInterface.BoundDevice.Action* _Ptr, BotInterface.BoundDevice.Action* _Val)
+    internal unsafe static void ConstructAction(std.ie* b, BotInterface.BoundDevice.Action* _Ptr, BotInterface.BoundDevice.Action* _Val)
     {
-        bbz(_Ptr, _Val);
+        ConstructActionInPlace(_Ptr, _Val);
     }
 
-    internal unsafe static void bbe(std.ie* b, BotInterface.BoundDevice.Action* _Ptr)
+    internal unsafe static void DestroyAction(std.ie* b, BotInterface.BoundDevice.Action* _Ptr)
     {
-        bca(_Ptr);
+        DestroyActionInPlace(_Ptr);
     }
 
-    internal unsafe static std._Nonscalar_ptr_iterator_tag bbg(std.gz* b, BotInterface.BoundDevice.Action** _Ptr)
+    internal unsafe static std._Nonscalar_ptr_iterator_tag ActionVectorIteratorPointerCategory(std.gz* b, BotInterface.BoundDevice.Action** _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
         return result;
     }
 
-    internal unsafe static std._Scalar_ptr_iterator_tag bbj(std.ij* b, sbyte** _Ptr)
+    internal unsafe static std._Scalar_ptr_iterator_tag CharVectorIteratorPointerCategory(std.ij* b, sbyte** _Ptr)
     {
         std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
         return result;
     }
 
-    internal unsafe static std._Nonscalar_ptr_iterator_tag bbm(std.ip* b, std.ao** _Ptr)
+    internal unsafe static std._Nonscalar_ptr_iterator_tag StringVectorIteratorPointerCategory(std.ip* b, std.ao** _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
         return result;
     }
 
-    internal unsafe static BotInterface.BoundDevice.Action* bbp(BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, BotInterface.BoundDevice.Action* _Dest, std.ie* _Al, std._Undefined_move_tag _MoveTag, std._Range_checked_iterator_tag _RangeTag)
+    internal unsafe static BotInterface.BoundDevice.Action* ActionUninitMove(BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, BotInterface.BoundDevice.Action* _Dest, std.ie* _Al, std._Undefined_move_tag _MoveTag, std._Range_checked_iterator_tag _RangeTag)
     {
-        BotInterface.BoundDevice.Action* result = bco(_First, _Last, _Dest, _Al);
+        BotInterface.BoundDevice.Action* result = ActionUninitCopy(_First, _Last, _Dest, _Al);
         return result;
     }
 
-    internal unsafe static BotInterface.BoundDevice.Action* baj(BotInterface.BoundDevice.Action** _It, std._Unchanged_checked_iterator_base_type_tag tag)
+    internal unsafe static BotInterface.BoundDevice.Action* ActionCheckedBase(BotInterface.BoundDevice.Action** _It, std._Unchanged_checked_iterator_base_type_tag tag)
     {
         BotInterface.BoundDevice.Action* result = *_It;
         return result;
     }
 
-    internal unsafe static sbyte* bbs(sbyte* _First, sbyte* _Last, sbyte* _Dest, std.cb* _Al, std._Undefined_move_tag _MoveTag, std._Range_checked_iterator_tag _RangeTag)
+    internal unsafe static sbyte* CharUninitMove(sbyte* _First, sbyte* _Last, sbyte* _Dest, std.cb* _Al, std._Undefined_move_tag _MoveTag, std._Range_checked_iterator_tag _RangeTag)
     {
-        sbyte* result = bcs(_First, _Last, _Dest, _Al);
+        sbyte* result = CharUninitCopy(_First, _Last, _Dest, _Al);
         return result;
     }
 
-    internal unsafe static sbyte* bap(sbyte** _It, std._Unchanged_checked_iterator_base_type_tag tag)
+    internal unsafe static sbyte* CharCheckedBase(sbyte** _It, std._Unchanged_checked_iterator_base_type_tag tag)
     {
         sbyte* result = *_It;
         return result;
     }
 
-    internal unsafe static std.ao* bav(std.ao** _It, std._Unchanged_checked_iterator_base_type_tag tag)
+    internal unsafe static std.ao* StringCheckedBase(std.ao** _It, std._Unchanged_checked_iterator_base_type_tag tag)
     {
         std.ao* result = *_It;
         return result;
     }
 
-    internal unsafe static void bby(std.ao* _Ptr)
+    internal unsafe static void DestroyStringInPlace(std.ao* _Ptr)
     {
-        bcb(_Ptr, 0u);
+        DeleteString(_Ptr, 0u);
     }
 
-    internal unsafe static void bca(BotInterface.BoundDevice.Action* _Ptr)
+    internal unsafe static void DestroyActionInPlace(BotInterface.BoundDevice.Action* _Ptr)
     {
-        bcc(_Ptr, 0u);
+        DeleteAction(_Ptr, 0u);
     }
 
     /// <summary>
     /// Same destroy-then-optionally-free rule as above; callers pass 0 when the storage belongs to
     /// a container.
     /// </summary>
-    internal unsafe static void* bcb(std.ao* b, uint flags)
+    internal unsafe static void* DeleteString(std.ao* b, uint flags)
     {
-        cdi(b);
+        StringDestructor(b);
         if ((flags & 1u) != 0u)
         {
             delete((byte*)b);
@@ -398,9 +398,9 @@ internal partial class Module1
     /// Same rule for an Action record; the callers here pass 0, leaving the memory to the owning
     /// array.
     /// </summary>
-    internal unsafe static void* bcc(BotInterface.BoundDevice.Action* b, uint flags)
+    internal unsafe static void* DeleteAction(BotInterface.BoundDevice.Action* b, uint flags)
     {
-        ala(b);
+        ActionDestructor(b);
         if ((flags & 1u) != 0u)
         {
             delete((byte*)b);
@@ -409,10 +409,10 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool bcg(std.ip* b, std.ip* _Right)
+    internal unsafe static bool StringVectorIteratorNotEqual(std.ip* b, std.ip* _Right)
     {
         int num;
-        if (!bch(b, _Right))
+        if (!StringVectorIteratorEqual(b, _Right))
         {
             num = 1;
         }
@@ -425,9 +425,9 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool bch(std.ip* b, std.ip* _Right)
+    internal unsafe static bool StringVectorIteratorEqual(std.ip* b, std.ip* _Right)
     {
-        awr(b, _Right);
+        StringVectorIteratorCompat(b, _Right);
         int num;
         if (*(int*)((byte*)b + 8) == *(int*)((byte*)_Right + 8))
         {
@@ -441,36 +441,36 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static std.random_access_iterator_tag* bcp(std.random_access_iterator_tag* b, BotInterface.BoundDevice.Action** _Iter)
+    internal unsafe static std.random_access_iterator_tag* ActionIteratorCategory(std.random_access_iterator_tag* b, BotInterface.BoundDevice.Action** _Iter)
     {
         std.random_access_iterator_tag* result = b;
         return result;
     }
 
-    internal unsafe static void bct(std.ao* _Left, std.ao* _Right)
+    internal unsafe static void SwapStrings(std.ao* _Left, std.ao* _Right)
     {
-        cea(_Left, _Right);
+        StringSwap(_Left, _Right);
     }
 
-    internal unsafe static std.random_access_iterator_tag* bcu(std.random_access_iterator_tag* b, std.ao** _Iter)
-    {
-        std.random_access_iterator_tag* result = b;
-        return result;
-    }
-
-    internal unsafe static std.random_access_iterator_tag* bcw(std.random_access_iterator_tag* b, std.gz* _Iter)
+    internal unsafe static std.random_access_iterator_tag* StringIteratorCategory(std.random_access_iterator_tag* b, std.ao** _Iter)
     {
         std.random_access_iterator_tag* result = b;
         return result;
     }
 
-    internal unsafe static std.random_access_iterator_tag* bcy(std.random_access_iterator_tag* b, std.ij* _Iter)
+    internal unsafe static std.random_access_iterator_tag* ActionVectorIteratorCategory(std.random_access_iterator_tag* b, std.gz* _Iter)
     {
         std.random_access_iterator_tag* result = b;
         return result;
     }
 
-    internal unsafe static std.random_access_iterator_tag* bda(std.random_access_iterator_tag* b, std.ip* _Iter)
+    internal unsafe static std.random_access_iterator_tag* CharVectorIteratorCategory(std.random_access_iterator_tag* b, std.ij* _Iter)
+    {
+        std.random_access_iterator_tag* result = b;
+        return result;
+    }
+
+    internal unsafe static std.random_access_iterator_tag* StringVectorIteratorCategory(std.random_access_iterator_tag* b, std.ip* _Iter)
     {
         std.random_access_iterator_tag* result = b;
         return result;
@@ -480,7 +480,7 @@ internal partial class Module1
     /// Writes *_Val into _Count bytes starting at _First. A count of zero writes nothing; the
     /// caller must ensure the span is that long.
     /// </summary>
-    internal unsafe static void bcn(sbyte* _First, uint _Count, sbyte* _Val, std._Range_checked_iterator_tag _RangeTag)
+    internal unsafe static void CharFillN(sbyte* _First, uint _Count, sbyte* _Val, std._Range_checked_iterator_tag _RangeTag)
     {
         while (0u < _Count)
         {
@@ -491,9 +491,9 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool bde(std.gz* b, std.gz* _Right)
+    internal unsafe static bool ActionVectorIteratorLess(std.gz* b, std.gz* _Right)
     {
-        auz(b, _Right);
+        ActionVectorIteratorCompat(b, _Right);
         int num;
         if ((uint)*(int*)((byte*)b + 8) < (uint)*(int*)((byte*)_Right + 8))
         {
@@ -508,10 +508,10 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool bdf(std.ij* b, std.ij* _Right)
+    internal unsafe static bool CharVectorIteratorNotEqual(std.ij* b, std.ij* _Right)
     {
         int num;
-        if (!bdi(b, _Right))
+        if (!CharVectorIteratorEqual(b, _Right))
         {
             num = 1;
         }
@@ -524,26 +524,9 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool bdg(std.ij* b, std.ij* _Right)
+    internal unsafe static bool CharVectorIteratorLess(std.ij* b, std.ij* _Right)
     {
-        awp(b, _Right);
-        int num;
-        if ((uint)*(int*)((byte*)b + 8) < (uint)*(int*)((byte*)_Right + 8))
-        {
-            num = 1;
-        }
-        else
-        {
-            num = 0;
-        }
-        bool result = num != 0;
-        return result;
-    }
-
-    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool bdh(std.ip* b, std.ip* _Right)
-    {
-        awr(b, _Right);
+        CharVectorIteratorCompat(b, _Right);
         int num;
         if ((uint)*(int*)((byte*)b + 8) < (uint)*(int*)((byte*)_Right + 8))
         {
@@ -558,9 +541,26 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool bdi(std.ij* b, std.ij* _Right)
+    internal unsafe static bool StringVectorIteratorLess(std.ip* b, std.ip* _Right)
     {
-        awp(b, _Right);
+        StringVectorIteratorCompat(b, _Right);
+        int num;
+        if ((uint)*(int*)((byte*)b + 8) < (uint)*(int*)((byte*)_Right + 8))
+        {
+            num = 1;
+        }
+        else
+        {
+            num = 0;
+        }
+        bool result = num != 0;
+        return result;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal unsafe static bool CharVectorIteratorEqual(std.ij* b, std.ij* _Right)
+    {
+        CharVectorIteratorCompat(b, _Right);
         int num;
         if (*(int*)((byte*)b + 8) == *(int*)((byte*)_Right + 8))
         {
@@ -586,14 +586,14 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void bdo(std.lk* b)
+    internal unsafe static void DestroyObjectSet(std.lk* b)
     {
-        bfx((std.lp*)b);
+        DestroyObjectTree((std.lp*)b);
     }
 
-    internal unsafe static void bdp(std.ll* b)
+    internal unsafe static void DestroyPairMap(std.ll* b)
     {
-        bge((std.ls*)b);
+        DestroyPairTree((std.ls*)b);
     }
 
     /// <summary>
@@ -608,61 +608,61 @@ internal partial class Module1
 
     internal unsafe static void bdt(std.lm* b)
     {
-        cdi((std.ao*)b);
+        StringDestructor((std.ao*)b);
     }
 
-    internal unsafe static void bdu(std.ln* b)
+    internal unsafe static void DestroyObjectValue(std.ln* b)
     {
-        cdi((std.ao*)b);
+        StringDestructor((std.ao*)b);
     }
 
-    internal unsafe static void bdv(std.lo* b)
+    internal unsafe static void DestroyObjectSetIterator(std.lo* b)
     {
-        bdw((std.lp.iterator*)b);
+        DestroyObjectTreeIterator((std.lp.iterator*)b);
     }
 
-    internal unsafe static void bdw(std.lp.iterator* b)
+    internal unsafe static void DestroyObjectTreeIterator(std.lp.iterator* b)
     {
-        bdx((std.lp.const_iterator*)b);
+        DestroyObjectTreeConstIterator((std.lp.const_iterator*)b);
     }
 
-    internal unsafe static void bdx(std.lp.const_iterator* b)
+    internal unsafe static void DestroyObjectTreeConstIterator(std.lp.const_iterator* b)
     {
-        bdy((std.lq*)b);
+        DestroyIteratorA((std.lq*)b);
     }
 
-    internal unsafe static void bdy(std.lq* b)
+    internal unsafe static void DestroyIteratorA(std.lq* b)
     {
-        bdz((std.lr*)b);
+        DestroyIteratorBaseA((std.lr*)b);
     }
 
-    internal unsafe static void bdz(std.lr* b)
+    internal unsafe static void DestroyIteratorBaseA(std.lr* b)
     {
-        agz((std._Iterator_base*)b);
+        DestroyIteratorBase((std._Iterator_base*)b);
     }
 
-    internal unsafe static std.lp.iterator* bed(std.lp.iterator* b, std.lp.iterator* _Right)
+    internal unsafe static std.lp.iterator* CopyObjectTreeIterator(std.lp.iterator* b, std.lp.iterator* _Right)
     {
-        bee((std.lp.const_iterator*)b, (std.lp.const_iterator*)_Right);
+        CopyObjectTreeConstIterator((std.lp.const_iterator*)b, (std.lp.const_iterator*)_Right);
         return b;
     }
 
-    internal unsafe static std.lp.const_iterator* bee(std.lp.const_iterator* b, std.lp.const_iterator* _Right)
+    internal unsafe static std.lp.const_iterator* CopyObjectTreeConstIterator(std.lp.const_iterator* b, std.lp.const_iterator* _Right)
     {
-        bef((std.lq*)b, (std.lq*)_Right);
+        CopyIteratorA((std.lq*)b, (std.lq*)_Right);
         *(int*)((byte*)b + 8) = *(int*)((byte*)_Right + 8);
         return b;
     }
 
-    internal unsafe static std.lq* bef(std.lq* b, std.lq* _Right)
+    internal unsafe static std.lq* CopyIteratorA(std.lq* b, std.lq* _Right)
     {
-        beg((std.lr*)b, (std.lr*)_Right);
+        CopyIteratorBaseA((std.lr*)b, (std.lr*)_Right);
         return b;
     }
 
-    internal unsafe static std.lr* beg(std.lr* b, std.lr* _Right)
+    internal unsafe static std.lr* CopyIteratorBaseA(std.lr* b, std.lr* _Right)
     {
-        agb((std._Iterator_base*)b, (std._Iterator_base*)_Right);
+        CopyIteratorBase((std._Iterator_base*)b, (std._Iterator_base*)_Right);
         return b;
     }
 
@@ -687,67 +687,67 @@ internal partial class Module1
         *(bool*)((byte*)b + 13) = enable;
     }
 
-    internal unsafe static void bem(std.ls.iterator* b)
+    internal unsafe static void DestroyPairTreeIterator(std.ls.iterator* b)
     {
-        ben((std.ls.const_iterator*)b);
+        DestroyPairTreeConstIterator((std.ls.const_iterator*)b);
     }
 
-    internal unsafe static void ben(std.ls.const_iterator* b)
+    internal unsafe static void DestroyPairTreeConstIterator(std.ls.const_iterator* b)
     {
-        beo((std.lt*)b);
+        DestroyIteratorB((std.lt*)b);
     }
 
-    internal unsafe static void beo(std.lt* b)
+    internal unsafe static void DestroyIteratorB(std.lt* b)
     {
-        bep((std.lu*)b);
+        DestroyIteratorBaseB((std.lu*)b);
     }
 
-    internal unsafe static void bep(std.lu* b)
+    internal unsafe static void DestroyIteratorBaseB(std.lu* b)
     {
-        agz((std._Iterator_base*)b);
+        DestroyIteratorBase((std._Iterator_base*)b);
     }
 
-    internal unsafe static void bes(std.lw* b)
+    internal unsafe static void DestroyPairMapIterator(std.lw* b)
     {
-        bem((std.ls.iterator*)b);
+        DestroyPairTreeIterator((std.ls.iterator*)b);
     }
 
-    internal unsafe static std.ls.iterator* beu(std.ls.iterator* b, std.ls.iterator* _Right)
+    internal unsafe static std.ls.iterator* CopyPairTreeIterator(std.ls.iterator* b, std.ls.iterator* _Right)
     {
-        bev((std.ls.const_iterator*)b, (std.ls.const_iterator*)_Right);
+        CopyPairTreeConstIterator((std.ls.const_iterator*)b, (std.ls.const_iterator*)_Right);
         return b;
     }
 
-    internal unsafe static std.ls.const_iterator* bev(std.ls.const_iterator* b, std.ls.const_iterator* _Right)
+    internal unsafe static std.ls.const_iterator* CopyPairTreeConstIterator(std.ls.const_iterator* b, std.ls.const_iterator* _Right)
     {
-        bew((std.lt*)b, (std.lt*)_Right);
+        CopyIteratorB((std.lt*)b, (std.lt*)_Right);
         *(int*)((byte*)b + 8) = *(int*)((byte*)_Right + 8);
         return b;
     }
 
-    internal unsafe static std.lt* bew(std.lt* b, std.lt* _Right)
+    internal unsafe static std.lt* CopyIteratorB(std.lt* b, std.lt* _Right)
     {
-        bex((std.lu*)b, (std.lu*)_Right);
+        CopyIteratorBaseB((std.lu*)b, (std.lu*)_Right);
         return b;
     }
 
-    internal unsafe static std.lu* bex(std.lu* b, std.lu* _Right)
+    internal unsafe static std.lu* CopyIteratorBaseB(std.lu* b, std.lu* _Right)
     {
-        agb((std._Iterator_base*)b, (std._Iterator_base*)_Right);
-        return b;
-    }
-
-    [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static std.lt* bfc(std.lt* b, std.lt* _Right)
-    {
-        bfd((std.lu*)b, (std.lu*)_Right);
+        CopyIteratorBase((std._Iterator_base*)b, (std._Iterator_base*)_Right);
         return b;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static std.lu* bfd(std.lu* b, std.lu* _Right)
+    internal unsafe static std.lt* AssignIteratorB(std.lt* b, std.lt* _Right)
     {
-        aga((std._Iterator_base*)b, (std._Iterator_base*)_Right);
+        AssignIteratorBaseB((std.lu*)b, (std.lu*)_Right);
+        return b;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    internal unsafe static std.lu* AssignIteratorBaseB(std.lu* b, std.lu* _Right)
+    {
+        AssignIteratorBase((std._Iterator_base*)b, (std._Iterator_base*)_Right);
         return b;
     }
 
@@ -756,7 +756,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void DxInputClearTree(DxInput* b)
     {
-        bgj((std.ls*)((byte*)b + 44));
+        PairTreeClear((std.ls*)((byte*)b + 44));
     }
 
     /// <summary>
@@ -818,45 +818,45 @@ internal partial class Module1
     /// point back at the head, so an empty tree is one whose root, leftmost and rightmost are all
     /// the head.
     /// </summary>
-    internal unsafe static void bgj(std.ls* b)
+    internal unsafe static void PairTreeClear(std.ls* b)
     {
-        biy(b, b, 0);
-        bip(b, *(std.mh._Node**)PairTreeRoot(b));
+        OrphanPairTreeIterators(b, b, 0);
+        PairTreeErase(b, *(std.mh._Node**)PairTreeRoot(b));
         *(int*)PairTreeRoot(b) = *(int*)((byte*)b + 20);
         *(int*)((byte*)b + 24) = 0;
-        *(int*)bir(b) = *(int*)((byte*)b + 20);
         *(int*)PairTreeLmost(b) = *(int*)((byte*)b + 20);
+        *(int*)PairTreeRmost(b) = *(int*)((byte*)b + 20);
     }
 
-    internal unsafe static std.lp.iterator* bgm(std.lp.iterator* b)
+    internal unsafe static std.lp.iterator* ConstructObjectTreeIterator(std.lp.iterator* b)
     {
-        bhb((std.lp.const_iterator*)b);
+        ConstructObjectTreeConstIterator((std.lp.const_iterator*)b);
         return b;
     }
 
-    internal unsafe static std.ln* bgn(std.lp.iterator* b)
+    internal unsafe static std.ln* ObjectTreeIteratorValue(std.lp.iterator* b)
     {
         std.ln* result = ObjectNodeValue(ObjectTreeIteratorNode((std.lp.const_iterator*)b));
         return result;
     }
 
-    internal unsafe static std.ln* bgo(std.lp.iterator* b)
+    internal unsafe static std.ln* ObjectTreeIteratorPointer(std.lp.iterator* b)
     {
-        std.ln* result = bgn(b);
+        std.ln* result = ObjectTreeIteratorValue(b);
         return result;
     }
 
-    internal unsafe static std.lp.iterator* bgp(std.lp.iterator* b)
+    internal unsafe static std.lp.iterator* PreIncrementObjectTreeIterator(std.lp.iterator* b)
     {
         IncrementObjectTreeConstIterator((std.lp.const_iterator*)b);
         return b;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool bgr(std.lp.const_iterator* b, std.lp.const_iterator* _Right)
+    internal unsafe static bool ObjectTreeConstIteratorNotEqual(std.lp.const_iterator* b, std.lp.const_iterator* _Right)
     {
         int num;
-        if (!bgq(b, _Right))
+        if (!ObjectTreeConstIteratorEqual(b, _Right))
         {
             num = 1;
         }
@@ -871,36 +871,36 @@ internal partial class Module1
     /// <summary>
     /// Fills a pair: the first 4 bytes take the Device pointer value and the next 4 the int.
     /// </summary>
-    internal unsafe static std.kw* bgs(std.kw* b, Device** _Val1, int* _Val2)
+    internal unsafe static std.kw* ConstructPairKey(std.kw* b, Device** _Val1, int* _Val2)
     {
         *(int*)b = *(int*)_Val1;
         *(int*)((byte*)b + 4) = *_Val2;
         return b;
     }
 
-    internal unsafe static std.ls.iterator* bgt(std.ls.iterator* b)
+    internal unsafe static std.ls.iterator* ConstructPairTreeIterator(std.ls.iterator* b)
     {
-        bfb((std.ls.const_iterator*)b);
+        ConstructPairTreeConstIterator((std.ls.const_iterator*)b);
         return b;
     }
 
-    internal unsafe static std.lx* bgu(std.ls.iterator* b)
+    internal unsafe static std.lx* PairTreeIteratorPointer(std.ls.iterator* b)
     {
         std.lx* result = PairTreeIteratorValue(b);
         return result;
     }
 
-    internal unsafe static std.ls.iterator* bgv(std.ls.iterator* b)
+    internal unsafe static std.ls.iterator* PreIncrementPairTreeIterator(std.ls.iterator* b)
     {
         IncrementPairTreeConstIterator((std.ls.const_iterator*)b);
         return b;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool bgw(std.ls.const_iterator* b, std.ls.const_iterator* _Right)
+    internal unsafe static bool PairTreeConstIteratorNotEqual(std.ls.const_iterator* b, std.ls.const_iterator* _Right)
     {
         int num;
-        if (!bjn(b, _Right))
+        if (!PairTreeConstIteratorEqual(b, _Right))
         {
             num = 1;
         }
@@ -912,104 +912,104 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void bgz(std.ly* b)
+    internal unsafe static void DestroyObjectTreeBase4(std.ly* b)
     {
-        bhg((std.md*)b);
+        DestroyObjectTreeBase3((std.md*)b);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static std.lp.iterator* bgm(std.lp.iterator* b, std.lp.iterator* _Right)
+    internal unsafe static std.lp.iterator* AssignObjectTreeIterator(std.lp.iterator* b, std.lp.iterator* _Right)
     {
-        bhb((std.lp.const_iterator*)b, (std.lp.const_iterator*)_Right);
+        AssignObjectTreeConstIterator((std.lp.const_iterator*)b, (std.lp.const_iterator*)_Right);
         return b;
     }
 
-    internal unsafe static void bhc(std.ma* b)
+    internal unsafe static void DestroyPairTreeBase4(std.ma* b)
     {
-        bhi((std.me*)b);
+        DestroyPairTreeBase3((std.me*)b);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static std.ls.iterator* bgt(std.ls.iterator* b, std.ls.iterator* _Right)
+    internal unsafe static std.ls.iterator* AssignPairTreeIterator(std.ls.iterator* b, std.ls.iterator* _Right)
     {
-        bfb((std.ls.const_iterator*)b, (std.ls.const_iterator*)_Right);
+        AssignPairTreeConstIterator((std.ls.const_iterator*)b, (std.ls.const_iterator*)_Right);
         return b;
     }
 
-    internal unsafe static void bhd(std.mb* b)
+    internal unsafe static void DestroyDeviceVectorIterator(std.mb* b)
     {
-        bhf((std.mc*)b);
+        DestroyDeviceVectorConstIterator((std.mc*)b);
     }
 
-    internal unsafe static void bhf(std.mc* b)
+    internal unsafe static void DestroyDeviceVectorConstIterator(std.mc* b)
     {
-        bhk((std.mf*)b);
+        DestroyIteratorC((std.mf*)b);
     }
 
-    internal unsafe static void bhg(std.md* b)
+    internal unsafe static void DestroyObjectTreeBase3(std.md* b)
     {
-        bhl((std.mg*)b);
+        DestroyObjectTreeBase2((std.mg*)b);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static std.lq* bhh(std.lq* b, std.lq* _Right)
+    internal unsafe static std.lq* AssignIteratorA(std.lq* b, std.lq* _Right)
     {
-        bhm((std.lr*)b, (std.lr*)_Right);
+        AssignIteratorBaseA((std.lr*)b, (std.lr*)_Right);
         return b;
     }
 
-    internal unsafe static void bhi(std.me* b)
+    internal unsafe static void DestroyPairTreeBase3(std.me* b)
     {
-        bhn((std.mh*)b);
+        DestroyPairTreeBase2((std.mh*)b);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static std.mf* bhj(std.mf* b, std.mf* _Right)
+    internal unsafe static std.mf* AssignIteratorC(std.mf* b, std.mf* _Right)
     {
-        bho((std.mi*)b, (std.mi*)_Right);
+        AssignIteratorBaseC((std.mi*)b, (std.mi*)_Right);
         return b;
     }
 
-    internal unsafe static void bhk(std.mf* b)
+    internal unsafe static void DestroyIteratorC(std.mf* b)
     {
-        bhp((std.mi*)b);
+        DestroyIteratorBaseC((std.mi*)b);
     }
 
-    internal unsafe static void bhl(std.mg* b)
+    internal unsafe static void DestroyObjectTreeBase2(std.mg* b)
     {
-        bhq((std.mj*)b);
+        DestroyObjectTreeBase1((std.mj*)b);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static std.lr* bhm(std.lr* b, std.lr* _Right)
+    internal unsafe static std.lr* AssignIteratorBaseA(std.lr* b, std.lr* _Right)
     {
-        aga((std._Iterator_base*)b, (std._Iterator_base*)_Right);
+        AssignIteratorBase((std._Iterator_base*)b, (std._Iterator_base*)_Right);
         return b;
     }
 
-    internal unsafe static void bhn(std.mh* b)
+    internal unsafe static void DestroyPairTreeBase2(std.mh* b)
     {
-        bhr((std.mk*)b);
+        DestroyPairTreeBase1((std.mk*)b);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static std.mi* bho(std.mi* b, std.mi* _Right)
+    internal unsafe static std.mi* AssignIteratorBaseC(std.mi* b, std.mi* _Right)
     {
-        aga((std._Iterator_base*)b, (std._Iterator_base*)_Right);
+        AssignIteratorBase((std._Iterator_base*)b, (std._Iterator_base*)_Right);
         return b;
     }
 
-    internal unsafe static void bhp(std.mi* b)
+    internal unsafe static void DestroyIteratorBaseC(std.mi* b)
     {
-        agz((std._Iterator_base*)b);
+        DestroyIteratorBase((std._Iterator_base*)b);
     }
 
-    internal unsafe static void bhq(std.mj* b)
+    internal unsafe static void DestroyObjectTreeBase1(std.mj* b)
     {
-        bie((std.mr*)b);
+        DestroyObjectTreeBase((std.mr*)b);
     }
 
-    internal unsafe static void bhr(std.mk* b)
+    internal unsafe static void DestroyPairTreeBase1(std.mk* b)
     {
         DestroyPairTreeBase((std.my*)b);
     }
@@ -1017,54 +1017,54 @@ internal partial class Module1
     /// <summary>
     /// The byte at offset 49 of this node kind is the head flag for this tree.
     /// </summary>
-    internal unsafe static sbyte* bhs(std.mg._Node* _Pnode)
+    internal unsafe static sbyte* ObjectNodeHeadFlag(std.mg._Node* _Pnode)
     {
         sbyte* result = (sbyte*)_Pnode + 49;
         return result;
     }
 
-    internal unsafe static std.ao* bht(std.mg._Node* _Pnode)
+    internal unsafe static std.ao* ObjectNodeKey(std.mg._Node* _Pnode)
     {
-        std.ao* result = bid(ObjectNodeValue(_Pnode));
+        std.ao* result = ObjectTreeKey(ObjectNodeValue(_Pnode));
         return result;
     }
 
-    internal unsafe static std.mg._Node** bhu(std.mg._Node* _Pnode)
+    internal unsafe static std.mg._Node** ObjectNodeLeft(std.mg._Node* _Pnode)
     {
         std.mg._Node** result = (std.mg._Node**)_Pnode;
         return result;
     }
 
-    internal unsafe static std.mg._Node** bhv(std.mg._Node* _Pnode)
+    internal unsafe static std.mg._Node** ObjectNodeRight(std.mg._Node* _Pnode)
     {
         std.mg._Node** result = (std.mg._Node**)((byte*)_Pnode + 8);
         return result;
     }
 
-    internal unsafe static std.mg._Node** bia(std.lp* b)
+    internal unsafe static std.mg._Node** ObjectTreeLmost(std.lp* b)
     {
-        std.mg._Node** result = bhu(*(std.mg._Node**)((byte*)b + 20));
+        std.mg._Node** result = ObjectNodeLeft(*(std.mg._Node**)((byte*)b + 20));
         return result;
     }
 
-    internal unsafe static std.mg._Node** bib(std.lp* b)
+    internal unsafe static std.mg._Node** ObjectTreeRoot(std.lp* b)
     {
         std.mg._Node** result = ObjectNodeParent(*(std.mg._Node**)((byte*)b + 20));
         return result;
     }
 
-    internal unsafe static std.ao* bid(std.ln* _Val)
+    internal unsafe static std.ao* ObjectTreeKey(std.ln* _Val)
     {
         std.ao* result = (std.ao*)_Val;
         return result;
     }
 
-    internal unsafe static void bie(std.mr* b)
+    internal unsafe static void DestroyObjectTreeBase(std.mr* b)
     {
-        ccu((std._Container_base_secure*)b);
+        DestroyContainerBase((std._Container_base_secure*)b);
     }
 
-    internal unsafe static std.ml* bif(std.ml* b)
+    internal unsafe static std.ml* ConstructObjectAllocator(std.ml* b)
     {
         return b;
     }
@@ -1072,37 +1072,37 @@ internal partial class Module1
     /// <summary>
     /// Offset 32 is the color byte and offset 33 the head flag of this node kind.
     /// </summary>
-    internal unsafe static sbyte* big(std.mh._Node* _Pnode)
+    internal unsafe static sbyte* PairNodeColor(std.mh._Node* _Pnode)
     {
         sbyte* result = (sbyte*)_Pnode + 32;
         return result;
     }
 
-    internal unsafe static sbyte* bih(std.mh._Node* _Pnode)
+    internal unsafe static sbyte* PairNodeHeadFlag(std.mh._Node* _Pnode)
     {
         sbyte* result = (sbyte*)_Pnode + 33;
         return result;
     }
 
-    internal unsafe static std.kw* bii(std.mh._Node* _Pnode)
+    internal unsafe static std.kw* PairNodeKey(std.mh._Node* _Pnode)
     {
         std.kw* result = PairTreeKey(PairNodeValue(_Pnode));
         return result;
     }
 
-    internal unsafe static std.mh._Node** bij(std.mh._Node* _Pnode)
+    internal unsafe static std.mh._Node** PairNodeLeft(std.mh._Node* _Pnode)
     {
         std.mh._Node** result = (std.mh._Node**)_Pnode;
         return result;
     }
 
-    internal unsafe static std.mh._Node** bik(std.mh._Node* _Pnode)
+    internal unsafe static std.mh._Node** PairNodeParent(std.mh._Node* _Pnode)
     {
         std.mh._Node** result = (std.mh._Node**)((byte*)_Pnode + 4);
         return result;
     }
 
-    internal unsafe static std.mh._Node** bil(std.mh._Node* _Pnode)
+    internal unsafe static std.mh._Node** PairNodeRight(std.mh._Node* _Pnode)
     {
         std.mh._Node** result = (std.mh._Node**)((byte*)_Pnode + 8);
         return result;
@@ -1114,13 +1114,13 @@ internal partial class Module1
     /// 33 is nonzero, which is how every link that ends at the head is recognised. The left link is
     /// read before the node is freed, because it cannot be read afterwards.
     /// </summary>
-    internal unsafe static void bip(std.ls* b, std.mh._Node* _Rootnode)
+    internal unsafe static void PairTreeErase(std.ls* b, std.mh._Node* _Rootnode)
     {
         std.mh._Node* ptr = _Rootnode;
-        while (*bih(ptr) == 0)
+        while (*PairNodeHeadFlag(ptr) == 0)
         {
-            bip(b, *bil(ptr));
-            ptr = *bij(ptr);
+            PairTreeErase(b, *PairNodeRight(ptr));
+            ptr = *PairNodeLeft(ptr);
             // Destroys the node's value before its storage is released on the next line; the count
             // of 1 frees one node.
             DestroyPairNode((std.mz*)((byte*)b + 8), _Rootnode);
@@ -1129,9 +1129,9 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static std.mh._Node** bir(std.ls* b)
+    internal unsafe static std.mh._Node** PairTreeLmost(std.ls* b)
     {
-        std.mh._Node** result = bij(*(std.mh._Node**)((byte*)b + 20));
+        std.mh._Node** result = PairNodeLeft(*(std.mh._Node**)((byte*)b + 20));
         return result;
     }
 
@@ -1139,47 +1139,47 @@ internal partial class Module1
     /// Rotates left around _Wherenode: its right child (ptr) takes its place and _Wherenode becomes
     /// ptr's left child. Links sit at offset 0 (left), 4 (parent) and 8 (right).
     /// </summary>
-    internal unsafe static void bis(std.ls* b, std.mh._Node* _Wherenode)
+    internal unsafe static void PairTreeLrotate(std.ls* b, std.mh._Node* _Wherenode)
     {
-        std.mh._Node* ptr = *bil(_Wherenode);
-        *bil(_Wherenode) = *bij(ptr);
+        std.mh._Node* ptr = *PairNodeRight(_Wherenode);
+        *PairNodeRight(_Wherenode) = *PairNodeLeft(ptr);
         // The moved subtree's parent link is only written when it is a real node; the head's
         // parent link must not be overwritten.
-        if (*bih(*bij(ptr)) == 0)
+        if (*PairNodeHeadFlag(*PairNodeLeft(ptr)) == 0)
         {
-            *bik(*bij(ptr)) = _Wherenode;
+            *PairNodeParent(*PairNodeLeft(ptr)) = _Wherenode;
         }
-        *bik(ptr) = *bik(_Wherenode);
+        *PairNodeParent(ptr) = *PairNodeParent(_Wherenode);
         // When _Wherenode is the root, the root link held by the tree is updated instead of a
         // parent's child link.
         if (_Wherenode != *(std.mh._Node**)PairTreeRoot(b))
         {
-            if (_Wherenode != *bij(*bik(_Wherenode)))
+            if (_Wherenode != *PairNodeLeft(*PairNodeParent(_Wherenode)))
             {
-                *bil(*bik(_Wherenode)) = ptr;
+                *PairNodeRight(*PairNodeParent(_Wherenode)) = ptr;
             }
             else
             {
-                *bij(*bik(_Wherenode)) = ptr;
+                *PairNodeLeft(*PairNodeParent(_Wherenode)) = ptr;
             }
         }
         else
         {
             *(std.mh._Node**)PairTreeRoot(b) = ptr;
         }
-        *bij(ptr) = _Wherenode;
-        *bik(_Wherenode) = ptr;
+        *PairNodeLeft(ptr) = _Wherenode;
+        *PairNodeParent(_Wherenode) = ptr;
     }
 
     /// <summary>
     /// Walks right links until the next right link reaches a head-flagged node, giving the largest
     /// node under _Pnode. _Pnode itself must be a real node.
     /// </summary>
-    internal unsafe static std.mh._Node* bit(std.mh._Node* _Pnode)
+    internal unsafe static std.mh._Node* PairTreeMax(std.mh._Node* _Pnode)
     {
-        while (*bih(*bil(_Pnode)) == 0)
+        while (*PairNodeHeadFlag(*PairNodeRight(_Pnode)) == 0)
         {
-            _Pnode = *bil(_Pnode);
+            _Pnode = *PairNodeRight(_Pnode);
         }
         std.mh._Node* result = _Pnode;
         return result;
@@ -1188,11 +1188,11 @@ internal partial class Module1
     /// <summary>
     /// Same walk along left links, giving the smallest node under _Pnode.
     /// </summary>
-    internal unsafe static std.mh._Node* biu(std.mh._Node* _Pnode)
+    internal unsafe static std.mh._Node* PairTreeMin(std.mh._Node* _Pnode)
     {
-        while (*bih(*bij(_Pnode)) == 0)
+        while (*PairNodeHeadFlag(*PairNodeLeft(_Pnode)) == 0)
         {
-            _Pnode = *bij(_Pnode);
+            _Pnode = *PairNodeLeft(_Pnode);
         }
         std.mh._Node* result = _Pnode;
         return result;

@@ -45,19 +45,19 @@ internal partial class Module1
         Marshal.FreeHGlobal((IntPtr)p);
     }
 
-    internal unsafe static std.mg._Node* bnf(uint count, int type)
+    internal unsafe static std.mg._Node* AllocateObjectNodeMemory(uint count, int type)
     {
         // colour at 48 and head flag at 49 make a 52-byte object node
         return (std.mg._Node*)allocate(count, 52u);
     }
 
-    internal unsafe static std.mh._Node* bni(uint count, int type)
+    internal unsafe static std.mh._Node* AllocatePairNodeMemory(uint count, int type)
     {
         // colour at 32 and head flag at 33 make a 36-byte pair node
         return (std.mh._Node*)allocate(count, 36u);
     }
 
-    internal unsafe static Device** bnj(uint count, int type)
+    internal unsafe static Device** AllocateDeviceMemory(uint count, int type)
     {
         return (Device**)allocate(count, 4u);
     }
@@ -95,14 +95,14 @@ internal partial class Module1
         *(int*)((byte*)it + 4) = 0;
     }
 
-    internal unsafe static std._Iterator_base* aga(std._Iterator_base* b)
+    internal unsafe static std._Iterator_base* ConstructIteratorBase(std._Iterator_base* b)
     {
         *(int*)b = 0;
         *(int*)((byte*)b + 4) = 0;
         return b;
     }
 
-    internal unsafe static std._Iterator_base* aga(std._Iterator_base* b, std._Iterator_base* _Right)
+    internal unsafe static std._Iterator_base* AssignIteratorBase(std._Iterator_base* b, std._Iterator_base* _Right)
     {
         if (*(int*)b != *(int*)_Right)
         {
@@ -112,32 +112,32 @@ internal partial class Module1
         return b;
     }
 
-    internal unsafe static std._Iterator_base* agb(std._Iterator_base* b, std._Iterator_base* _Right)
+    internal unsafe static std._Iterator_base* CopyIteratorBase(std._Iterator_base* b, std._Iterator_base* _Right)
     {
         join(b, slot(_Right, 0));
         return b;
     }
 
-    internal unsafe static void agz(std._Iterator_base* b)
+    internal unsafe static void DestroyIteratorBase(std._Iterator_base* b)
     {
         leave(b);
     }
 
-    internal unsafe static std._Container_base_secure* cct(std._Container_base_secure* b)
+    internal unsafe static std._Container_base_secure* ConstructContainerBase(std._Container_base_secure* b)
     {
         *(int*)b = 0;
         return b;
     }
 
-    internal unsafe static void ccu(std._Container_base_secure* b)
+    internal unsafe static void DestroyContainerBase(std._Container_base_secure* b)
     {
-        ccv(b);
+        OrphanAllIterators(b);
     }
 
     /// <summary>
     /// Detaches every iterator of the container.
     /// </summary>
-    internal unsafe static void ccv(std._Container_base_secure* b)
+    internal unsafe static void OrphanAllIterators(std._Container_base_secure* b)
     {
         while (*(int*)b != 0)
         {
@@ -170,12 +170,12 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void biy(std.ls* b, std.ls* _Cont, int _Ptr)
+    internal unsafe static void OrphanPairTreeIterators(std.ls* b, std.ls* _Cont, int _Ptr)
     {
         orphan(_Cont, _Ptr);
     }
 
-    internal unsafe static void bll(std.lp* b, std.lp* _Cont, int _Ptr)
+    internal unsafe static void OrphanObjectTreeIterators(std.lp* b, std.lp* _Cont, int _Ptr)
     {
         orphan(_Cont, _Ptr);
     }
@@ -189,22 +189,22 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void auz(std.gz* b, std.gz* _Right)
+    internal unsafe static void ActionVectorIteratorCompat(std.gz* b, std.gz* _Right)
     {
         compatible(b, _Right);
     }
 
-    internal unsafe static void awp(std.ij* b, std.ij* _Right)
+    internal unsafe static void CharVectorIteratorCompat(std.ij* b, std.ij* _Right)
     {
         compatible(b, _Right);
     }
 
-    internal unsafe static void awr(std.ip* b, std.ip* _Right)
+    internal unsafe static void StringVectorIteratorCompat(std.ip* b, std.ip* _Right)
     {
         compatible(b, _Right);
     }
 
-    internal unsafe static void bmc(std.mc* b, std.mc* _Right)
+    internal unsafe static void DeviceVectorIteratorCompat(std.mc* b, std.mc* _Right)
     {
         compatible(b, _Right);
     }
@@ -212,64 +212,64 @@ internal partial class Module1
     /* an iterator of container at element */
     private unsafe static void iterator(void* it, void* element, void* container)
     {
-        aga((std._Iterator_base*)it);
+        ConstructIteratorBase((std._Iterator_base*)it);
         join((std._Iterator_base*)it, container);
         setSlot(it, 8, element);
     }
 
     private unsafe static void assign(void* it, void* right)
     {
-        aga((std._Iterator_base*)it, (std._Iterator_base*)right);
+        AssignIteratorBase((std._Iterator_base*)it, (std._Iterator_base*)right);
         *(int*)((byte*)it + 8) = *(int*)((byte*)right + 8);
     }
 
     /* ---- trees ---- */
 
-    internal unsafe static std.lp.const_iterator* bhb(std.lp.const_iterator* b)
+    internal unsafe static std.lp.const_iterator* ConstructObjectTreeConstIterator(std.lp.const_iterator* b)
     {
         iterator(b, null, null);
         return b;
     }
 
-    internal unsafe static std.lp.const_iterator* bhb(std.lp.const_iterator* b, std.lp.const_iterator* _Right)
+    internal unsafe static std.lp.const_iterator* AssignObjectTreeConstIterator(std.lp.const_iterator* b, std.lp.const_iterator* _Right)
     {
         assign(b, _Right);
         return b;
     }
 
-    internal unsafe static std.lp.const_iterator* bhb(std.lp.const_iterator* b, std.mg._Node* _Pnode, std.lp* _Plist)
+    internal unsafe static std.lp.const_iterator* ConstructObjectTreeConstIterator(std.lp.const_iterator* b, std.mg._Node* _Pnode, std.lp* _Plist)
     {
         iterator(b, _Pnode, _Plist);
         return b;
     }
 
-    internal unsafe static std.ls.const_iterator* bfb(std.ls.const_iterator* b)
+    internal unsafe static std.ls.const_iterator* ConstructPairTreeConstIterator(std.ls.const_iterator* b)
     {
         iterator(b, null, null);
         return b;
     }
 
-    internal unsafe static std.ls.const_iterator* bfb(std.ls.const_iterator* b, std.ls.const_iterator* _Right)
+    internal unsafe static std.ls.const_iterator* AssignPairTreeConstIterator(std.ls.const_iterator* b, std.ls.const_iterator* _Right)
     {
         assign(b, _Right);
         return b;
     }
 
-    internal unsafe static std.ls.const_iterator* bfb(std.ls.const_iterator* b, std.mh._Node* _Pnode, std.ls* _Plist)
+    internal unsafe static std.ls.const_iterator* ConstructPairTreeConstIterator(std.ls.const_iterator* b, std.mh._Node* _Pnode, std.ls* _Plist)
     {
         iterator(b, _Pnode, _Plist);
         return b;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool bgq(std.lp.const_iterator* b, std.lp.const_iterator* _Right)
+    internal unsafe static bool ObjectTreeConstIteratorEqual(std.lp.const_iterator* b, std.lp.const_iterator* _Right)
     {
         compatible(b, _Right);
         return ObjectTreeIteratorNode(b) == ObjectTreeIteratorNode(_Right);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool bjn(std.ls.const_iterator* b, std.ls.const_iterator* _Right)
+    internal unsafe static bool PairTreeConstIteratorEqual(std.ls.const_iterator* b, std.ls.const_iterator* _Right)
     {
         compatible(b, _Right);
         return PairTreeIteratorNode(b) == PairTreeIteratorNode(_Right);
@@ -279,19 +279,19 @@ internal partial class Module1
     /// Steps to the next node in order: the smallest under the right link, else the first parent
     /// reached from its left. The end (the head) stays where it is.
     /// </summary>
-    internal unsafe static std.lp.const_iterator* blt(std.lp.const_iterator* b)
+    internal unsafe static std.lp.const_iterator* ObjectTreeConstIteratorNext(std.lp.const_iterator* b)
     {
         std.mg._Node* node = ObjectTreeIteratorNode(b);
-        if (*bhs(node) == 0)
+        if (*ObjectNodeHeadFlag(node) == 0)
         {
-            if (*bhs(*bhv(node)) == 0)
+            if (*ObjectNodeHeadFlag(*ObjectNodeRight(node)) == 0)
             {
-                node = ObjectTreeMin(*bhv(node));
+                node = ObjectTreeMin(*ObjectNodeRight(node));
             }
             else
             {
                 std.mg._Node* parent;
-                while (*bhs(parent = *ObjectNodeParent(node)) == 0 && node == *bhv(parent))
+                while (*ObjectNodeHeadFlag(parent = *ObjectNodeParent(node)) == 0 && node == *ObjectNodeRight(parent))
                 {
                     node = parent;
                 }
@@ -302,19 +302,19 @@ internal partial class Module1
         return b;
     }
 
-    internal unsafe static std.ls.const_iterator* blu(std.ls.const_iterator* b)
+    internal unsafe static std.ls.const_iterator* PairTreeConstIteratorNext(std.ls.const_iterator* b)
     {
         std.mh._Node* node = PairTreeIteratorNode(b);
-        if (*bih(node) == 0)
+        if (*PairNodeHeadFlag(node) == 0)
         {
-            if (*bih(*bil(node)) == 0)
+            if (*PairNodeHeadFlag(*PairNodeRight(node)) == 0)
             {
-                node = biu(*bil(node));
+                node = PairTreeMin(*PairNodeRight(node));
             }
             else
             {
                 std.mh._Node* parent;
-                while (*bih(parent = *bik(node)) == 0 && node == *bil(parent))
+                while (*PairNodeHeadFlag(parent = *PairNodeParent(node)) == 0 && node == *PairNodeRight(parent))
                 {
                     node = parent;
                 }
@@ -329,21 +329,21 @@ internal partial class Module1
     /// Steps to the previous node: from the end to the largest node, else the largest under the
     /// left link, else the first parent reached from its right.
     /// </summary>
-    internal unsafe static std.lp.const_iterator* bkw(std.lp.const_iterator* b)
+    internal unsafe static std.lp.const_iterator* ObjectTreeConstIteratorPrevious(std.lp.const_iterator* b)
     {
         std.mg._Node* node = ObjectTreeIteratorNode(b);
-        if (*bhs(node) != 0)
+        if (*ObjectNodeHeadFlag(node) != 0)
         {
-            node = *bhv(node);
+            node = *ObjectNodeRight(node);
         }
-        else if (*bhs(*bhu(node)) == 0)
+        else if (*ObjectNodeHeadFlag(*ObjectNodeLeft(node)) == 0)
         {
-            node = ObjectTreeMax(*bhu(node));
+            node = ObjectTreeMax(*ObjectNodeLeft(node));
         }
         else
         {
             std.mg._Node* parent;
-            while (*bhs(parent = *ObjectNodeParent(node)) == 0 && node == *bhu(parent))
+            while (*ObjectNodeHeadFlag(parent = *ObjectNodeParent(node)) == 0 && node == *ObjectNodeLeft(parent))
             {
                 node = parent;
             }
@@ -353,21 +353,21 @@ internal partial class Module1
         return b;
     }
 
-    internal unsafe static std.ls.const_iterator* bkz(std.ls.const_iterator* b)
+    internal unsafe static std.ls.const_iterator* PairTreeConstIteratorPrevious(std.ls.const_iterator* b)
     {
         std.mh._Node* node = PairTreeIteratorNode(b);
-        if (*bih(node) != 0)
+        if (*PairNodeHeadFlag(node) != 0)
         {
-            node = *bil(node);
+            node = *PairNodeRight(node);
         }
-        else if (*bih(*bij(node)) == 0)
+        else if (*PairNodeHeadFlag(*PairNodeLeft(node)) == 0)
         {
-            node = bit(*bij(node));
+            node = PairTreeMax(*PairNodeLeft(node));
         }
         else
         {
             std.mh._Node* parent;
-            while (*bih(parent = *bik(node)) == 0 && node == *bij(parent))
+            while (*PairNodeHeadFlag(parent = *PairNodeParent(node)) == 0 && node == *PairNodeLeft(parent))
             {
                 node = parent;
             }
@@ -380,42 +380,42 @@ internal partial class Module1
     /// <summary>
     /// Buys the head node: one node with its links cleared, black and not yet flagged.
     /// </summary>
-    internal unsafe static std.mg._Node* bkk(std.lp* b)
+    internal unsafe static std.mg._Node* ObjectTreeBuyHead(std.lp* b)
     {
         std.mg._Node* node = AllocateObjectNodes((std.na*)((byte*)b + 8), 1u);
-        *bhu(node) = null;
+        *ObjectNodeLeft(node) = null;
         *ObjectNodeParent(node) = null;
-        *bhv(node) = null;
+        *ObjectNodeRight(node) = null;
         *ObjectNodeColor(node) = 1;
-        *bhs(node) = 0;
+        *ObjectNodeHeadFlag(node) = 0;
         return node;
     }
 
-    internal unsafe static std.mh._Node* bks(std.ls* b)
+    internal unsafe static std.mh._Node* PairTreeBuyHead(std.ls* b)
     {
         std.mh._Node* node = AllocatePairNodes((std.mz*)((byte*)b + 8), 1u);
-        *bij(node) = null;
-        *bik(node) = null;
-        *bil(node) = null;
-        *big(node) = 1;
-        *bih(node) = 0;
+        *PairNodeLeft(node) = null;
+        *PairNodeParent(node) = null;
+        *PairNodeRight(node) = null;
+        *PairNodeColor(node) = 1;
+        *PairNodeHeadFlag(node) = 0;
         return node;
     }
 
     /// <summary>
     /// Tree destructor: empties it, frees the head, then the base lets go of its iterators.
     /// </summary>
-    internal unsafe static void bfx(std.lp* b)
+    internal unsafe static void DestroyObjectTree(std.lp* b)
     {
         ObjectTreeClear(b);
         DeallocateObjectNode((std.na*)((byte*)b + 8), *(std.mg._Node**)((byte*)b + 20), 1u);
         *(int*)((byte*)b + 20) = 0;
-        bie((std.mr*)b);
+        DestroyObjectTreeBase((std.mr*)b);
     }
 
-    internal unsafe static void bge(std.ls* b)
+    internal unsafe static void DestroyPairTree(std.ls* b)
     {
-        bgj(b);
+        PairTreeClear(b);
         DeallocatePairNode((std.mz*)((byte*)b + 8), *(std.mh._Node**)((byte*)b + 20), 1u);
         *(int*)((byte*)b + 20) = 0;
         DestroyPairTreeBase((std.my*)b);
@@ -423,13 +423,13 @@ internal partial class Module1
 
     /* ---- vectors of 4-byte slots ---- */
 
-    internal unsafe static std.mc* bhe(std.mc* b, Device** _Ptr, std._Container_base_secure* _Pvector)
+    internal unsafe static std.mc* ConstructDeviceVectorConstIterator(std.mc* b, Device** _Ptr, std._Container_base_secure* _Pvector)
     {
         iterator(b, _Ptr, _Pvector);
         return b;
     }
 
-    internal unsafe static std.mc* bhe(std.mc* b, std.mc* _Right)
+    internal unsafe static std.mc* AssignDeviceVectorConstIterator(std.mc* b, std.mc* _Right)
     {
         assign(b, _Right);
         return b;
@@ -438,13 +438,13 @@ internal partial class Module1
     /// <summary>
     /// Moves the iterator by _Off elements.
     /// </summary>
-    internal unsafe static std.mc* bml(std.mc* b, int _Off)
+    internal unsafe static std.mc* AdvanceDeviceVectorConstIterator(std.mc* b, int _Off)
     {
         setSlot(b, 8, slot(b, 8) + _Off * 4);
         return b;
     }
 
-    internal unsafe static Device** bom(Device** _First, Device** _Last, Device** _Dest, std.nd* _Al)
+    internal unsafe static Device** DeviceUninitCopy(Device** _First, Device** _Last, Device** _Dest, std.nd* _Al)
     {
         for (; _First != _Last; _First = (Device**)((byte*)_First + 4), _Dest = (Device**)((byte*)_Dest + 4))
         {
@@ -453,22 +453,22 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal unsafe static ROVInterface.Thruster** bqg(std.op* b, uint _Pos)
+    internal unsafe static ROVInterface.Thruster** ThrusterVectorAt(std.op* b, uint _Pos)
     {
         return (ROVInterface.Thruster**)(slot(b, 8) + _Pos * 4);
     }
 
-    internal unsafe static ROVInterface.Light** bql(std.oq* b, uint _Pos)
+    internal unsafe static ROVInterface.Light** LightVectorAt(std.oq* b, uint _Pos)
     {
         return (ROVInterface.Light**)(slot(b, 8) + _Pos * 4);
     }
 
-    internal unsafe static uint bry(std.op* b)
+    internal unsafe static uint ThrusterVectorMaxSize(std.op* b)
     {
         return DeviceVectorMaxSize((std.lv*)b);
     }
 
-    internal unsafe static uint bsg(std.oq* b)
+    internal unsafe static uint LightVectorMaxSize(std.oq* b)
     {
         return DeviceVectorMaxSize((std.lv*)b);
     }
@@ -476,37 +476,37 @@ internal partial class Module1
     /// <summary>
     /// Reports a request past the vector's maximum size; the caller goes on with no storage.
     /// </summary>
-    internal static void bsb()
+    internal static void ThrusterVectorTooLong()
     {
         System.Diagnostics.Trace.TraceError("vector<T> too long");
     }
 
-    internal static void bsj()
+    internal static void LightVectorTooLong()
     {
-        bsb();
+        ThrusterVectorTooLong();
     }
 
-    internal unsafe static ROVInterface.Thruster** bse(std.os* b, uint _Count)
+    internal unsafe static ROVInterface.Thruster** AllocateThrusters(std.os* b, uint _Count)
     {
         return (ROVInterface.Thruster**)AllocateDevices((std.nd*)b, _Count);
     }
 
-    internal unsafe static ROVInterface.Light** bsm(std.ox* b, uint _Count)
+    internal unsafe static ROVInterface.Light** AllocateLights(std.ox* b, uint _Count)
     {
         return (ROVInterface.Light**)AllocateDevices((std.nd*)b, _Count);
     }
 
-    internal unsafe static void bsd(std.os* b, ROVInterface.Thruster** _Ptr, uint _Count)
+    internal unsafe static void DeallocateThrusters(std.os* b, ROVInterface.Thruster** _Ptr, uint _Count)
     {
         DeallocateDevices((std.nd*)b, (Device**)_Ptr, _Count);
     }
 
-    internal unsafe static void brz(std.op* b, ROVInterface.Thruster** _First, ROVInterface.Thruster** _Last)
+    internal unsafe static void ThrusterVectorDestroyRange(std.op* b, ROVInterface.Thruster** _First, ROVInterface.Thruster** _Last)
     {
         DestroyDeviceRange((Device**)_First, (Device**)_Last, (std.nd*)((byte*)b + 4), default);
     }
 
-    internal unsafe static void btb(ROVInterface.Thruster** _First, uint _Count, ROVInterface.Thruster** _Val, std.os* _Al)
+    internal unsafe static void ThrusterUninitFill(ROVInterface.Thruster** _First, uint _Count, ROVInterface.Thruster** _Val, std.os* _Al)
     {
         DeviceUninitFill((Device**)_First, _Count, (Device**)_Val, (std.nd*)_Al, default, default);
     }
@@ -527,7 +527,7 @@ internal partial class Module1
         *((sbyte*)s + 8) = 0;
     }
 
-    internal unsafe static sbyte* bcs(sbyte* _First, sbyte* _Last, sbyte* _Dest, std.cb* _Al)
+    internal unsafe static sbyte* CharUninitCopy(sbyte* _First, sbyte* _Last, sbyte* _Dest, std.cb* _Al)
     {
         for (; _First != _Last; _First++, _Dest++)
         {
@@ -536,26 +536,26 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal unsafe static sbyte* bao(sbyte* _First, sbyte* _Last, sbyte* _Ptr, std.cb* _Al)
+    internal unsafe static sbyte* CharUncheckedMove(sbyte* _First, sbyte* _Last, sbyte* _Ptr, std.cb* _Al)
     {
-        return bcs(_First, _Last, _Ptr, _Al);
+        return CharUninitCopy(_First, _Last, _Ptr, _Al);
     }
 
-    internal unsafe static void cdi(std.ao* b)
+    internal unsafe static void StringDestructor(std.ao* b)
     {
         if (16u <= *(uint*)((byte*)b + 28))
         {
             delete(chars(b));
         }
         emptyString(b);
-        ccu((std._Container_base_secure*)b);
+        DestroyContainerBase((std._Container_base_secure*)b);
     }
 
     /// <summary>
     /// String assignment: the characters are copied into a buffer of this string's own, grown to
     /// the length with a capacity of length | 15 when it is too small.
     /// </summary>
-    internal unsafe static std.ao* cdj(std.ao* b, std.ao* _Right)
+    internal unsafe static std.ao* AssignString(std.ao* b, std.ao* _Right)
     {
         if (b != _Right)
         {
@@ -571,18 +571,18 @@ internal partial class Module1
                 *(uint*)((byte*)b + 28) = length | 15u;
             }
             sbyte* from = chars(_Right);
-            bcs(from, from + length, chars(b), null);
+            CharUninitCopy(from, from + length, chars(b), null);
             *(uint*)((byte*)b + 24) = length;
             chars(b)[length] = 0;
         }
         return b;
     }
 
-    internal unsafe static void cea(std.ao* _Left, std.ao* _Right)
+    internal unsafe static void StringSwap(std.ao* _Left, std.ao* _Right)
     {
         for (int offset = 8; offset < 32; offset++)
         {
-            azd((sbyte*)_Left + offset, (sbyte*)_Right + offset);
+            SwapChars((sbyte*)_Left + offset, (sbyte*)_Right + offset);
         }
     }
 
@@ -590,7 +590,7 @@ internal partial class Module1
     /// Less-than by characters, read unsigned, then by length.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool ceb(std.ao* _Left, std.ao* _Right)
+    internal unsafe static bool StringLess(std.ao* _Left, std.ao* _Right)
     {
         uint leftLength = *(uint*)((byte*)_Left + 24);
         uint rightLength = *(uint*)((byte*)_Right + 24);
@@ -606,65 +606,65 @@ internal partial class Module1
         return leftLength < rightLength;
     }
 
-    internal unsafe static void bbx(std.ao* _Ptr, std.ao* _Val)
+    internal unsafe static void ConstructStringInPlace(std.ao* _Ptr, std.ao* _Val)
     {
         std.ao* s = (std.ao*)@new(32u, _Ptr);
         if (s != null)
         {
-            cct((std._Container_base_secure*)s);
+            ConstructContainerBase((std._Container_base_secure*)s);
             emptyString(s);
-            cdj(s, _Val);
+            AssignString(s, _Val);
         }
     }
 
-    internal unsafe static std.ao* bau(std.ao* _First, std.ao* _Last, std.ao* _Ptr, std.il* _Al)
+    internal unsafe static std.ao* StringUncheckedMove(std.ao* _First, std.ao* _Last, std.ao* _Ptr, std.il* _Al)
     {
         for (; _First != _Last; _First = (std.ao*)((byte*)_First + 32), _Ptr = (std.ao*)((byte*)_Ptr + 32))
         {
-            bbb(_Al, _Ptr, _First);
+            ConstructString(_Al, _Ptr, _First);
         }
         return _Ptr;
     }
 
-    internal unsafe static void ala(BotInterface.BoundDevice.Action* b)
+    internal unsafe static void ActionDestructor(BotInterface.BoundDevice.Action* b)
     {
-        cdi((std.ao*)((byte*)b + 8));
+        StringDestructor((std.ao*)((byte*)b + 8));
     }
 
     /// <summary>
     /// Copy-constructs an Action record in place: the int at 0, the byte at 4, the string at 8.
     /// </summary>
-    internal unsafe static void bbz(BotInterface.BoundDevice.Action* _Ptr, BotInterface.BoundDevice.Action* _Val)
+    internal unsafe static void ConstructActionInPlace(BotInterface.BoundDevice.Action* _Ptr, BotInterface.BoundDevice.Action* _Val)
     {
         byte* action = (byte*)@new(40u, _Ptr);
         if (action != null)
         {
             *(int*)action = *(int*)_Val;
             *(sbyte*)(action + 4) = *(sbyte*)((byte*)_Val + 4);
-            bbx((std.ao*)(action + 8), (std.ao*)((byte*)_Val + 8));
+            ConstructStringInPlace((std.ao*)(action + 8), (std.ao*)((byte*)_Val + 8));
         }
     }
 
-    internal unsafe static BotInterface.BoundDevice.Action* bco(BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, BotInterface.BoundDevice.Action* _Dest, std.ie* _Al)
+    internal unsafe static BotInterface.BoundDevice.Action* ActionUninitCopy(BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, BotInterface.BoundDevice.Action* _Dest, std.ie* _Al)
     {
         for (; _First != _Last; _First = (BotInterface.BoundDevice.Action*)((byte*)_First + 40), _Dest = (BotInterface.BoundDevice.Action*)((byte*)_Dest + 40))
         {
-            bbd(_Al, _Dest, _First);
+            ConstructAction(_Al, _Dest, _First);
         }
         return _Dest;
     }
 
-    internal unsafe static BotInterface.BoundDevice.Action* bai(BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, BotInterface.BoundDevice.Action* _Ptr, std.ie* _Al)
+    internal unsafe static BotInterface.BoundDevice.Action* ActionUncheckedMove(BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, BotInterface.BoundDevice.Action* _Ptr, std.ie* _Al)
     {
-        return bco(_First, _Last, _Ptr, _Al);
+        return ActionUninitCopy(_First, _Last, _Ptr, _Al);
     }
 
     /// <summary>
     /// Destroys the value an iy node holds, which starts with its string.
     /// </summary>
-    internal unsafe static void ajk(std.gu* b)
+    internal unsafe static void DestroyIyValue(std.gu* b)
     {
-        cdi((std.ao*)b);
+        StringDestructor((std.ao*)b);
     }
 }
 
