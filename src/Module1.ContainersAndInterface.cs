@@ -11,23 +11,23 @@ using System.Security.Permissions;
 
 internal partial class Module1
 {
-    internal static unsafe std.mh._Node** PairTreeRmost(std.ls* self)
+    internal static unsafe std.PairTreeBase2._Node** PairTreeRmost(std.PairTree* self)
     {
-        std.mh._Node** result = PairNodeRight(*(std.mh._Node**)((nint)self + 20));
+        std.PairTreeBase2._Node** result = PairNodeRight(*(std.PairTreeBase2._Node**)((nint)self + 20));
         return result;
     }
 
-    internal static unsafe std.mh._Node** PairTreeRoot(std.ls* self)
+    internal static unsafe std.PairTreeBase2._Node** PairTreeRoot(std.PairTree* self)
     {
-        std.mh._Node** result = PairNodeParent(*(std.mh._Node**)((nint)self + 20));
+        std.PairTreeBase2._Node** result = PairNodeParent(*(std.PairTreeBase2._Node**)((nint)self + 20));
         return result;
     }
 
-    internal static unsafe void PairTreeRrotate(std.ls* self, std.mh._Node* _Wherenode)
+    internal static unsafe void PairTreeRrotate(std.PairTree* self, std.PairTreeBase2._Node* _Wherenode)
     {
         // Pair-tree rotation with the same order of steps: move the inner child, copy the parent,
         // re-point the parent side, then link the two nodes.
-        std.mh._Node* pivot = *PairNodeLeft(_Wherenode);
+        std.PairTreeBase2._Node* pivot = *PairNodeLeft(_Wherenode);
         *PairNodeLeft(_Wherenode) = *PairNodeRight(pivot);
         if (*PairNodeHeadFlag(*PairNodeRight(pivot)) == 0)
         {
@@ -53,96 +53,96 @@ internal partial class Module1
         *PairNodeParent(_Wherenode) = pivot;
     }
 
-    internal static unsafe std.kw* PairTreeKey(std.lx* _Val)
+    internal static unsafe std.PairKey* PairTreeKey(std.PairValue* _Val)
     {
         // The key is read from the start of the stored pair, so the key must stay the first
         // member.
-        std.kw* key = (std.kw*)_Val;
+        std.PairKey* key = (std.PairKey*)_Val;
         return key;
     }
 
-    internal static unsafe void DestroyPairTreeBase(std.my* self)
+    internal static unsafe void DestroyPairTreeBase(std.PairTreeBase* self)
     {
         DestroyContainerBase((std._Container_base_secure*)self);
     }
 
-    internal static unsafe std.ms* ConstructPairAllocator(std.ms* self)
+    internal static unsafe std.PairAllocator* ConstructPairAllocator(std.PairAllocator* self)
     {
         return self;
     }
 
-    internal static unsafe void DeallocatePairNode(std.mz* self, std.mh._Node* _Ptr, uint count)
+    internal static unsafe void DeallocatePairNode(std.PairNodeAllocator* self, std.PairTreeBase2._Node* _Ptr, uint count)
     {
         void* memory = (void*)_Ptr;
         delete(memory);
     }
 
-    internal static unsafe void DestroyPairNode(std.mz* self, std.mh._Node* _Ptr)
+    internal static unsafe void DestroyPairNode(std.PairNodeAllocator* self, std.PairTreeBase2._Node* _Ptr)
     {
         DestroyPairNodeInPlace(_Ptr);
     }
 
-    internal static unsafe std.lp.iterator* ConstructObjectTreeIterator(std.lp.iterator* self, std.mg._Node* _Pnode, std.lp* _Plist)
+    internal static unsafe std.ObjectTree.iterator* ConstructObjectTreeIterator(std.ObjectTree.iterator* self, std.ObjectTreeBase2._Node* _Pnode, std.ObjectTree* _Plist)
     {
-        ConstructObjectTreeConstIterator((std.lp.const_iterator*)self, _Pnode, _Plist);
+        ConstructObjectTreeConstIterator((std.ObjectTree.const_iterator*)self, _Pnode, _Plist);
         return self;
     }
 
-    internal static unsafe std.lp.iterator* IncrementObjectTreeIterator(std.lp.iterator* self)
+    internal static unsafe std.ObjectTree.iterator* IncrementObjectTreeIterator(std.ObjectTree.iterator* self)
     {
-        IncrementObjectTreeConstIterator((std.lp.const_iterator*)self);
-        std.lp.iterator* result = self;
+        IncrementObjectTreeConstIterator((std.ObjectTree.const_iterator*)self);
+        std.ObjectTree.iterator* result = self;
         return result;
     }
 
-    internal static unsafe std.lp.const_iterator* DecrementObjectTreeConstIterator(std.lp.const_iterator* self)
+    internal static unsafe std.ObjectTree.const_iterator* DecrementObjectTreeConstIterator(std.ObjectTree.const_iterator* self)
     {
         ObjectTreeConstIteratorPrevious(self);
-        std.lp.const_iterator* result = self;
+        std.ObjectTree.const_iterator* result = self;
         return result;
     }
 
-    internal static unsafe std.mg._Node* ObjectTreeIteratorNode(std.lp.const_iterator* self)
+    internal static unsafe std.ObjectTreeBase2._Node* ObjectTreeIteratorNode(std.ObjectTree.const_iterator* self)
     {
         // The node pointer sits at offset 8 of the iterator, after the iterator base.
-        std.mg._Node* node = *(std.mg._Node**)((nint)self + 8);
+        std.ObjectTreeBase2._Node* node = *(std.ObjectTreeBase2._Node**)((nint)self + 8);
         return node;
     }
 
-    internal static unsafe std.ls.iterator* ConstructPairTreeIterator(std.ls.iterator* self, std.mh._Node* _Pnode, std.ls* _Plist)
+    internal static unsafe std.PairTree.iterator* ConstructPairTreeIterator(std.PairTree.iterator* self, std.PairTreeBase2._Node* _Pnode, std.PairTree* _Plist)
     {
-        ConstructPairTreeConstIterator((std.ls.const_iterator*)self, _Pnode, _Plist);
+        ConstructPairTreeConstIterator((std.PairTree.const_iterator*)self, _Pnode, _Plist);
         return self;
     }
 
-    internal static unsafe std.lx* PairTreeIteratorValue(std.ls.iterator* self)
+    internal static unsafe std.PairValue* PairTreeIteratorValue(std.PairTree.iterator* self)
     {
-        std.lx* value = PairNodeValue(PairTreeIteratorNode((std.ls.const_iterator*)self));
+        std.PairValue* value = PairNodeValue(PairTreeIteratorNode((std.PairTree.const_iterator*)self));
         return value;
     }
 
-    internal static unsafe std.ls.iterator* IncrementPairTreeIterator(std.ls.iterator* self)
+    internal static unsafe std.PairTree.iterator* IncrementPairTreeIterator(std.PairTree.iterator* self)
     {
-        IncrementPairTreeConstIterator((std.ls.const_iterator*)self);
-        std.ls.iterator* result = self;
+        IncrementPairTreeConstIterator((std.PairTree.const_iterator*)self);
+        std.PairTree.iterator* result = self;
         return result;
     }
 
-    internal static unsafe std.ls.const_iterator* DecrementPairTreeConstIterator(std.ls.const_iterator* self)
+    internal static unsafe std.PairTree.const_iterator* DecrementPairTreeConstIterator(std.PairTree.const_iterator* self)
     {
         PairTreeConstIteratorPrevious(self);
-        std.ls.const_iterator* result = self;
+        std.PairTree.const_iterator* result = self;
         return result;
     }
 
-    internal static unsafe std.mh._Node* PairTreeIteratorNode(std.ls.const_iterator* self)
+    internal static unsafe std.PairTreeBase2._Node* PairTreeIteratorNode(std.PairTree.const_iterator* self)
     {
         // The pair-tree iterator keeps its node at offset 8 as well.
-        std.mh._Node* node = *(std.mh._Node**)((nint)self + 8);
+        std.PairTreeBase2._Node* node = *(std.PairTreeBase2._Node**)((nint)self + 8);
         return node;
     }
 
-    internal static unsafe uint DeviceVectorCapacity(std.lv* self)
+    internal static unsafe uint DeviceVectorCapacity(std.DeviceVector* self)
     {
         int count;
         // With no storage the capacity is 0. Otherwise it is (limit − begin) >> 2.
@@ -159,7 +159,7 @@ internal partial class Module1
         return capacity;
     }
 
-    internal static unsafe uint DeviceVectorSize(std.lv* self)
+    internal static unsafe uint DeviceVectorSize(std.DeviceVector* self)
     {
         // Element count is (end − begin) >> 2. This assumes 4-byte element pointers, so the vector
         // layout must keep begin at offset 8 and end at offset 12.
@@ -167,98 +167,98 @@ internal partial class Module1
         return size;
     }
 
-    internal static unsafe Device** DeviceVectorUfill(std.lv* self, Device** _Ptr, uint _Count, Device** _Val)
+    internal static unsafe Device** DeviceVectorUfill(std.DeviceVector* self, Device** _Ptr, uint _Count, Device** _Val)
     {
-        DeviceUninitFill(_Ptr, _Count, _Val, (std.nd*)((nint)self + 4), default, default);
+        DeviceUninitFill(_Ptr, _Count, _Val, (std.DeviceAllocator*)((nint)self + 4), default, default);
         // Returns one past the last filled slot, _Ptr + _Count * 4 bytes. For example, 5 slots
         // from 0x4000 end at 0x4014.
         Device** end = (Device**)((nint)_Ptr + (int)(_Count * 4u));
         return end;
     }
 
-    internal static unsafe std.lq* ConstructIteratorA(std.lq* self)
+    internal static unsafe std.IteratorA* ConstructIteratorA(std.IteratorA* self)
     {
-        ConstructIteratorBaseA((std.lr*)self);
+        ConstructIteratorBaseA((std.IteratorBaseA*)self);
         return self;
     }
 
-    internal static unsafe std.lt* ConstructIteratorB(std.lt* self)
+    internal static unsafe std.IteratorB* ConstructIteratorB(std.IteratorB* self)
     {
-        ConstructIteratorBaseB((std.lu*)self);
+        ConstructIteratorBaseB((std.IteratorBaseB*)self);
         return self;
     }
 
-    internal static unsafe std.lr* ConstructIteratorBaseA(std.lr* self)
-    {
-        ConstructIteratorBase((std._Iterator_base*)self);
-        return self;
-    }
-
-    internal static unsafe std.lu* ConstructIteratorBaseB(std.lu* self)
+    internal static unsafe std.IteratorBaseA* ConstructIteratorBaseA(std.IteratorBaseA* self)
     {
         ConstructIteratorBase((std._Iterator_base*)self);
         return self;
     }
 
-    internal static unsafe sbyte* ObjectNodeColor(std.mg._Node* _Pnode)
+    internal static unsafe std.IteratorBaseB* ConstructIteratorBaseB(std.IteratorBaseB* self)
+    {
+        ConstructIteratorBase((std._Iterator_base*)self);
+        return self;
+    }
+
+    internal static unsafe sbyte* ObjectNodeColor(std.ObjectTreeBase2._Node* _Pnode)
     {
         // The colour byte is at offset 48 of an object node.
         sbyte* color = (sbyte*)((nint)_Pnode + 48);
         return color;
     }
 
-    internal static unsafe std.mg._Node** ObjectNodeParent(std.mg._Node* _Pnode)
+    internal static unsafe std.ObjectTreeBase2._Node** ObjectNodeParent(std.ObjectTreeBase2._Node* _Pnode)
     {
         // The parent link is at offset 4 of an object node.
-        std.mg._Node** parent = (std.mg._Node**)((nint)_Pnode + 4);
+        std.ObjectTreeBase2._Node** parent = (std.ObjectTreeBase2._Node**)((nint)_Pnode + 4);
         return parent;
     }
 
-    internal static unsafe std.ln* ObjectNodeValue(std.mg._Node* _Pnode)
+    internal static unsafe std.ObjectValue* ObjectNodeValue(std.ObjectTreeBase2._Node* _Pnode)
     {
         // Object node values start at offset 12.
-        std.ln* value = (std.ln*)((nint)_Pnode + 12);
+        std.ObjectValue* value = (std.ObjectValue*)((nint)_Pnode + 12);
         return value;
     }
 
-    internal static unsafe uint ObjectTreeMaxSize(std.lp* self)
+    internal static unsafe uint ObjectTreeMaxSize(std.ObjectTree* self)
     {
         // The limit is taken from the allocator embedded at offset 16 of the tree.
-        uint maxSize = ObjectAllocatorMaxSize((std.ml*)((nint)self + 16));
+        uint maxSize = ObjectAllocatorMaxSize((std.ObjectAllocator*)((nint)self + 16));
         return maxSize;
     }
 
-    internal static unsafe void ObjectTreeClear(std.lp* self)
+    internal static unsafe void ObjectTreeClear(std.ObjectTree* self)
     {
         OrphanObjectTreeIterators(self, self, 0);
         // Every node below the root is erased first. Then root, leftmost and rightmost are all
         // pointed back at the head node stored at offset 20, and the count at offset 24 is zeroed.
         ObjectTreeErase(self, *ObjectTreeRoot(self));
-        *ObjectTreeRoot(self) = *(std.mg._Node**)((nint)self + 20);
+        *ObjectTreeRoot(self) = *(std.ObjectTreeBase2._Node**)((nint)self + 20);
         *(int*)((nint)self + 24) = 0;
-        *ObjectTreeLmost(self) = *(std.mg._Node**)((nint)self + 20);
-        *ObjectTreeRmost(self) = *(std.mg._Node**)((nint)self + 20);
+        *ObjectTreeLmost(self) = *(std.ObjectTreeBase2._Node**)((nint)self + 20);
+        *ObjectTreeRmost(self) = *(std.ObjectTreeBase2._Node**)((nint)self + 20);
     }
 
     /// <summary>
     /// The head node is created first and marked with 1, the flag that stops every tree walk. Root,
     /// leftmost and rightmost then all refer to the head, so an empty tree has no real nodes.
     /// </summary>
-    internal static unsafe void ObjectTreeInit(std.lp* self)
+    internal static unsafe void ObjectTreeInit(std.ObjectTree* self)
     {
-        *(std.mg._Node**)((nint)self + 20) = ObjectTreeBuyHead(self);
-        *ObjectNodeHeadFlag(*(std.mg._Node**)((nint)self + 20)) = 1;
-        *ObjectTreeRoot(self) = *(std.mg._Node**)((nint)self + 20);
-        *ObjectTreeLmost(self) = *(std.mg._Node**)((nint)self + 20);
-        *ObjectTreeRmost(self) = *(std.mg._Node**)((nint)self + 20);
+        *(std.ObjectTreeBase2._Node**)((nint)self + 20) = ObjectTreeBuyHead(self);
+        *ObjectNodeHeadFlag(*(std.ObjectTreeBase2._Node**)((nint)self + 20)) = 1;
+        *ObjectTreeRoot(self) = *(std.ObjectTreeBase2._Node**)((nint)self + 20);
+        *ObjectTreeLmost(self) = *(std.ObjectTreeBase2._Node**)((nint)self + 20);
+        *ObjectTreeRmost(self) = *(std.ObjectTreeBase2._Node**)((nint)self + 20);
         *(int*)((nint)self + 24) = 0;
     }
 
-    internal static unsafe void ObjectTreeLrotate(std.lp* self, std.mg._Node* _Wherenode)
+    internal static unsafe void ObjectTreeLrotate(std.ObjectTree* self, std.ObjectTreeBase2._Node* _Wherenode)
     {
         // Left rotation. The pivot is the child reached through ObjectNodeRight, and its other
         // child is handed to _Wherenode.
-        std.mg._Node* pivot = *ObjectNodeRight(_Wherenode);
+        std.ObjectTreeBase2._Node* pivot = *ObjectNodeRight(_Wherenode);
         *ObjectNodeRight(_Wherenode) = *ObjectNodeLeft(pivot);
         // The moved child's parent link is updated only when it is a real node, not the flagged
         // head.
@@ -287,17 +287,17 @@ internal partial class Module1
         *ObjectNodeParent(_Wherenode) = pivot;
     }
 
-    internal static unsafe std.mg._Node** ObjectTreeRmost(std.lp* self)
+    internal static unsafe std.ObjectTreeBase2._Node** ObjectTreeRmost(std.ObjectTree* self)
     {
-        std.mg._Node** result = ObjectNodeRight(*(std.mg._Node**)((nint)self + 20));
+        std.ObjectTreeBase2._Node** result = ObjectNodeRight(*(std.ObjectTreeBase2._Node**)((nint)self + 20));
         return result;
     }
 
-    internal static unsafe void ObjectTreeRrotate(std.lp* self, std.mg._Node* _Wherenode)
+    internal static unsafe void ObjectTreeRrotate(std.ObjectTree* self, std.ObjectTreeBase2._Node* _Wherenode)
     {
         // Mirror of the left rotation, with the roles of ObjectNodeLeft and ObjectNodeRight
         // swapped.
-        std.mg._Node* pivot = *ObjectNodeLeft(_Wherenode);
+        std.ObjectTreeBase2._Node* pivot = *ObjectNodeLeft(_Wherenode);
         *ObjectNodeLeft(_Wherenode) = *ObjectNodeRight(pivot);
         if (*ObjectNodeHeadFlag(*ObjectNodeRight(pivot)) == 0)
         {
@@ -325,83 +325,83 @@ internal partial class Module1
     }
 
     [SpecialName]
-    internal static unsafe std.ml* AssignObjectAllocator(std.ml* self, std.ml* other)
+    internal static unsafe std.ObjectAllocator* AssignObjectAllocator(std.ObjectAllocator* self, std.ObjectAllocator* other)
     {
         return self;
     }
 
-    internal static unsafe void DeallocateObjectNode(std.na* self, std.mg._Node* _Ptr, uint count)
+    internal static unsafe void DeallocateObjectNode(std.ObjectNodeAllocator* self, std.ObjectTreeBase2._Node* _Ptr, uint count)
     {
         void* memory = (void*)_Ptr;
         delete(memory);
     }
 
-    internal static unsafe void DestroyObjectNodePointer(std.nb* self, std.mg._Node** _Ptr)
+    internal static unsafe void DestroyObjectNodePointer(std.ObjectNodePointerAllocator* self, std.ObjectTreeBase2._Node** _Ptr)
     {
         DestroyObjectNodePointerInPlace(_Ptr);
     }
 
-    internal static unsafe std.lx* PairNodeValue(std.mh._Node* _Pnode)
+    internal static unsafe std.PairValue* PairNodeValue(std.PairTreeBase2._Node* _Pnode)
     {
         // Pair node values start at offset 12, the same offset as object nodes.
-        std.lx* value = (std.lx*)((nint)_Pnode + 12);
+        std.PairValue* value = (std.PairValue*)((nint)_Pnode + 12);
         return value;
     }
 
-    internal static unsafe uint PairTreeMaxSize(std.ls* self)
+    internal static unsafe uint PairTreeMaxSize(std.PairTree* self)
     {
         // The pair tree's allocator also sits at offset 16.
-        uint maxSize = PairAllocatorMaxSize((std.ms*)((nint)self + 16));
+        uint maxSize = PairAllocatorMaxSize((std.PairAllocator*)((nint)self + 16));
         return maxSize;
     }
 
-    internal static unsafe void PairTreeInit(std.ls* self)
+    internal static unsafe void PairTreeInit(std.PairTree* self)
     {
-        *(std.mh._Node**)((nint)self + 20) = PairTreeBuyHead(self);
-        *PairNodeHeadFlag(*(std.mh._Node**)((nint)self + 20)) = 1;
-        *PairTreeRoot(self) = *(std.mh._Node**)((nint)self + 20);
-        *PairTreeLmost(self) = *(std.mh._Node**)((nint)self + 20);
-        *PairTreeRmost(self) = *(std.mh._Node**)((nint)self + 20);
+        *(std.PairTreeBase2._Node**)((nint)self + 20) = PairTreeBuyHead(self);
+        *PairNodeHeadFlag(*(std.PairTreeBase2._Node**)((nint)self + 20)) = 1;
+        *PairTreeRoot(self) = *(std.PairTreeBase2._Node**)((nint)self + 20);
+        *PairTreeLmost(self) = *(std.PairTreeBase2._Node**)((nint)self + 20);
+        *PairTreeRmost(self) = *(std.PairTreeBase2._Node**)((nint)self + 20);
         *(int*)((nint)self + 24) = 0;
     }
 
     [SpecialName]
-    internal static unsafe std.ms* AssignPairAllocator(std.ms* self, std.ms* other)
+    internal static unsafe std.PairAllocator* AssignPairAllocator(std.PairAllocator* self, std.PairAllocator* other)
     {
         return self;
     }
 
-    internal static unsafe void DestroyPairNodePointer(std.nc* self, std.mh._Node** _Ptr)
+    internal static unsafe void DestroyPairNodePointer(std.PairNodePointerAllocator* self, std.PairTreeBase2._Node** _Ptr)
     {
         DestroyPairNodePointerInPlace(_Ptr);
     }
 
-    internal static unsafe std.lp.const_iterator* IncrementObjectTreeConstIterator(std.lp.const_iterator* self)
+    internal static unsafe std.ObjectTree.const_iterator* IncrementObjectTreeConstIterator(std.ObjectTree.const_iterator* self)
     {
         ObjectTreeConstIteratorNext(self);
-        std.lp.const_iterator* result = self;
+        std.ObjectTree.const_iterator* result = self;
         return result;
     }
 
-    internal static unsafe std.ls.const_iterator* IncrementPairTreeConstIterator(std.ls.const_iterator* self)
+    internal static unsafe std.PairTree.const_iterator* IncrementPairTreeConstIterator(std.PairTree.const_iterator* self)
     {
         PairTreeConstIteratorNext(self);
-        std.ls.const_iterator* result = self;
+        std.PairTree.const_iterator* result = self;
         return result;
     }
 
-    internal static unsafe void DeviceVectorDestroyRange(std.lv* self, Device** _First, Device** _Last)
+    internal static unsafe void DeviceVectorDestroyRange(std.DeviceVector* self, Device** _First, Device** _Last)
     {
-        DestroyDeviceRange(_First, _Last, (std.nd*)((nint)self + 4), default);
+        DestroyDeviceRange(_First, _Last, (std.DeviceAllocator*)((nint)self + 4), default);
     }
 
-    internal static unsafe std.mb* ConstructDeviceVectorIterator(std.mb* self, Device** _Ptr, std._Container_base_secure* _Pvector)
+    internal static unsafe std.DeviceVectorIterator* ConstructDeviceVectorIterator(std.DeviceVectorIterator* self, Device** _Ptr, std._Container_base_secure* _Pvector)
     {
-        ConstructDeviceVectorConstIterator((std.mc*)self, _Ptr, _Pvector);
+        ConstructDeviceVectorConstIterator((std.DeviceVectorConstIterator*)self, _Ptr, _Pvector);
         return self;
     }
 
-    internal static unsafe int DeviceVectorIteratorDifference(std.mc* self, std.mc* _Right)
+    internal static unsafe int DeviceVectorIteratorDifference(std.DeviceVectorConstIterator* self, std.DeviceVectorConstIterator* _Right)
     {
         DeviceVectorIteratorCompat(self, _Right);
         // Distance in elements between two positions, from their raw addresses at offset 8 divided
@@ -411,7 +411,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool DeviceVectorIteratorNotEqual(std.mc* self, std.mc* _Right)
+    internal static unsafe bool DeviceVectorIteratorNotEqual(std.DeviceVectorConstIterator* self, std.DeviceVectorConstIterator* _Right)
     {
         int flag;
         // Defined as the negation of DeviceVectorIteratorEqual, so the two always agree.
@@ -429,7 +429,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool DeviceVectorIteratorLess(std.mc* self, std.mc* _Right)
+    internal static unsafe bool DeviceVectorIteratorLess(std.DeviceVectorConstIterator* self, std.DeviceVectorConstIterator* _Right)
     {
         DeviceVectorIteratorCompat(self, _Right);
         int flag;
@@ -448,15 +448,15 @@ internal partial class Module1
     }
 
     [SpecialName]
-    internal static unsafe std.mb* AssignDeviceVectorIterator(std.mb* self, std.mb* other)
+    internal static unsafe std.DeviceVectorIterator* AssignDeviceVectorIterator(std.DeviceVectorIterator* self, std.DeviceVectorIterator* other)
     {
-        AssignDeviceVectorConstIterator((std.mc*)self, (std.mc*)other);
+        AssignDeviceVectorConstIterator((std.DeviceVectorConstIterator*)self, (std.DeviceVectorConstIterator*)other);
         return self;
     }
 
-    internal static unsafe void ObjectTreeErase(std.lp* self, std.mg._Node* _Rootnode)
+    internal static unsafe void ObjectTreeErase(std.ObjectTree* self, std.ObjectTreeBase2._Node* _Rootnode)
     {
-        std.mg._Node* node = _Rootnode;
+        std.ObjectTreeBase2._Node* node = _Rootnode;
         // Walks while the current node is not flagged as the head. The subtree reached through
         // ObjectNodeRight is erased by recursion, and the other side is followed in this loop. That
         // keeps recursion depth to one side of the tree.
@@ -466,13 +466,13 @@ internal partial class Module1
             // The next node is read before the current one is destroyed and freed; reading it
             // afterwards would touch released memory.
             node = *ObjectNodeLeft(node);
-            DestroyObjectNode((std.na*)((nint)self + 8), _Rootnode);
-            DeallocateObjectNode((std.na*)((nint)self + 8), _Rootnode, 1u);
+            DestroyObjectNode((std.ObjectNodeAllocator*)((nint)self + 8), _Rootnode);
+            DeallocateObjectNode((std.ObjectNodeAllocator*)((nint)self + 8), _Rootnode, 1u);
             _Rootnode = node;
         }
     }
 
-    internal static unsafe std.mg._Node* ObjectTreeMax(std.mg._Node* _Pnode)
+    internal static unsafe std.ObjectTreeBase2._Node* ObjectTreeMax(std.ObjectTreeBase2._Node* _Pnode)
     {
         // Descends through ObjectNodeRight until the next child is flagged. _Pnode must be a real
         // node, not the head.
@@ -481,11 +481,11 @@ internal partial class Module1
             _Pnode = *ObjectNodeRight(_Pnode);
         }
 
-        std.mg._Node* node = _Pnode;
+        std.ObjectTreeBase2._Node* node = _Pnode;
         return node;
     }
 
-    internal static unsafe std.mg._Node* ObjectTreeMin(std.mg._Node* _Pnode)
+    internal static unsafe std.ObjectTreeBase2._Node* ObjectTreeMin(std.ObjectTreeBase2._Node* _Pnode)
     {
         // Descends through ObjectNodeLeft to the extreme node on that side. This stops at _Pnode
         // itself when the first child is already flagged.
@@ -494,11 +494,11 @@ internal partial class Module1
             _Pnode = *ObjectNodeLeft(_Pnode);
         }
 
-        std.mg._Node* node = _Pnode;
+        std.ObjectTreeBase2._Node* node = _Pnode;
         return node;
     }
 
-    internal static unsafe uint ObjectAllocatorMaxSize(std.ml* self)
+    internal static unsafe uint ObjectAllocatorMaxSize(std.ObjectAllocator* self)
     {
         uint count = 119304647u;
         uint maxSize;
@@ -514,18 +514,18 @@ internal partial class Module1
         return maxSize;
     }
 
-    internal static unsafe std.mg._Node* AllocateObjectNodes(std.na* self, uint _Count)
+    internal static unsafe std.ObjectTreeBase2._Node* AllocateObjectNodes(std.ObjectNodeAllocator* self, uint _Count)
     {
-        std.mg._Node* nodes = AllocateObjectNodeMemory(_Count, 0);
+        std.ObjectTreeBase2._Node* nodes = AllocateObjectNodeMemory(_Count, 0);
         return nodes;
     }
 
-    internal static unsafe void DestroyObjectNode(std.na* self, std.mg._Node* _Ptr)
+    internal static unsafe void DestroyObjectNode(std.ObjectNodeAllocator* self, std.ObjectTreeBase2._Node* _Ptr)
     {
         DestroyObjectNodeInPlace(_Ptr);
     }
 
-    internal static unsafe uint PairAllocatorMaxSize(std.ms* self)
+    internal static unsafe uint PairAllocatorMaxSize(std.PairAllocator* self)
     {
         uint count = 214748364u;
         uint maxSize;
@@ -541,40 +541,40 @@ internal partial class Module1
         return maxSize;
     }
 
-    internal static unsafe std.mh._Node* AllocatePairNodes(std.mz* self, uint _Count)
+    internal static unsafe std.PairTreeBase2._Node* AllocatePairNodes(std.PairNodeAllocator* self, uint _Count)
     {
-        std.mh._Node* nodes = AllocatePairNodeMemory(_Count, 0);
+        std.PairTreeBase2._Node* nodes = AllocatePairNodeMemory(_Count, 0);
         return nodes;
     }
 
-    internal static unsafe uint DeviceVectorMaxSize(std.lv* self)
+    internal static unsafe uint DeviceVectorMaxSize(std.DeviceVector* self)
     {
         // The device allocator is embedded at offset 4 of the vector.
-        uint maxSize = DeviceAllocatorMaxSize((std.nd*)((nint)self + 4));
+        uint maxSize = DeviceAllocatorMaxSize((std.DeviceAllocator*)((nint)self + 4));
         return maxSize;
     }
 
-    internal static unsafe void DeallocateDevices(std.nd* self, Device** _Ptr, uint count)
+    internal static unsafe void DeallocateDevices(std.DeviceAllocator* self, Device** _Ptr, uint count)
     {
         void* memory = (void*)_Ptr;
         delete(memory);
     }
 
-    internal static unsafe Device** AllocateDevices(std.nd* self, uint _Count)
+    internal static unsafe Device** AllocateDevices(std.DeviceAllocator* self, uint _Count)
     {
         Device** devices = AllocateDeviceMemory(_Count, 0);
         return devices;
     }
 
-    internal static unsafe std.mb* AdvanceDeviceVectorIterator(std.mb* self, int _Off)
+    internal static unsafe std.DeviceVectorIterator* AdvanceDeviceVectorIterator(std.DeviceVectorIterator* self, int _Off)
     {
-        AdvanceDeviceVectorConstIterator((std.mc*)self, _Off);
-        std.mb* result = self;
+        AdvanceDeviceVectorConstIterator((std.DeviceVectorConstIterator*)self, _Off);
+        std.DeviceVectorIterator* result = self;
         return result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool DeviceVectorIteratorEqual(std.mc* self, std.mc* _Right)
+    internal static unsafe bool DeviceVectorIteratorEqual(std.DeviceVectorConstIterator* self, std.DeviceVectorConstIterator* _Right)
     {
         DeviceVectorIteratorCompat(self, _Right);
         int flag;
@@ -592,29 +592,29 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.mf* ConstructIteratorC(std.mf* self)
+    internal static unsafe std.IteratorC* ConstructIteratorC(std.IteratorC* self)
     {
-        ConstructIteratorBaseC((std.mi*)self);
+        ConstructIteratorBaseC((std.IteratorBaseC*)self);
         return self;
     }
 
-    internal static unsafe std.mi* ConstructIteratorBaseC(std.mi* self)
+    internal static unsafe std.IteratorBaseC* ConstructIteratorBaseC(std.IteratorBaseC* self)
     {
         ConstructIteratorBase((std._Iterator_base*)self);
         return self;
     }
 
-    internal static unsafe void ConstructObjectNodePointer(std.nb* self, std.mg._Node** _Ptr, std.mg._Node** _Val)
+    internal static unsafe void ConstructObjectNodePointer(std.ObjectNodePointerAllocator* self, std.ObjectTreeBase2._Node** _Ptr, std.ObjectTreeBase2._Node** _Val)
     {
         ConstructObjectNodePointerInPlace(_Ptr, _Val);
     }
 
-    internal static unsafe void ConstructPairNodePointer(std.nc* self, std.mh._Node** _Ptr, std.mh._Node** _Val)
+    internal static unsafe void ConstructPairNodePointer(std.PairNodePointerAllocator* self, std.PairTreeBase2._Node** _Ptr, std.PairTreeBase2._Node** _Val)
     {
         ConstructPairNodePointerInPlace(_Ptr, _Val);
     }
 
-    internal static unsafe uint DeviceAllocatorMaxSize(std.nd* self)
+    internal static unsafe uint DeviceAllocatorMaxSize(std.DeviceAllocator* self)
     {
         uint count = 1073741823u;
         uint maxSize;
@@ -630,60 +630,60 @@ internal partial class Module1
         return maxSize;
     }
 
-    internal static unsafe std.mr* ConstructObjectTreeBase(std.mr* self, std.ml* allocator)
+    internal static unsafe std.ObjectTreeBase* ConstructObjectTreeBase(std.ObjectTreeBase* self, std.ObjectAllocator* allocator)
     {
         ConstructContainerBase((std._Container_base_secure*)self);
         return self;
     }
 
-    internal static unsafe std.my* ConstructPairTreeBase(std.my* self, std.ms* allocator)
+    internal static unsafe std.PairTreeBase* ConstructPairTreeBase(std.PairTreeBase* self, std.PairAllocator* allocator)
     {
         ConstructContainerBase((std._Container_base_secure*)self);
         return self;
     }
 
-    internal static unsafe void DestroyPairNodeInPlace(std.mh._Node* _Ptr)
+    internal static unsafe void DestroyPairNodeInPlace(std.PairTreeBase2._Node* _Ptr)
     {
     }
 
-    internal static unsafe void DestroyObjectNodePointerInPlace(std.mg._Node** _Ptr)
+    internal static unsafe void DestroyObjectNodePointerInPlace(std.ObjectTreeBase2._Node** _Ptr)
     {
     }
 
-    internal static unsafe void DestroyPairNodePointerInPlace(std.mh._Node** _Ptr)
+    internal static unsafe void DestroyPairNodePointerInPlace(std.PairTreeBase2._Node** _Ptr)
     {
     }
 
-    internal static unsafe Device** DeviceVectorUmove(std.lv* self, Device** _First, Device** _Last, Device** _Ptr)
+    internal static unsafe Device** DeviceVectorUmove(std.DeviceVector* self, Device** _First, Device** _Last, Device** _Ptr)
     {
-        Device** end = DeviceUninitMove(_First, _Last, _Ptr, (std.nd*)((nint)self + 4), default, default);
+        Device** end = DeviceUninitMove(_First, _Last, _Ptr, (std.DeviceAllocator*)((nint)self + 4), default, default);
         return end;
     }
 
-    internal static unsafe std.nb* ConstructObjectNodePointerAllocator(std.nb* self, std.ml* other)
+    internal static unsafe std.ObjectNodePointerAllocator* ConstructObjectNodePointerAllocator(std.ObjectNodePointerAllocator* self, std.ObjectAllocator* other)
     {
         return self;
     }
 
-    internal static unsafe void DestroyObjectNodeInPlace(std.mg._Node* _Ptr)
+    internal static unsafe void DestroyObjectNodeInPlace(std.ObjectTreeBase2._Node* _Ptr)
     {
         DeleteObjectNode(_Ptr, 0u);
     }
 
-    internal static unsafe std.nc* ConstructPairNodePointerAllocator(std.nc* self, std.ms* other)
+    internal static unsafe std.PairNodePointerAllocator* ConstructPairNodePointerAllocator(std.PairNodePointerAllocator* self, std.PairAllocator* other)
     {
         return self;
     }
 
-    internal static unsafe std.na* ConstructObjectNodeAllocator(std.na* self, std.ml* other)
+    internal static unsafe std.ObjectNodeAllocator* ConstructObjectNodeAllocator(std.ObjectNodeAllocator* self, std.ObjectAllocator* other)
     {
         return self;
     }
 
-    internal static unsafe void ConstructObjectNodePointerInPlace(std.mg._Node** _Ptr, std.mg._Node** _Val)
+    internal static unsafe void ConstructObjectNodePointerInPlace(std.ObjectTreeBase2._Node** _Ptr, std.ObjectTreeBase2._Node** _Val)
     {
         void* place = (void*)_Ptr;
-        std.mg._Node** created = (std.mg._Node**)@new(4u, place);
+        std.ObjectTreeBase2._Node** created = (std.ObjectTreeBase2._Node**)@new(4u, place);
         // The value is written only when placement construction returns a non-null address. Each
         // slot is 4 bytes wide.
         if (created != null)
@@ -692,15 +692,15 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.mz* ConstructPairNodeAllocator(std.mz* self, std.ms* other)
+    internal static unsafe std.PairNodeAllocator* ConstructPairNodeAllocator(std.PairNodeAllocator* self, std.PairAllocator* other)
     {
         return self;
     }
 
-    internal static unsafe void ConstructPairNodePointerInPlace(std.mh._Node** _Ptr, std.mh._Node** _Val)
+    internal static unsafe void ConstructPairNodePointerInPlace(std.PairTreeBase2._Node** _Ptr, std.PairTreeBase2._Node** _Val)
     {
         void* place = (void*)_Ptr;
-        std.mh._Node** created = (std.mh._Node**)@new(4u, place);
+        std.PairTreeBase2._Node** created = (std.PairTreeBase2._Node**)@new(4u, place);
         // Same 4-byte placement as for object node pointers; the copy is skipped on a null result.
         if (created != null)
         {
@@ -708,7 +708,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void* DeleteObjectNode(std.mg._Node* self, uint flags)
+    internal static unsafe void* DeleteObjectNode(std.ObjectTreeBase2._Node* self, uint flags)
     {
         DestroyObjectNodeValue(self);
         // The stored value is always destroyed. Memory is freed only when bit 0 of flags is set,
@@ -723,20 +723,20 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DestroyObjectNodeValue(std.mg._Node* self)
+    internal static unsafe void DestroyObjectNodeValue(std.ObjectTreeBase2._Node* self)
     {
         // The value lives at offset 12 of the node, after the link fields.
-        DestroyObjectValue((std.ln*)((nint)self + 12));
+        DestroyObjectValue((std.ObjectValue*)((nint)self + 12));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool PairKeyLessFunctor(std.lb* self, std.kw* _Left, std.kw* _Right)
+    internal static unsafe bool PairKeyLessFunctor(std.PairKeyLess* self, std.PairKey* _Left, std.PairKey* _Right)
     {
         bool less = PairKeyLess(_Left, _Right);
         return less;
     }
 
-    internal static unsafe std.bidirectional_iterator_tag* ObjectTreeIteratorCategory(std.bidirectional_iterator_tag* self, std.lp.iterator* iterator)
+    internal static unsafe std.bidirectional_iterator_tag* ObjectTreeIteratorCategory(std.bidirectional_iterator_tag* self, std.ObjectTree.iterator* iterator)
     {
         std.bidirectional_iterator_tag* result = self;
         return result;
@@ -761,12 +761,12 @@ internal partial class Module1
         return tag;
     }
 
-    internal static unsafe void DeviceUninitFill(Device** _First, uint _Count, Device** _Val, std.nd* allocator, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
+    internal static unsafe void DeviceUninitFill(Device** _First, uint _Count, Device** _Val, std.DeviceAllocator* allocator, std._Scalar_ptr_iterator_tag pointerTag, std._Range_checked_iterator_tag rangeTag)
     {
         DeviceFillN(_First, _Count, _Val, rangeTag);
     }
 
-    internal static unsafe void DestroyDeviceRange(Device** _First, Device** _Last, std.nd* _Al, std._Scalar_ptr_iterator_tag pointerTag)
+    internal static unsafe void DestroyDeviceRange(Device** _First, Device** _Last, std.DeviceAllocator* _Al, std._Scalar_ptr_iterator_tag pointerTag)
     {
     }
 
@@ -777,7 +777,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool PairKeyLess(std.kw* _Left, std.kw* _Right)
+    internal static unsafe bool PairKeyLess(std.PairKey* _Left, std.PairKey* _Right)
     {
         // Keys are ordered first by the unsigned 32-bit value at offset 0, then by the signed
         // value at offset 4. For example, (1, 9) sorts before (2, 0), and (2, -1) sorts before (2,
@@ -794,7 +794,7 @@ internal partial class Module1
         return baseIterator;
     }
 
-    internal static unsafe Device** DeviceUninitMove(Device** _First, Device** _Last, Device** _Dest, std.nd* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag)
+    internal static unsafe Device** DeviceUninitMove(Device** _First, Device** _Last, Device** _Dest, std.DeviceAllocator* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag)
     {
         Device** end = DeviceUninitCopy(_First, _Last, _Dest, _Al);
         return end;
@@ -862,7 +862,7 @@ internal partial class Module1
     {
         // The thruster list is embedded at offset 96 of the interface object. Its count is
         // narrowed from uint to int.
-        int count = (int)ThrusterVectorSize((std.op*)((nint)self + 96));
+        int count = (int)ThrusterVectorSize((std.ThrusterVector*)((nint)self + 96));
         return count;
     }
 
@@ -874,7 +874,7 @@ internal partial class Module1
     internal static unsafe int GetLightCount(ROVInterface* self)
     {
         // The light list is embedded at offset 116 of the interface object.
-        int count = (int)LightVectorSize((std.oq*)((nint)self + 116));
+        int count = (int)LightVectorSize((std.LightVector*)((nint)self + 116));
         return count;
     }
 
@@ -897,7 +897,7 @@ internal partial class Module1
         // no signal of a bad id.
         if (thrusterID >= 0 && thrusterID < GetThrusterCount(self))
         {
-            ThrusterSetSpeed(*ThrusterVectorAt((std.op*)((nint)self + 96), (uint)thrusterID), speed);
+            ThrusterSetSpeed(*ThrusterVectorAt((std.ThrusterVector*)((nint)self + 96), (uint)thrusterID), speed);
         }
     }
 
@@ -912,7 +912,7 @@ internal partial class Module1
         // Out-of-range light ids, including negatives, change nothing.
         if (lightID >= 0 && lightID < GetLightCount(self))
         {
-            LightSetPower(*LightVectorAt((std.oq*)((nint)self + 116), (uint)lightID), power);
+            LightSetPower(*LightVectorAt((std.LightVector*)((nint)self + 116), (uint)lightID), power);
         }
     }
 
@@ -941,7 +941,7 @@ internal partial class Module1
         {
             // The thruster pointer is fetched from slot thrusterID of the list at offset 96 of the
             // interface object.
-            speed = ThrusterGetSpeed(*ThrusterVectorAt((std.op*)((nint)self + 96), (uint)thrusterID));
+            speed = ThrusterGetSpeed(*ThrusterVectorAt((std.ThrusterVector*)((nint)self + 96), (uint)thrusterID));
         }
         else
         {
@@ -964,7 +964,7 @@ internal partial class Module1
         // Negative ids are rejected before the unsigned cast used for indexing.
         if (lightID >= 0 && lightID < GetLightCount(self))
         {
-            power = LightGetPower(*LightVectorAt((std.oq*)((nint)self + 116), (uint)lightID));
+            power = LightGetPower(*LightVectorAt((std.LightVector*)((nint)self + 116), (uint)lightID));
         }
         else
         {
@@ -1118,7 +1118,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe uint ThrusterVectorSize(std.op* self)
+    internal static unsafe uint ThrusterVectorSize(std.ThrusterVector* self)
     {
         // Size is the distance between the end pointer (offset 12) and the begin pointer (offset
         // 8), divided by 4 because each element is a 4-byte pointer. For example, begin 0x1000 and
@@ -1127,7 +1127,7 @@ internal partial class Module1
         return size;
     }
 
-    internal static unsafe uint LightVectorSize(std.oq* self)
+    internal static unsafe uint LightVectorSize(std.LightVector* self)
     {
         // Counts the same way as the thruster list: (end − begin) >> 2. An empty list has begin ==
         // end and gives 0.
@@ -1135,85 +1135,85 @@ internal partial class Module1
         return size;
     }
 
-    internal static unsafe void ReleaseVectorBase(std.ou* self)
+    internal static unsafe void ReleaseVectorBase(std.VectorBase* self)
     {
-        ReleaseContainerBase((std.ph*)self);
+        ReleaseContainerBase((std.ContainerBase*)self);
     }
 
-    internal static unsafe void DestroyIteratorD(std.ov* self)
+    internal static unsafe void DestroyIteratorD(std.IteratorD* self)
     {
-        DestroyIteratorBaseD((std.ow*)self);
+        DestroyIteratorBaseD((std.IteratorBaseD*)self);
     }
 
-    internal static unsafe void DestroyIteratorBaseD(std.ow* self)
+    internal static unsafe void DestroyIteratorBaseD(std.IteratorBaseD* self)
     {
-        DestroyIteratorCoreD((std.pc*)self);
+        DestroyIteratorCoreD((std.IteratorCoreD*)self);
     }
 
-    internal static unsafe void DestroyIteratorF(std.oz* self)
+    internal static unsafe void DestroyIteratorF(std.IteratorF* self)
     {
         DestroyIteratorBase((std._Iterator_base*)self);
     }
 
-    internal static unsafe void DestroyIteratorE(std.pa* self)
+    internal static unsafe void DestroyIteratorE(std.IteratorE* self)
     {
-        DestroyIteratorBaseE((std.pb*)self);
+        DestroyIteratorBaseE((std.IteratorBaseE*)self);
     }
 
-    internal static unsafe void DestroyIteratorBaseE(std.pb* self)
+    internal static unsafe void DestroyIteratorBaseE(std.IteratorBaseE* self)
     {
-        DestroyIteratorCoreE((std.pd*)self);
+        DestroyIteratorCoreE((std.IteratorCoreE*)self);
     }
 
     [SpecialName]
-    internal static unsafe std.pc* AssignIteratorCoreD(std.pc* self, std.pc* other)
+    internal static unsafe std.IteratorCoreD* AssignIteratorCoreD(std.IteratorCoreD* self, std.IteratorCoreD* other)
     {
-        AssignIteratorRootD((std.pe*)self, (std.pe*)other);
+        AssignIteratorRootD((std.IteratorRootD*)self, (std.IteratorRootD*)other);
         return self;
     }
 
-    internal static unsafe void DestroyIteratorCoreD(std.pc* self)
+    internal static unsafe void DestroyIteratorCoreD(std.IteratorCoreD* self)
     {
-        DestroyIteratorRootD((std.pe*)self);
+        DestroyIteratorRootD((std.IteratorRootD*)self);
     }
 
     [SpecialName]
-    internal static unsafe std.pd* AssignIteratorCoreE(std.pd* self, std.pd* other)
+    internal static unsafe std.IteratorCoreE* AssignIteratorCoreE(std.IteratorCoreE* self, std.IteratorCoreE* other)
     {
-        AssignIteratorRootE((std.pg*)self, (std.pg*)other);
+        AssignIteratorRootE((std.IteratorRootE*)self, (std.IteratorRootE*)other);
         return self;
     }
 
-    internal static unsafe void DestroyIteratorCoreE(std.pd* self)
+    internal static unsafe void DestroyIteratorCoreE(std.IteratorCoreE* self)
     {
-        DestroyIteratorRootE((std.pg*)self);
+        DestroyIteratorRootE((std.IteratorRootE*)self);
     }
 
     [SpecialName]
-    internal static unsafe std.pe* AssignIteratorRootD(std.pe* self, std.pe* other)
+    internal static unsafe std.IteratorRootD* AssignIteratorRootD(std.IteratorRootD* self, std.IteratorRootD* other)
     {
         AssignIteratorBase((std._Iterator_base*)self, (std._Iterator_base*)other);
         return self;
     }
 
-    internal static unsafe void DestroyIteratorRootD(std.pe* self)
+    internal static unsafe void DestroyIteratorRootD(std.IteratorRootD* self)
     {
         DestroyIteratorBase((std._Iterator_base*)self);
     }
 
     [SpecialName]
-    internal static unsafe std.pg* AssignIteratorRootE(std.pg* self, std.pg* other)
+    internal static unsafe std.IteratorRootE* AssignIteratorRootE(std.IteratorRootE* self, std.IteratorRootE* other)
     {
         AssignIteratorBase((std._Iterator_base*)self, (std._Iterator_base*)other);
         return self;
     }
 
-    internal static unsafe void DestroyIteratorRootE(std.pg* self)
+    internal static unsafe void DestroyIteratorRootE(std.IteratorRootE* self)
     {
         DestroyIteratorBase((std._Iterator_base*)self);
     }
 
-    internal static unsafe uint ThrusterVectorCapacity(std.op* self)
+    internal static unsafe uint ThrusterVectorCapacity(std.ThrusterVector* self)
     {
         int count;
         // A null begin pointer means no storage was ever bought, so capacity is 0 rather than a
@@ -1234,7 +1234,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ThrusterVectorBuy(std.op* self, uint _Capacity)
+    internal static unsafe bool ThrusterVectorBuy(std.ThrusterVector* self, uint _Capacity)
     {
         *(int*)((nint)self + 8) = 0;
         *(int*)((nint)self + 12) = 0;
@@ -1256,7 +1256,7 @@ internal partial class Module1
             }
             else
             {
-                *(ROVInterface.Thruster***)((nint)self + 8) = AllocateThrusters((std.os*)((nint)self + 4), _Capacity);
+                *(ROVInterface.Thruster***)((nint)self + 8) = AllocateThrusters((std.ThrusterAllocator*)((nint)self + 4), _Capacity);
                 *(int*)((nint)self + 12) = *(int*)((nint)self + 8);
                 *(int*)((nint)self + 16) = *(int*)((nint)self + 8) + (int)_Capacity * 4;
             }
@@ -1268,7 +1268,7 @@ internal partial class Module1
         return bought;
     }
 
-    internal static unsafe void ThrusterVectorTidy(std.op* self)
+    internal static unsafe void ThrusterVectorTidy(std.ThrusterVector* self)
     {
         // Storage is released only when a block exists. The element range [begin, end) is handled
         // first, then the whole block of (limit − begin) / 4 slots is freed.
@@ -1276,7 +1276,7 @@ internal partial class Module1
         {
             OrphanAllIterators((std._Container_base_secure*)self);
             ThrusterVectorDestroyRange(self, *(ROVInterface.Thruster***)((nint)self + 8), *(ROVInterface.Thruster***)((nint)self + 12));
-            DeallocateThrusters((std.os*)((nint)self + 4), *(ROVInterface.Thruster***)((nint)self + 8), (uint)(*(int*)((nint)self + 16) - *(int*)((nint)self + 8) >> 2));
+            DeallocateThrusters((std.ThrusterAllocator*)((nint)self + 4), *(ROVInterface.Thruster***)((nint)self + 8), (uint)(*(int*)((nint)self + 16) - *(int*)((nint)self + 8) >> 2));
         }
 
         *(int*)((nint)self + 8) = 0;
@@ -1284,31 +1284,31 @@ internal partial class Module1
         *(int*)((nint)self + 16) = 0;
     }
 
-    internal static unsafe ROVInterface.Thruster** ThrusterVectorUfill(std.op* self, ROVInterface.Thruster** _Ptr, uint _Count, ROVInterface.Thruster** _Val)
+    internal static unsafe ROVInterface.Thruster** ThrusterVectorUfill(std.ThrusterVector* self, ROVInterface.Thruster** _Ptr, uint _Count, ROVInterface.Thruster** _Val)
     {
-        ThrusterUninitFill(_Ptr, _Count, _Val, (std.os*)((nint)self + 4));
+        ThrusterUninitFill(_Ptr, _Count, _Val, (std.ThrusterAllocator*)((nint)self + 4));
         // End of the filled run is _Ptr advanced by _Count pointers of 4 bytes each.
         ROVInterface.Thruster** end = (ROVInterface.Thruster**)((nint)_Ptr + (int)(_Count * 4u));
         return end;
     }
 
-    internal static unsafe void ReleaseContainerBase(std.ph* self)
+    internal static unsafe void ReleaseContainerBase(std.ContainerBase* self)
     {
         DestroyContainerBase((std._Container_base_secure*)self);
     }
 
-    internal static unsafe std.os* ConstructThrusterAllocator(std.os* self)
+    internal static unsafe std.ThrusterAllocator* ConstructThrusterAllocator(std.ThrusterAllocator* self)
     {
         return self;
     }
 
     [SpecialName]
-    internal static unsafe std.os* AssignThrusterAllocator(std.os* self, std.os* other)
+    internal static unsafe std.ThrusterAllocator* AssignThrusterAllocator(std.ThrusterAllocator* self, std.ThrusterAllocator* other)
     {
         return self;
     }
 
-    internal static unsafe uint LightVectorCapacity(std.oq* self)
+    internal static unsafe uint LightVectorCapacity(std.LightVector* self)
     {
         int count;
         // Null begin means no storage; otherwise capacity is (limit − begin) / 4.
@@ -1332,7 +1332,7 @@ internal partial class Module1
     /// <param name="_Capacity">No. of light devices</param>
     /// <returns>False when no capacity was requested.</returns>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool LightVectorBuy(std.oq* self, uint _Capacity)
+    internal static unsafe bool LightVectorBuy(std.LightVector* self, uint _Capacity)
     {
         *(int*)((nint)self + 8) = 0;
         *(int*)((nint)self + 12) = 0;
@@ -1352,7 +1352,7 @@ internal partial class Module1
             }
             else
             {
-                *(ROVInterface.Light***)((nint)self + 8) = AllocateLights((std.ox*)((nint)self + 4), _Capacity);
+                *(ROVInterface.Light***)((nint)self + 8) = AllocateLights((std.LightAllocator*)((nint)self + 4), _Capacity);
                 *(int*)((nint)self + 12) = *(int*)((nint)self + 8);
                 *(int*)((nint)self + 16) = *(int*)((nint)self + 8) + (int)_Capacity * 4;
             }

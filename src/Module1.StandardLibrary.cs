@@ -5,26 +5,26 @@ internal partial class Module1
     /// <summary>
     /// Forwards to the range operation with the allocator stored 4 bytes into b.
     /// </summary>
-    internal unsafe static BotInterface.BoundDevice.Action* ActionVectorUmove(std.hi* b, BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, BotInterface.BoundDevice.Action* _Ptr)
+    internal unsafe static BotInterface.BoundDevice.Action* ActionVectorUmove(std.ActionVector* b, BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, BotInterface.BoundDevice.Action* _Ptr)
     {
         BotInterface.BoundDevice.Action* result;
-        BotInterface.BoundDevice.Action* ptr = ActionUncheckedMove(_First, _Last, _Ptr, (std.ie*)((byte*)b + 4));
+        BotInterface.BoundDevice.Action* ptr = ActionUncheckedMove(_First, _Last, _Ptr, (std.ActionAllocator*)((byte*)b + 4));
         result = ptr;
         return result;
     }
 
-    internal unsafe static sbyte* CharVectorUmove(std.gq* b, sbyte* _First, sbyte* _Last, sbyte* _Ptr)
+    internal unsafe static sbyte* CharVectorUmove(std.CharVector* b, sbyte* _First, sbyte* _Last, sbyte* _Ptr)
     {
         sbyte* result;
-        sbyte* ptr = CharUncheckedMove(_First, _Last, _Ptr, (std.cb*)((byte*)b + 4));
+        sbyte* ptr = CharUncheckedMove(_First, _Last, _Ptr, (std.CharAllocator*)((byte*)b + 4));
         result = ptr;
         return result;
     }
 
-    internal unsafe static std.ao* StringVectorUmove(std.hh* b, std.ao* _First, std.ao* _Last, std.ao* _Ptr)
+    internal unsafe static std.basic_string* StringVectorUmove(std.StringVector* b, std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Ptr)
     {
-        std.ao* result;
-        std.ao* ptr = StringUncheckedMove(_First, _Last, _Ptr, (std.il*)((byte*)b + 4));
+        std.basic_string* result;
+        std.basic_string* ptr = StringUncheckedMove(_First, _Last, _Ptr, (std.StringAllocator*)((byte*)b + 4));
         result = ptr;
         return result;
     }
@@ -136,7 +136,7 @@ internal partial class Module1
     /// byte.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool ByteLessFunctor(std.ev* b, byte* _Left, byte* _Right)
+    internal unsafe static bool ByteLessFunctor(std.ByteLess* b, byte* _Left, byte* _Right)
     {
         int num;
         if (*_Left < *_Right)
@@ -152,7 +152,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool StringLessFunctor(std.ew* b, std.ao* _Left, std.ao* _Right)
+    internal unsafe static bool StringLessFunctor(std.StringLess* b, std.basic_string* _Left, std.basic_string* _Right)
     {
         bool result = StringLess(_Left, _Right);
         return result;
@@ -162,7 +162,7 @@ internal partial class Module1
     /// Less-than on signed ints.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool IntLessFunctor(std.ex* b, int* _Left, int* _Right)
+    internal unsafe static bool IntLessFunctor(std.IntLess* b, int* _Left, int* _Right)
     {
         int num;
         if (*_Left < *_Right)
@@ -195,12 +195,12 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void CharUninitFill(sbyte* _First, uint _Count, sbyte* _Val, std.cb* _Al, std._Scalar_ptr_iterator_tag _PtrTag, std._Range_checked_iterator_tag _RangeTag)
+    internal unsafe static void CharUninitFill(sbyte* _First, uint _Count, sbyte* _Val, std.CharAllocator* _Al, std._Scalar_ptr_iterator_tag _PtrTag, std._Range_checked_iterator_tag _RangeTag)
     {
         CharFillN(_First, _Count, _Val, _RangeTag);
     }
 
-    internal unsafe static std._Nonscalar_ptr_iterator_tag StringPointerCategory(std.ao** _Src, std.ao** _Dest)
+    internal unsafe static std._Nonscalar_ptr_iterator_tag StringPointerCategory(std.basic_string** _Src, std.basic_string** _Dest)
     {
         std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
         return result;
@@ -211,7 +211,7 @@ internal partial class Module1
     /// so both ends must lie on that stride or the loop never meets _Last. An empty range does
     /// nothing.
     /// </summary>
-    internal unsafe static void DestroyActionRange(BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, std.ie* _Al, std._Nonscalar_ptr_iterator_tag _PtrTag)
+    internal unsafe static void DestroyActionRange(BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, std.ActionAllocator* _Al, std._Nonscalar_ptr_iterator_tag _PtrTag)
     {
         while (_First != _Last)
         {
@@ -238,7 +238,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void DestroyCharRange(sbyte* _First, sbyte* _Last, std.cb* _Al, std._Scalar_ptr_iterator_tag _PtrTag)
+    internal unsafe static void DestroyCharRange(sbyte* _First, sbyte* _Last, std.CharAllocator* _Al, std._Scalar_ptr_iterator_tag _PtrTag)
     {
     }
 
@@ -263,28 +263,28 @@ internal partial class Module1
     /// <summary>
     /// Same as above for 32-byte elements.
     /// </summary>
-    internal unsafe static void DestroyStringRange(std.ao* _First, std.ao* _Last, std.il* _Al, std._Nonscalar_ptr_iterator_tag _PtrTag)
+    internal unsafe static void DestroyStringRange(std.basic_string* _First, std.basic_string* _Last, std.StringAllocator* _Al, std._Nonscalar_ptr_iterator_tag _PtrTag)
     {
         while (_First != _Last)
         {
             DestroyString(_Al, _First);
-            _First = (std.ao*)((byte*)_First + 32);
+            _First = (std.basic_string*)((byte*)_First + 32);
         }
     }
 
-    internal unsafe static std.ao* StringCheckedBase(std.ao** _It)
+    internal unsafe static std.basic_string* StringCheckedBase(std.basic_string** _It)
     {
         std._Unchanged_checked_iterator_base_type_tag tentative = default(std._Unchanged_checked_iterator_base_type_tag);
         return StringCheckedBase(_It, tentative);
     }
 
-    internal unsafe static std.random_access_iterator_tag* StringIteratorRangeCategory(std.random_access_iterator_tag* b, std.ao** _Iter1, std.ao** _Iter2)
+    internal unsafe static std.random_access_iterator_tag* StringIteratorRangeCategory(std.random_access_iterator_tag* b, std.basic_string** _Iter1, std.basic_string** _Iter2)
     {
         std.random_access_iterator_tag* result = b;
         return result;
     }
 
-    internal unsafe static std._Swap_move_tag StringMoveCategory(std.ao** _Dest)
+    internal unsafe static std._Swap_move_tag StringMoveCategory(std.basic_string** _Dest)
     {
         std._Swap_move_tag result = default(std._Swap_move_tag);
         return result;
@@ -298,49 +298,49 @@ internal partial class Module1
     {
         *(int*)b = *(int*)_Right;
         *(sbyte*)((byte*)b + 4) = *(sbyte*)((byte*)_Right + 4);
-        AssignString((std.ao*)((byte*)b + 8), (std.ao*)((byte*)_Right + 8));
+        AssignString((std.basic_string*)((byte*)b + 8), (std.basic_string*)((byte*)_Right + 8));
         return b;
     }
 
-    internal unsafe static void ConstructString(std.il* b, std.ao* _Ptr, std.ao* _Val)
+    internal unsafe static void ConstructString(std.StringAllocator* b, std.basic_string* _Ptr, std.basic_string* _Val)
     {
         ConstructStringInPlace(_Ptr, _Val);
     }
 
-    internal unsafe static void DestroyString(std.il* b, std.ao* _Ptr)
+    internal unsafe static void DestroyString(std.StringAllocator* b, std.basic_string* _Ptr)
     {
         DestroyStringInPlace(_Ptr);
     }
 
-    internal unsafe static void ConstructAction(std.ie* b, BotInterface.BoundDevice.Action* _Ptr, BotInterface.BoundDevice.Action* _Val)
+    internal unsafe static void ConstructAction(std.ActionAllocator* b, BotInterface.BoundDevice.Action* _Ptr, BotInterface.BoundDevice.Action* _Val)
     {
         ConstructActionInPlace(_Ptr, _Val);
     }
 
-    internal unsafe static void DestroyAction(std.ie* b, BotInterface.BoundDevice.Action* _Ptr)
+    internal unsafe static void DestroyAction(std.ActionAllocator* b, BotInterface.BoundDevice.Action* _Ptr)
     {
         DestroyActionInPlace(_Ptr);
     }
 
-    internal unsafe static std._Nonscalar_ptr_iterator_tag ActionVectorIteratorPointerCategory(std.gz* b, BotInterface.BoundDevice.Action** _Ptr)
+    internal unsafe static std._Nonscalar_ptr_iterator_tag ActionVectorIteratorPointerCategory(std.ActionVectorIterator* b, BotInterface.BoundDevice.Action** _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
         return result;
     }
 
-    internal unsafe static std._Scalar_ptr_iterator_tag CharVectorIteratorPointerCategory(std.ij* b, sbyte** _Ptr)
+    internal unsafe static std._Scalar_ptr_iterator_tag CharVectorIteratorPointerCategory(std.CharVectorIterator* b, sbyte** _Ptr)
     {
         std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
         return result;
     }
 
-    internal unsafe static std._Nonscalar_ptr_iterator_tag StringVectorIteratorPointerCategory(std.ip* b, std.ao** _Ptr)
+    internal unsafe static std._Nonscalar_ptr_iterator_tag StringVectorIteratorPointerCategory(std.StringVectorIterator* b, std.basic_string** _Ptr)
     {
         std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
         return result;
     }
 
-    internal unsafe static BotInterface.BoundDevice.Action* ActionUninitMove(BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, BotInterface.BoundDevice.Action* _Dest, std.ie* _Al, std._Undefined_move_tag _MoveTag, std._Range_checked_iterator_tag _RangeTag)
+    internal unsafe static BotInterface.BoundDevice.Action* ActionUninitMove(BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, BotInterface.BoundDevice.Action* _Dest, std.ActionAllocator* _Al, std._Undefined_move_tag _MoveTag, std._Range_checked_iterator_tag _RangeTag)
     {
         BotInterface.BoundDevice.Action* result = ActionUninitCopy(_First, _Last, _Dest, _Al);
         return result;
@@ -352,7 +352,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static sbyte* CharUninitMove(sbyte* _First, sbyte* _Last, sbyte* _Dest, std.cb* _Al, std._Undefined_move_tag _MoveTag, std._Range_checked_iterator_tag _RangeTag)
+    internal unsafe static sbyte* CharUninitMove(sbyte* _First, sbyte* _Last, sbyte* _Dest, std.CharAllocator* _Al, std._Undefined_move_tag _MoveTag, std._Range_checked_iterator_tag _RangeTag)
     {
         sbyte* result = CharUninitCopy(_First, _Last, _Dest, _Al);
         return result;
@@ -364,13 +364,13 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static std.ao* StringCheckedBase(std.ao** _It, std._Unchanged_checked_iterator_base_type_tag tag)
+    internal unsafe static std.basic_string* StringCheckedBase(std.basic_string** _It, std._Unchanged_checked_iterator_base_type_tag tag)
     {
-        std.ao* result = *_It;
+        std.basic_string* result = *_It;
         return result;
     }
 
-    internal unsafe static void DestroyStringInPlace(std.ao* _Ptr)
+    internal unsafe static void DestroyStringInPlace(std.basic_string* _Ptr)
     {
         DeleteString(_Ptr, 0u);
     }
@@ -384,7 +384,7 @@ internal partial class Module1
     /// Same destroy-then-optionally-free rule as above; callers pass 0 when the storage belongs to
     /// a container.
     /// </summary>
-    internal unsafe static void* DeleteString(std.ao* b, uint flags)
+    internal unsafe static void* DeleteString(std.basic_string* b, uint flags)
     {
         StringDestructor(b);
         if ((flags & 1u) != 0u)
@@ -409,7 +409,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool StringVectorIteratorNotEqual(std.ip* b, std.ip* _Right)
+    internal unsafe static bool StringVectorIteratorNotEqual(std.StringVectorIterator* b, std.StringVectorIterator* _Right)
     {
         int num;
         if (!StringVectorIteratorEqual(b, _Right))
@@ -425,7 +425,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool StringVectorIteratorEqual(std.ip* b, std.ip* _Right)
+    internal unsafe static bool StringVectorIteratorEqual(std.StringVectorIterator* b, std.StringVectorIterator* _Right)
     {
         StringVectorIteratorCompat(b, _Right);
         int num;
@@ -447,30 +447,30 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void SwapStrings(std.ao* _Left, std.ao* _Right)
+    internal unsafe static void SwapStrings(std.basic_string* _Left, std.basic_string* _Right)
     {
         StringSwap(_Left, _Right);
     }
 
-    internal unsafe static std.random_access_iterator_tag* StringIteratorCategory(std.random_access_iterator_tag* b, std.ao** _Iter)
+    internal unsafe static std.random_access_iterator_tag* StringIteratorCategory(std.random_access_iterator_tag* b, std.basic_string** _Iter)
     {
         std.random_access_iterator_tag* result = b;
         return result;
     }
 
-    internal unsafe static std.random_access_iterator_tag* ActionVectorIteratorCategory(std.random_access_iterator_tag* b, std.gz* _Iter)
+    internal unsafe static std.random_access_iterator_tag* ActionVectorIteratorCategory(std.random_access_iterator_tag* b, std.ActionVectorIterator* _Iter)
     {
         std.random_access_iterator_tag* result = b;
         return result;
     }
 
-    internal unsafe static std.random_access_iterator_tag* CharVectorIteratorCategory(std.random_access_iterator_tag* b, std.ij* _Iter)
+    internal unsafe static std.random_access_iterator_tag* CharVectorIteratorCategory(std.random_access_iterator_tag* b, std.CharVectorIterator* _Iter)
     {
         std.random_access_iterator_tag* result = b;
         return result;
     }
 
-    internal unsafe static std.random_access_iterator_tag* StringVectorIteratorCategory(std.random_access_iterator_tag* b, std.ip* _Iter)
+    internal unsafe static std.random_access_iterator_tag* StringVectorIteratorCategory(std.random_access_iterator_tag* b, std.StringVectorIterator* _Iter)
     {
         std.random_access_iterator_tag* result = b;
         return result;
@@ -491,7 +491,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool ActionVectorIteratorLess(std.gz* b, std.gz* _Right)
+    internal unsafe static bool ActionVectorIteratorLess(std.ActionVectorIterator* b, std.ActionVectorIterator* _Right)
     {
         ActionVectorIteratorCompat(b, _Right);
         int num;
@@ -508,7 +508,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool CharVectorIteratorNotEqual(std.ij* b, std.ij* _Right)
+    internal unsafe static bool CharVectorIteratorNotEqual(std.CharVectorIterator* b, std.CharVectorIterator* _Right)
     {
         int num;
         if (!CharVectorIteratorEqual(b, _Right))
@@ -524,7 +524,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool CharVectorIteratorLess(std.ij* b, std.ij* _Right)
+    internal unsafe static bool CharVectorIteratorLess(std.CharVectorIterator* b, std.CharVectorIterator* _Right)
     {
         CharVectorIteratorCompat(b, _Right);
         int num;
@@ -541,7 +541,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool StringVectorIteratorLess(std.ip* b, std.ip* _Right)
+    internal unsafe static bool StringVectorIteratorLess(std.StringVectorIterator* b, std.StringVectorIterator* _Right)
     {
         StringVectorIteratorCompat(b, _Right);
         int num;
@@ -558,7 +558,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool CharVectorIteratorEqual(std.ij* b, std.ij* _Right)
+    internal unsafe static bool CharVectorIteratorEqual(std.CharVectorIterator* b, std.CharVectorIterator* _Right)
     {
         CharVectorIteratorCompat(b, _Right);
         int num;
@@ -574,26 +574,26 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void bdj(std.gz* b, char* chars, uint count)
+    internal unsafe static void bdj(std.ActionVectorIterator* b, char* chars, uint count)
     {
     }
 
-    internal unsafe static void bdk(std.ij* b, char* chars, uint count)
+    internal unsafe static void bdk(std.CharVectorIterator* b, char* chars, uint count)
     {
     }
 
-    internal unsafe static void bdl(std.ip* b, char* chars, uint count)
+    internal unsafe static void bdl(std.StringVectorIterator* b, char* chars, uint count)
     {
     }
 
-    internal unsafe static void DestroyObjectSet(std.lk* b)
+    internal unsafe static void DestroyObjectSet(std.ObjectSet* b)
     {
-        DestroyObjectTree((std.lp*)b);
+        DestroyObjectTree((std.ObjectTree*)b);
     }
 
-    internal unsafe static void DestroyPairMap(std.ll* b)
+    internal unsafe static void DestroyPairMap(std.PairMap* b)
     {
-        DestroyPairTree((std.ls*)b);
+        DestroyPairTree((std.PairTree*)b);
     }
 
     /// <summary>
@@ -608,59 +608,59 @@ internal partial class Module1
 
     internal unsafe static void bdt(std.lm* b)
     {
-        StringDestructor((std.ao*)b);
+        StringDestructor((std.basic_string*)b);
     }
 
-    internal unsafe static void DestroyObjectValue(std.ln* b)
+    internal unsafe static void DestroyObjectValue(std.ObjectValue* b)
     {
-        StringDestructor((std.ao*)b);
+        StringDestructor((std.basic_string*)b);
     }
 
-    internal unsafe static void DestroyObjectSetIterator(std.lo* b)
+    internal unsafe static void DestroyObjectSetIterator(std.ObjectSetIterator* b)
     {
-        DestroyObjectTreeIterator((std.lp.iterator*)b);
+        DestroyObjectTreeIterator((std.ObjectTree.iterator*)b);
     }
 
-    internal unsafe static void DestroyObjectTreeIterator(std.lp.iterator* b)
+    internal unsafe static void DestroyObjectTreeIterator(std.ObjectTree.iterator* b)
     {
-        DestroyObjectTreeConstIterator((std.lp.const_iterator*)b);
+        DestroyObjectTreeConstIterator((std.ObjectTree.const_iterator*)b);
     }
 
-    internal unsafe static void DestroyObjectTreeConstIterator(std.lp.const_iterator* b)
+    internal unsafe static void DestroyObjectTreeConstIterator(std.ObjectTree.const_iterator* b)
     {
-        DestroyIteratorA((std.lq*)b);
+        DestroyIteratorA((std.IteratorA*)b);
     }
 
-    internal unsafe static void DestroyIteratorA(std.lq* b)
+    internal unsafe static void DestroyIteratorA(std.IteratorA* b)
     {
-        DestroyIteratorBaseA((std.lr*)b);
+        DestroyIteratorBaseA((std.IteratorBaseA*)b);
     }
 
-    internal unsafe static void DestroyIteratorBaseA(std.lr* b)
+    internal unsafe static void DestroyIteratorBaseA(std.IteratorBaseA* b)
     {
         DestroyIteratorBase((std._Iterator_base*)b);
     }
 
-    internal unsafe static std.lp.iterator* CopyObjectTreeIterator(std.lp.iterator* b, std.lp.iterator* _Right)
+    internal unsafe static std.ObjectTree.iterator* CopyObjectTreeIterator(std.ObjectTree.iterator* b, std.ObjectTree.iterator* _Right)
     {
-        CopyObjectTreeConstIterator((std.lp.const_iterator*)b, (std.lp.const_iterator*)_Right);
+        CopyObjectTreeConstIterator((std.ObjectTree.const_iterator*)b, (std.ObjectTree.const_iterator*)_Right);
         return b;
     }
 
-    internal unsafe static std.lp.const_iterator* CopyObjectTreeConstIterator(std.lp.const_iterator* b, std.lp.const_iterator* _Right)
+    internal unsafe static std.ObjectTree.const_iterator* CopyObjectTreeConstIterator(std.ObjectTree.const_iterator* b, std.ObjectTree.const_iterator* _Right)
     {
-        CopyIteratorA((std.lq*)b, (std.lq*)_Right);
+        CopyIteratorA((std.IteratorA*)b, (std.IteratorA*)_Right);
         *(int*)((byte*)b + 8) = *(int*)((byte*)_Right + 8);
         return b;
     }
 
-    internal unsafe static std.lq* CopyIteratorA(std.lq* b, std.lq* _Right)
+    internal unsafe static std.IteratorA* CopyIteratorA(std.IteratorA* b, std.IteratorA* _Right)
     {
-        CopyIteratorBaseA((std.lr*)b, (std.lr*)_Right);
+        CopyIteratorBaseA((std.IteratorBaseA*)b, (std.IteratorBaseA*)_Right);
         return b;
     }
 
-    internal unsafe static std.lr* CopyIteratorBaseA(std.lr* b, std.lr* _Right)
+    internal unsafe static std.IteratorBaseA* CopyIteratorBaseA(std.IteratorBaseA* b, std.IteratorBaseA* _Right)
     {
         CopyIteratorBase((std._Iterator_base*)b, (std._Iterator_base*)_Right);
         return b;
@@ -687,65 +687,65 @@ internal partial class Module1
         *(bool*)((byte*)b + 13) = enable;
     }
 
-    internal unsafe static void DestroyPairTreeIterator(std.ls.iterator* b)
+    internal unsafe static void DestroyPairTreeIterator(std.PairTree.iterator* b)
     {
-        DestroyPairTreeConstIterator((std.ls.const_iterator*)b);
+        DestroyPairTreeConstIterator((std.PairTree.const_iterator*)b);
     }
 
-    internal unsafe static void DestroyPairTreeConstIterator(std.ls.const_iterator* b)
+    internal unsafe static void DestroyPairTreeConstIterator(std.PairTree.const_iterator* b)
     {
-        DestroyIteratorB((std.lt*)b);
+        DestroyIteratorB((std.IteratorB*)b);
     }
 
-    internal unsafe static void DestroyIteratorB(std.lt* b)
+    internal unsafe static void DestroyIteratorB(std.IteratorB* b)
     {
-        DestroyIteratorBaseB((std.lu*)b);
+        DestroyIteratorBaseB((std.IteratorBaseB*)b);
     }
 
-    internal unsafe static void DestroyIteratorBaseB(std.lu* b)
+    internal unsafe static void DestroyIteratorBaseB(std.IteratorBaseB* b)
     {
         DestroyIteratorBase((std._Iterator_base*)b);
     }
 
-    internal unsafe static void DestroyPairMapIterator(std.lw* b)
+    internal unsafe static void DestroyPairMapIterator(std.PairMapIterator* b)
     {
-        DestroyPairTreeIterator((std.ls.iterator*)b);
+        DestroyPairTreeIterator((std.PairTree.iterator*)b);
     }
 
-    internal unsafe static std.ls.iterator* CopyPairTreeIterator(std.ls.iterator* b, std.ls.iterator* _Right)
+    internal unsafe static std.PairTree.iterator* CopyPairTreeIterator(std.PairTree.iterator* b, std.PairTree.iterator* _Right)
     {
-        CopyPairTreeConstIterator((std.ls.const_iterator*)b, (std.ls.const_iterator*)_Right);
+        CopyPairTreeConstIterator((std.PairTree.const_iterator*)b, (std.PairTree.const_iterator*)_Right);
         return b;
     }
 
-    internal unsafe static std.ls.const_iterator* CopyPairTreeConstIterator(std.ls.const_iterator* b, std.ls.const_iterator* _Right)
+    internal unsafe static std.PairTree.const_iterator* CopyPairTreeConstIterator(std.PairTree.const_iterator* b, std.PairTree.const_iterator* _Right)
     {
-        CopyIteratorB((std.lt*)b, (std.lt*)_Right);
+        CopyIteratorB((std.IteratorB*)b, (std.IteratorB*)_Right);
         *(int*)((byte*)b + 8) = *(int*)((byte*)_Right + 8);
         return b;
     }
 
-    internal unsafe static std.lt* CopyIteratorB(std.lt* b, std.lt* _Right)
+    internal unsafe static std.IteratorB* CopyIteratorB(std.IteratorB* b, std.IteratorB* _Right)
     {
-        CopyIteratorBaseB((std.lu*)b, (std.lu*)_Right);
+        CopyIteratorBaseB((std.IteratorBaseB*)b, (std.IteratorBaseB*)_Right);
         return b;
     }
 
-    internal unsafe static std.lu* CopyIteratorBaseB(std.lu* b, std.lu* _Right)
+    internal unsafe static std.IteratorBaseB* CopyIteratorBaseB(std.IteratorBaseB* b, std.IteratorBaseB* _Right)
     {
         CopyIteratorBase((std._Iterator_base*)b, (std._Iterator_base*)_Right);
         return b;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static std.lt* AssignIteratorB(std.lt* b, std.lt* _Right)
+    internal unsafe static std.IteratorB* AssignIteratorB(std.IteratorB* b, std.IteratorB* _Right)
     {
-        AssignIteratorBaseB((std.lu*)b, (std.lu*)_Right);
+        AssignIteratorBaseB((std.IteratorBaseB*)b, (std.IteratorBaseB*)_Right);
         return b;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static std.lu* AssignIteratorBaseB(std.lu* b, std.lu* _Right)
+    internal unsafe static std.IteratorBaseB* AssignIteratorBaseB(std.IteratorBaseB* b, std.IteratorBaseB* _Right)
     {
         AssignIteratorBase((std._Iterator_base*)b, (std._Iterator_base*)_Right);
         return b;
@@ -756,7 +756,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void DxInputClearTree(DxInput* b)
     {
-        PairTreeClear((std.ls*)((byte*)b + 44));
+        PairTreeClear((std.PairTree*)((byte*)b + 44));
     }
 
     /// <summary>
@@ -818,42 +818,42 @@ internal partial class Module1
     /// point back at the head, so an empty tree is one whose root, leftmost and rightmost are all
     /// the head.
     /// </summary>
-    internal unsafe static void PairTreeClear(std.ls* b)
+    internal unsafe static void PairTreeClear(std.PairTree* b)
     {
         OrphanPairTreeIterators(b, b, 0);
-        PairTreeErase(b, *(std.mh._Node**)PairTreeRoot(b));
+        PairTreeErase(b, *(std.PairTreeBase2._Node**)PairTreeRoot(b));
         *(int*)PairTreeRoot(b) = *(int*)((byte*)b + 20);
         *(int*)((byte*)b + 24) = 0;
         *(int*)PairTreeLmost(b) = *(int*)((byte*)b + 20);
         *(int*)PairTreeRmost(b) = *(int*)((byte*)b + 20);
     }
 
-    internal unsafe static std.lp.iterator* ConstructObjectTreeIterator(std.lp.iterator* b)
+    internal unsafe static std.ObjectTree.iterator* ConstructObjectTreeIterator(std.ObjectTree.iterator* b)
     {
-        ConstructObjectTreeConstIterator((std.lp.const_iterator*)b);
+        ConstructObjectTreeConstIterator((std.ObjectTree.const_iterator*)b);
         return b;
     }
 
-    internal unsafe static std.ln* ObjectTreeIteratorValue(std.lp.iterator* b)
+    internal unsafe static std.ObjectValue* ObjectTreeIteratorValue(std.ObjectTree.iterator* b)
     {
-        std.ln* result = ObjectNodeValue(ObjectTreeIteratorNode((std.lp.const_iterator*)b));
+        std.ObjectValue* result = ObjectNodeValue(ObjectTreeIteratorNode((std.ObjectTree.const_iterator*)b));
         return result;
     }
 
-    internal unsafe static std.ln* ObjectTreeIteratorPointer(std.lp.iterator* b)
+    internal unsafe static std.ObjectValue* ObjectTreeIteratorPointer(std.ObjectTree.iterator* b)
     {
-        std.ln* result = ObjectTreeIteratorValue(b);
+        std.ObjectValue* result = ObjectTreeIteratorValue(b);
         return result;
     }
 
-    internal unsafe static std.lp.iterator* PreIncrementObjectTreeIterator(std.lp.iterator* b)
+    internal unsafe static std.ObjectTree.iterator* PreIncrementObjectTreeIterator(std.ObjectTree.iterator* b)
     {
-        IncrementObjectTreeConstIterator((std.lp.const_iterator*)b);
+        IncrementObjectTreeConstIterator((std.ObjectTree.const_iterator*)b);
         return b;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool ObjectTreeConstIteratorNotEqual(std.lp.const_iterator* b, std.lp.const_iterator* _Right)
+    internal unsafe static bool ObjectTreeConstIteratorNotEqual(std.ObjectTree.const_iterator* b, std.ObjectTree.const_iterator* _Right)
     {
         int num;
         if (!ObjectTreeConstIteratorEqual(b, _Right))
@@ -871,33 +871,33 @@ internal partial class Module1
     /// <summary>
     /// Fills a pair: the first 4 bytes take the Device pointer value and the next 4 the int.
     /// </summary>
-    internal unsafe static std.kw* ConstructPairKey(std.kw* b, Device** _Val1, int* _Val2)
+    internal unsafe static std.PairKey* ConstructPairKey(std.PairKey* b, Device** _Val1, int* _Val2)
     {
         *(int*)b = *(int*)_Val1;
         *(int*)((byte*)b + 4) = *_Val2;
         return b;
     }
 
-    internal unsafe static std.ls.iterator* ConstructPairTreeIterator(std.ls.iterator* b)
+    internal unsafe static std.PairTree.iterator* ConstructPairTreeIterator(std.PairTree.iterator* b)
     {
-        ConstructPairTreeConstIterator((std.ls.const_iterator*)b);
+        ConstructPairTreeConstIterator((std.PairTree.const_iterator*)b);
         return b;
     }
 
-    internal unsafe static std.lx* PairTreeIteratorPointer(std.ls.iterator* b)
+    internal unsafe static std.PairValue* PairTreeIteratorPointer(std.PairTree.iterator* b)
     {
-        std.lx* result = PairTreeIteratorValue(b);
+        std.PairValue* result = PairTreeIteratorValue(b);
         return result;
     }
 
-    internal unsafe static std.ls.iterator* PreIncrementPairTreeIterator(std.ls.iterator* b)
+    internal unsafe static std.PairTree.iterator* PreIncrementPairTreeIterator(std.PairTree.iterator* b)
     {
-        IncrementPairTreeConstIterator((std.ls.const_iterator*)b);
+        IncrementPairTreeConstIterator((std.PairTree.const_iterator*)b);
         return b;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool PairTreeConstIteratorNotEqual(std.ls.const_iterator* b, std.ls.const_iterator* _Right)
+    internal unsafe static bool PairTreeConstIteratorNotEqual(std.PairTree.const_iterator* b, std.PairTree.const_iterator* _Right)
     {
         int num;
         if (!PairTreeConstIteratorEqual(b, _Right))
@@ -912,159 +912,159 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void DestroyObjectTreeBase4(std.ly* b)
+    internal unsafe static void DestroyObjectTreeBase4(std.ObjectTreeBase4* b)
     {
-        DestroyObjectTreeBase3((std.md*)b);
+        DestroyObjectTreeBase3((std.ObjectTreeBase3*)b);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static std.lp.iterator* AssignObjectTreeIterator(std.lp.iterator* b, std.lp.iterator* _Right)
+    internal unsafe static std.ObjectTree.iterator* AssignObjectTreeIterator(std.ObjectTree.iterator* b, std.ObjectTree.iterator* _Right)
     {
-        AssignObjectTreeConstIterator((std.lp.const_iterator*)b, (std.lp.const_iterator*)_Right);
+        AssignObjectTreeConstIterator((std.ObjectTree.const_iterator*)b, (std.ObjectTree.const_iterator*)_Right);
         return b;
     }
 
-    internal unsafe static void DestroyPairTreeBase4(std.ma* b)
+    internal unsafe static void DestroyPairTreeBase4(std.PairTreeBase4* b)
     {
-        DestroyPairTreeBase3((std.me*)b);
+        DestroyPairTreeBase3((std.PairTreeBase3*)b);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static std.ls.iterator* AssignPairTreeIterator(std.ls.iterator* b, std.ls.iterator* _Right)
+    internal unsafe static std.PairTree.iterator* AssignPairTreeIterator(std.PairTree.iterator* b, std.PairTree.iterator* _Right)
     {
-        AssignPairTreeConstIterator((std.ls.const_iterator*)b, (std.ls.const_iterator*)_Right);
+        AssignPairTreeConstIterator((std.PairTree.const_iterator*)b, (std.PairTree.const_iterator*)_Right);
         return b;
     }
 
-    internal unsafe static void DestroyDeviceVectorIterator(std.mb* b)
+    internal unsafe static void DestroyDeviceVectorIterator(std.DeviceVectorIterator* b)
     {
-        DestroyDeviceVectorConstIterator((std.mc*)b);
+        DestroyDeviceVectorConstIterator((std.DeviceVectorConstIterator*)b);
     }
 
-    internal unsafe static void DestroyDeviceVectorConstIterator(std.mc* b)
+    internal unsafe static void DestroyDeviceVectorConstIterator(std.DeviceVectorConstIterator* b)
     {
-        DestroyIteratorC((std.mf*)b);
+        DestroyIteratorC((std.IteratorC*)b);
     }
 
-    internal unsafe static void DestroyObjectTreeBase3(std.md* b)
+    internal unsafe static void DestroyObjectTreeBase3(std.ObjectTreeBase3* b)
     {
-        DestroyObjectTreeBase2((std.mg*)b);
+        DestroyObjectTreeBase2((std.ObjectTreeBase2*)b);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static std.lq* AssignIteratorA(std.lq* b, std.lq* _Right)
+    internal unsafe static std.IteratorA* AssignIteratorA(std.IteratorA* b, std.IteratorA* _Right)
     {
-        AssignIteratorBaseA((std.lr*)b, (std.lr*)_Right);
+        AssignIteratorBaseA((std.IteratorBaseA*)b, (std.IteratorBaseA*)_Right);
         return b;
     }
 
-    internal unsafe static void DestroyPairTreeBase3(std.me* b)
+    internal unsafe static void DestroyPairTreeBase3(std.PairTreeBase3* b)
     {
-        DestroyPairTreeBase2((std.mh*)b);
+        DestroyPairTreeBase2((std.PairTreeBase2*)b);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static std.mf* AssignIteratorC(std.mf* b, std.mf* _Right)
+    internal unsafe static std.IteratorC* AssignIteratorC(std.IteratorC* b, std.IteratorC* _Right)
     {
-        AssignIteratorBaseC((std.mi*)b, (std.mi*)_Right);
+        AssignIteratorBaseC((std.IteratorBaseC*)b, (std.IteratorBaseC*)_Right);
         return b;
     }
 
-    internal unsafe static void DestroyIteratorC(std.mf* b)
+    internal unsafe static void DestroyIteratorC(std.IteratorC* b)
     {
-        DestroyIteratorBaseC((std.mi*)b);
+        DestroyIteratorBaseC((std.IteratorBaseC*)b);
     }
 
-    internal unsafe static void DestroyObjectTreeBase2(std.mg* b)
+    internal unsafe static void DestroyObjectTreeBase2(std.ObjectTreeBase2* b)
     {
-        DestroyObjectTreeBase1((std.mj*)b);
+        DestroyObjectTreeBase1((std.ObjectTreeBase1*)b);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static std.lr* AssignIteratorBaseA(std.lr* b, std.lr* _Right)
+    internal unsafe static std.IteratorBaseA* AssignIteratorBaseA(std.IteratorBaseA* b, std.IteratorBaseA* _Right)
     {
         AssignIteratorBase((std._Iterator_base*)b, (std._Iterator_base*)_Right);
         return b;
     }
 
-    internal unsafe static void DestroyPairTreeBase2(std.mh* b)
+    internal unsafe static void DestroyPairTreeBase2(std.PairTreeBase2* b)
     {
-        DestroyPairTreeBase1((std.mk*)b);
+        DestroyPairTreeBase1((std.PairTreeBase1*)b);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    internal unsafe static std.mi* AssignIteratorBaseC(std.mi* b, std.mi* _Right)
+    internal unsafe static std.IteratorBaseC* AssignIteratorBaseC(std.IteratorBaseC* b, std.IteratorBaseC* _Right)
     {
         AssignIteratorBase((std._Iterator_base*)b, (std._Iterator_base*)_Right);
         return b;
     }
 
-    internal unsafe static void DestroyIteratorBaseC(std.mi* b)
+    internal unsafe static void DestroyIteratorBaseC(std.IteratorBaseC* b)
     {
         DestroyIteratorBase((std._Iterator_base*)b);
     }
 
-    internal unsafe static void DestroyObjectTreeBase1(std.mj* b)
+    internal unsafe static void DestroyObjectTreeBase1(std.ObjectTreeBase1* b)
     {
-        DestroyObjectTreeBase((std.mr*)b);
+        DestroyObjectTreeBase((std.ObjectTreeBase*)b);
     }
 
-    internal unsafe static void DestroyPairTreeBase1(std.mk* b)
+    internal unsafe static void DestroyPairTreeBase1(std.PairTreeBase1* b)
     {
-        DestroyPairTreeBase((std.my*)b);
+        DestroyPairTreeBase((std.PairTreeBase*)b);
     }
 
     /// <summary>
     /// The byte at offset 49 of this node kind is the head flag for this tree.
     /// </summary>
-    internal unsafe static sbyte* ObjectNodeHeadFlag(std.mg._Node* _Pnode)
+    internal unsafe static sbyte* ObjectNodeHeadFlag(std.ObjectTreeBase2._Node* _Pnode)
     {
         sbyte* result = (sbyte*)_Pnode + 49;
         return result;
     }
 
-    internal unsafe static std.ao* ObjectNodeKey(std.mg._Node* _Pnode)
+    internal unsafe static std.basic_string* ObjectNodeKey(std.ObjectTreeBase2._Node* _Pnode)
     {
-        std.ao* result = ObjectTreeKey(ObjectNodeValue(_Pnode));
+        std.basic_string* result = ObjectTreeKey(ObjectNodeValue(_Pnode));
         return result;
     }
 
-    internal unsafe static std.mg._Node** ObjectNodeLeft(std.mg._Node* _Pnode)
+    internal unsafe static std.ObjectTreeBase2._Node** ObjectNodeLeft(std.ObjectTreeBase2._Node* _Pnode)
     {
-        std.mg._Node** result = (std.mg._Node**)_Pnode;
+        std.ObjectTreeBase2._Node** result = (std.ObjectTreeBase2._Node**)_Pnode;
         return result;
     }
 
-    internal unsafe static std.mg._Node** ObjectNodeRight(std.mg._Node* _Pnode)
+    internal unsafe static std.ObjectTreeBase2._Node** ObjectNodeRight(std.ObjectTreeBase2._Node* _Pnode)
     {
-        std.mg._Node** result = (std.mg._Node**)((byte*)_Pnode + 8);
+        std.ObjectTreeBase2._Node** result = (std.ObjectTreeBase2._Node**)((byte*)_Pnode + 8);
         return result;
     }
 
-    internal unsafe static std.mg._Node** ObjectTreeLmost(std.lp* b)
+    internal unsafe static std.ObjectTreeBase2._Node** ObjectTreeLmost(std.ObjectTree* b)
     {
-        std.mg._Node** result = ObjectNodeLeft(*(std.mg._Node**)((byte*)b + 20));
+        std.ObjectTreeBase2._Node** result = ObjectNodeLeft(*(std.ObjectTreeBase2._Node**)((byte*)b + 20));
         return result;
     }
 
-    internal unsafe static std.mg._Node** ObjectTreeRoot(std.lp* b)
+    internal unsafe static std.ObjectTreeBase2._Node** ObjectTreeRoot(std.ObjectTree* b)
     {
-        std.mg._Node** result = ObjectNodeParent(*(std.mg._Node**)((byte*)b + 20));
+        std.ObjectTreeBase2._Node** result = ObjectNodeParent(*(std.ObjectTreeBase2._Node**)((byte*)b + 20));
         return result;
     }
 
-    internal unsafe static std.ao* ObjectTreeKey(std.ln* _Val)
+    internal unsafe static std.basic_string* ObjectTreeKey(std.ObjectValue* _Val)
     {
-        std.ao* result = (std.ao*)_Val;
+        std.basic_string* result = (std.basic_string*)_Val;
         return result;
     }
 
-    internal unsafe static void DestroyObjectTreeBase(std.mr* b)
+    internal unsafe static void DestroyObjectTreeBase(std.ObjectTreeBase* b)
     {
         DestroyContainerBase((std._Container_base_secure*)b);
     }
 
-    internal unsafe static std.ml* ConstructObjectAllocator(std.ml* b)
+    internal unsafe static std.ObjectAllocator* ConstructObjectAllocator(std.ObjectAllocator* b)
     {
         return b;
     }
@@ -1072,39 +1072,39 @@ internal partial class Module1
     /// <summary>
     /// Offset 32 is the color byte and offset 33 the head flag of this node kind.
     /// </summary>
-    internal unsafe static sbyte* PairNodeColor(std.mh._Node* _Pnode)
+    internal unsafe static sbyte* PairNodeColor(std.PairTreeBase2._Node* _Pnode)
     {
         sbyte* result = (sbyte*)_Pnode + 32;
         return result;
     }
 
-    internal unsafe static sbyte* PairNodeHeadFlag(std.mh._Node* _Pnode)
+    internal unsafe static sbyte* PairNodeHeadFlag(std.PairTreeBase2._Node* _Pnode)
     {
         sbyte* result = (sbyte*)_Pnode + 33;
         return result;
     }
 
-    internal unsafe static std.kw* PairNodeKey(std.mh._Node* _Pnode)
+    internal unsafe static std.PairKey* PairNodeKey(std.PairTreeBase2._Node* _Pnode)
     {
-        std.kw* result = PairTreeKey(PairNodeValue(_Pnode));
+        std.PairKey* result = PairTreeKey(PairNodeValue(_Pnode));
         return result;
     }
 
-    internal unsafe static std.mh._Node** PairNodeLeft(std.mh._Node* _Pnode)
+    internal unsafe static std.PairTreeBase2._Node** PairNodeLeft(std.PairTreeBase2._Node* _Pnode)
     {
-        std.mh._Node** result = (std.mh._Node**)_Pnode;
+        std.PairTreeBase2._Node** result = (std.PairTreeBase2._Node**)_Pnode;
         return result;
     }
 
-    internal unsafe static std.mh._Node** PairNodeParent(std.mh._Node* _Pnode)
+    internal unsafe static std.PairTreeBase2._Node** PairNodeParent(std.PairTreeBase2._Node* _Pnode)
     {
-        std.mh._Node** result = (std.mh._Node**)((byte*)_Pnode + 4);
+        std.PairTreeBase2._Node** result = (std.PairTreeBase2._Node**)((byte*)_Pnode + 4);
         return result;
     }
 
-    internal unsafe static std.mh._Node** PairNodeRight(std.mh._Node* _Pnode)
+    internal unsafe static std.PairTreeBase2._Node** PairNodeRight(std.PairTreeBase2._Node* _Pnode)
     {
-        std.mh._Node** result = (std.mh._Node**)((byte*)_Pnode + 8);
+        std.PairTreeBase2._Node** result = (std.PairTreeBase2._Node**)((byte*)_Pnode + 8);
         return result;
     }
 
@@ -1114,24 +1114,24 @@ internal partial class Module1
     /// 33 is nonzero, which is how every link that ends at the head is recognised. The left link is
     /// read before the node is freed, because it cannot be read afterwards.
     /// </summary>
-    internal unsafe static void PairTreeErase(std.ls* b, std.mh._Node* _Rootnode)
+    internal unsafe static void PairTreeErase(std.PairTree* b, std.PairTreeBase2._Node* _Rootnode)
     {
-        std.mh._Node* ptr = _Rootnode;
+        std.PairTreeBase2._Node* ptr = _Rootnode;
         while (*PairNodeHeadFlag(ptr) == 0)
         {
             PairTreeErase(b, *PairNodeRight(ptr));
             ptr = *PairNodeLeft(ptr);
             // Destroys the node's value before its storage is released on the next line; the count
             // of 1 frees one node.
-            DestroyPairNode((std.mz*)((byte*)b + 8), _Rootnode);
-            DeallocatePairNode((std.mz*)((byte*)b + 8), _Rootnode, 1u);
+            DestroyPairNode((std.PairNodeAllocator*)((byte*)b + 8), _Rootnode);
+            DeallocatePairNode((std.PairNodeAllocator*)((byte*)b + 8), _Rootnode, 1u);
             _Rootnode = ptr;
         }
     }
 
-    internal unsafe static std.mh._Node** PairTreeLmost(std.ls* b)
+    internal unsafe static std.PairTreeBase2._Node** PairTreeLmost(std.PairTree* b)
     {
-        std.mh._Node** result = PairNodeLeft(*(std.mh._Node**)((byte*)b + 20));
+        std.PairTreeBase2._Node** result = PairNodeLeft(*(std.PairTreeBase2._Node**)((byte*)b + 20));
         return result;
     }
 
@@ -1139,9 +1139,9 @@ internal partial class Module1
     /// Rotates left around _Wherenode: its right child (ptr) takes its place and _Wherenode becomes
     /// ptr's left child. Links sit at offset 0 (left), 4 (parent) and 8 (right).
     /// </summary>
-    internal unsafe static void PairTreeLrotate(std.ls* b, std.mh._Node* _Wherenode)
+    internal unsafe static void PairTreeLrotate(std.PairTree* b, std.PairTreeBase2._Node* _Wherenode)
     {
-        std.mh._Node* ptr = *PairNodeRight(_Wherenode);
+        std.PairTreeBase2._Node* ptr = *PairNodeRight(_Wherenode);
         *PairNodeRight(_Wherenode) = *PairNodeLeft(ptr);
         // The moved subtree's parent link is only written when it is a real node; the head's
         // parent link must not be overwritten.
@@ -1152,7 +1152,7 @@ internal partial class Module1
         *PairNodeParent(ptr) = *PairNodeParent(_Wherenode);
         // When _Wherenode is the root, the root link held by the tree is updated instead of a
         // parent's child link.
-        if (_Wherenode != *(std.mh._Node**)PairTreeRoot(b))
+        if (_Wherenode != *(std.PairTreeBase2._Node**)PairTreeRoot(b))
         {
             if (_Wherenode != *PairNodeLeft(*PairNodeParent(_Wherenode)))
             {
@@ -1165,7 +1165,7 @@ internal partial class Module1
         }
         else
         {
-            *(std.mh._Node**)PairTreeRoot(b) = ptr;
+            *(std.PairTreeBase2._Node**)PairTreeRoot(b) = ptr;
         }
         *PairNodeLeft(ptr) = _Wherenode;
         *PairNodeParent(_Wherenode) = ptr;
@@ -1175,26 +1175,26 @@ internal partial class Module1
     /// Walks right links until the next right link reaches a head-flagged node, giving the largest
     /// node under _Pnode. _Pnode itself must be a real node.
     /// </summary>
-    internal unsafe static std.mh._Node* PairTreeMax(std.mh._Node* _Pnode)
+    internal unsafe static std.PairTreeBase2._Node* PairTreeMax(std.PairTreeBase2._Node* _Pnode)
     {
         while (*PairNodeHeadFlag(*PairNodeRight(_Pnode)) == 0)
         {
             _Pnode = *PairNodeRight(_Pnode);
         }
-        std.mh._Node* result = _Pnode;
+        std.PairTreeBase2._Node* result = _Pnode;
         return result;
     }
 
     /// <summary>
     /// Same walk along left links, giving the smallest node under _Pnode.
     /// </summary>
-    internal unsafe static std.mh._Node* PairTreeMin(std.mh._Node* _Pnode)
+    internal unsafe static std.PairTreeBase2._Node* PairTreeMin(std.PairTreeBase2._Node* _Pnode)
     {
         while (*PairNodeHeadFlag(*PairNodeLeft(_Pnode)) == 0)
         {
             _Pnode = *PairNodeLeft(_Pnode);
         }
-        std.mh._Node* result = _Pnode;
+        std.PairTreeBase2._Node* result = _Pnode;
         return result;
     }
 }

@@ -45,16 +45,16 @@ internal partial class Module1
         Marshal.FreeHGlobal((IntPtr)p);
     }
 
-    internal unsafe static std.mg._Node* AllocateObjectNodeMemory(uint count, int type)
+    internal unsafe static std.ObjectTreeBase2._Node* AllocateObjectNodeMemory(uint count, int type)
     {
         // colour at 48 and head flag at 49 make a 52-byte object node
-        return (std.mg._Node*)allocate(count, 52u);
+        return (std.ObjectTreeBase2._Node*)allocate(count, 52u);
     }
 
-    internal unsafe static std.mh._Node* AllocatePairNodeMemory(uint count, int type)
+    internal unsafe static std.PairTreeBase2._Node* AllocatePairNodeMemory(uint count, int type)
     {
         // colour at 32 and head flag at 33 make a 36-byte pair node
-        return (std.mh._Node*)allocate(count, 36u);
+        return (std.PairTreeBase2._Node*)allocate(count, 36u);
     }
 
     internal unsafe static Device** AllocateDeviceMemory(uint count, int type)
@@ -170,12 +170,12 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void OrphanPairTreeIterators(std.ls* b, std.ls* _Cont, int _Ptr)
+    internal unsafe static void OrphanPairTreeIterators(std.PairTree* b, std.PairTree* _Cont, int _Ptr)
     {
         orphan(_Cont, _Ptr);
     }
 
-    internal unsafe static void OrphanObjectTreeIterators(std.lp* b, std.lp* _Cont, int _Ptr)
+    internal unsafe static void OrphanObjectTreeIterators(std.ObjectTree* b, std.ObjectTree* _Cont, int _Ptr)
     {
         orphan(_Cont, _Ptr);
     }
@@ -189,22 +189,22 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void ActionVectorIteratorCompat(std.gz* b, std.gz* _Right)
+    internal unsafe static void ActionVectorIteratorCompat(std.ActionVectorIterator* b, std.ActionVectorIterator* _Right)
     {
         compatible(b, _Right);
     }
 
-    internal unsafe static void CharVectorIteratorCompat(std.ij* b, std.ij* _Right)
+    internal unsafe static void CharVectorIteratorCompat(std.CharVectorIterator* b, std.CharVectorIterator* _Right)
     {
         compatible(b, _Right);
     }
 
-    internal unsafe static void StringVectorIteratorCompat(std.ip* b, std.ip* _Right)
+    internal unsafe static void StringVectorIteratorCompat(std.StringVectorIterator* b, std.StringVectorIterator* _Right)
     {
         compatible(b, _Right);
     }
 
-    internal unsafe static void DeviceVectorIteratorCompat(std.mc* b, std.mc* _Right)
+    internal unsafe static void DeviceVectorIteratorCompat(std.DeviceVectorConstIterator* b, std.DeviceVectorConstIterator* _Right)
     {
         compatible(b, _Right);
     }
@@ -225,51 +225,51 @@ internal partial class Module1
 
     /* ---- trees ---- */
 
-    internal unsafe static std.lp.const_iterator* ConstructObjectTreeConstIterator(std.lp.const_iterator* b)
+    internal unsafe static std.ObjectTree.const_iterator* ConstructObjectTreeConstIterator(std.ObjectTree.const_iterator* b)
     {
         iterator(b, null, null);
         return b;
     }
 
-    internal unsafe static std.lp.const_iterator* AssignObjectTreeConstIterator(std.lp.const_iterator* b, std.lp.const_iterator* _Right)
+    internal unsafe static std.ObjectTree.const_iterator* AssignObjectTreeConstIterator(std.ObjectTree.const_iterator* b, std.ObjectTree.const_iterator* _Right)
     {
         assign(b, _Right);
         return b;
     }
 
-    internal unsafe static std.lp.const_iterator* ConstructObjectTreeConstIterator(std.lp.const_iterator* b, std.mg._Node* _Pnode, std.lp* _Plist)
+    internal unsafe static std.ObjectTree.const_iterator* ConstructObjectTreeConstIterator(std.ObjectTree.const_iterator* b, std.ObjectTreeBase2._Node* _Pnode, std.ObjectTree* _Plist)
     {
         iterator(b, _Pnode, _Plist);
         return b;
     }
 
-    internal unsafe static std.ls.const_iterator* ConstructPairTreeConstIterator(std.ls.const_iterator* b)
+    internal unsafe static std.PairTree.const_iterator* ConstructPairTreeConstIterator(std.PairTree.const_iterator* b)
     {
         iterator(b, null, null);
         return b;
     }
 
-    internal unsafe static std.ls.const_iterator* AssignPairTreeConstIterator(std.ls.const_iterator* b, std.ls.const_iterator* _Right)
+    internal unsafe static std.PairTree.const_iterator* AssignPairTreeConstIterator(std.PairTree.const_iterator* b, std.PairTree.const_iterator* _Right)
     {
         assign(b, _Right);
         return b;
     }
 
-    internal unsafe static std.ls.const_iterator* ConstructPairTreeConstIterator(std.ls.const_iterator* b, std.mh._Node* _Pnode, std.ls* _Plist)
+    internal unsafe static std.PairTree.const_iterator* ConstructPairTreeConstIterator(std.PairTree.const_iterator* b, std.PairTreeBase2._Node* _Pnode, std.PairTree* _Plist)
     {
         iterator(b, _Pnode, _Plist);
         return b;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool ObjectTreeConstIteratorEqual(std.lp.const_iterator* b, std.lp.const_iterator* _Right)
+    internal unsafe static bool ObjectTreeConstIteratorEqual(std.ObjectTree.const_iterator* b, std.ObjectTree.const_iterator* _Right)
     {
         compatible(b, _Right);
         return ObjectTreeIteratorNode(b) == ObjectTreeIteratorNode(_Right);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool PairTreeConstIteratorEqual(std.ls.const_iterator* b, std.ls.const_iterator* _Right)
+    internal unsafe static bool PairTreeConstIteratorEqual(std.PairTree.const_iterator* b, std.PairTree.const_iterator* _Right)
     {
         compatible(b, _Right);
         return PairTreeIteratorNode(b) == PairTreeIteratorNode(_Right);
@@ -279,9 +279,9 @@ internal partial class Module1
     /// Steps to the next node in order: the smallest under the right link, else the first parent
     /// reached from its left. The end (the head) stays where it is.
     /// </summary>
-    internal unsafe static std.lp.const_iterator* ObjectTreeConstIteratorNext(std.lp.const_iterator* b)
+    internal unsafe static std.ObjectTree.const_iterator* ObjectTreeConstIteratorNext(std.ObjectTree.const_iterator* b)
     {
-        std.mg._Node* node = ObjectTreeIteratorNode(b);
+        std.ObjectTreeBase2._Node* node = ObjectTreeIteratorNode(b);
         if (*ObjectNodeHeadFlag(node) == 0)
         {
             if (*ObjectNodeHeadFlag(*ObjectNodeRight(node)) == 0)
@@ -290,7 +290,7 @@ internal partial class Module1
             }
             else
             {
-                std.mg._Node* parent;
+                std.ObjectTreeBase2._Node* parent;
                 while (*ObjectNodeHeadFlag(parent = *ObjectNodeParent(node)) == 0 && node == *ObjectNodeRight(parent))
                 {
                     node = parent;
@@ -298,13 +298,13 @@ internal partial class Module1
                 node = parent;
             }
         }
-        *(std.mg._Node**)((byte*)b + 8) = node;
+        *(std.ObjectTreeBase2._Node**)((byte*)b + 8) = node;
         return b;
     }
 
-    internal unsafe static std.ls.const_iterator* PairTreeConstIteratorNext(std.ls.const_iterator* b)
+    internal unsafe static std.PairTree.const_iterator* PairTreeConstIteratorNext(std.PairTree.const_iterator* b)
     {
-        std.mh._Node* node = PairTreeIteratorNode(b);
+        std.PairTreeBase2._Node* node = PairTreeIteratorNode(b);
         if (*PairNodeHeadFlag(node) == 0)
         {
             if (*PairNodeHeadFlag(*PairNodeRight(node)) == 0)
@@ -313,7 +313,7 @@ internal partial class Module1
             }
             else
             {
-                std.mh._Node* parent;
+                std.PairTreeBase2._Node* parent;
                 while (*PairNodeHeadFlag(parent = *PairNodeParent(node)) == 0 && node == *PairNodeRight(parent))
                 {
                     node = parent;
@@ -321,7 +321,7 @@ internal partial class Module1
                 node = parent;
             }
         }
-        *(std.mh._Node**)((byte*)b + 8) = node;
+        *(std.PairTreeBase2._Node**)((byte*)b + 8) = node;
         return b;
     }
 
@@ -329,9 +329,9 @@ internal partial class Module1
     /// Steps to the previous node: from the end to the largest node, else the largest under the
     /// left link, else the first parent reached from its right.
     /// </summary>
-    internal unsafe static std.lp.const_iterator* ObjectTreeConstIteratorPrevious(std.lp.const_iterator* b)
+    internal unsafe static std.ObjectTree.const_iterator* ObjectTreeConstIteratorPrevious(std.ObjectTree.const_iterator* b)
     {
-        std.mg._Node* node = ObjectTreeIteratorNode(b);
+        std.ObjectTreeBase2._Node* node = ObjectTreeIteratorNode(b);
         if (*ObjectNodeHeadFlag(node) != 0)
         {
             node = *ObjectNodeRight(node);
@@ -342,20 +342,20 @@ internal partial class Module1
         }
         else
         {
-            std.mg._Node* parent;
+            std.ObjectTreeBase2._Node* parent;
             while (*ObjectNodeHeadFlag(parent = *ObjectNodeParent(node)) == 0 && node == *ObjectNodeLeft(parent))
             {
                 node = parent;
             }
             node = parent;
         }
-        *(std.mg._Node**)((byte*)b + 8) = node;
+        *(std.ObjectTreeBase2._Node**)((byte*)b + 8) = node;
         return b;
     }
 
-    internal unsafe static std.ls.const_iterator* PairTreeConstIteratorPrevious(std.ls.const_iterator* b)
+    internal unsafe static std.PairTree.const_iterator* PairTreeConstIteratorPrevious(std.PairTree.const_iterator* b)
     {
-        std.mh._Node* node = PairTreeIteratorNode(b);
+        std.PairTreeBase2._Node* node = PairTreeIteratorNode(b);
         if (*PairNodeHeadFlag(node) != 0)
         {
             node = *PairNodeRight(node);
@@ -366,23 +366,23 @@ internal partial class Module1
         }
         else
         {
-            std.mh._Node* parent;
+            std.PairTreeBase2._Node* parent;
             while (*PairNodeHeadFlag(parent = *PairNodeParent(node)) == 0 && node == *PairNodeLeft(parent))
             {
                 node = parent;
             }
             node = parent;
         }
-        *(std.mh._Node**)((byte*)b + 8) = node;
+        *(std.PairTreeBase2._Node**)((byte*)b + 8) = node;
         return b;
     }
 
     /// <summary>
     /// Buys the head node: one node with its links cleared, black and not yet flagged.
     /// </summary>
-    internal unsafe static std.mg._Node* ObjectTreeBuyHead(std.lp* b)
+    internal unsafe static std.ObjectTreeBase2._Node* ObjectTreeBuyHead(std.ObjectTree* b)
     {
-        std.mg._Node* node = AllocateObjectNodes((std.na*)((byte*)b + 8), 1u);
+        std.ObjectTreeBase2._Node* node = AllocateObjectNodes((std.ObjectNodeAllocator*)((byte*)b + 8), 1u);
         *ObjectNodeLeft(node) = null;
         *ObjectNodeParent(node) = null;
         *ObjectNodeRight(node) = null;
@@ -391,9 +391,9 @@ internal partial class Module1
         return node;
     }
 
-    internal unsafe static std.mh._Node* PairTreeBuyHead(std.ls* b)
+    internal unsafe static std.PairTreeBase2._Node* PairTreeBuyHead(std.PairTree* b)
     {
-        std.mh._Node* node = AllocatePairNodes((std.mz*)((byte*)b + 8), 1u);
+        std.PairTreeBase2._Node* node = AllocatePairNodes((std.PairNodeAllocator*)((byte*)b + 8), 1u);
         *PairNodeLeft(node) = null;
         *PairNodeParent(node) = null;
         *PairNodeRight(node) = null;
@@ -405,31 +405,31 @@ internal partial class Module1
     /// <summary>
     /// Tree destructor: empties it, frees the head, then the base lets go of its iterators.
     /// </summary>
-    internal unsafe static void DestroyObjectTree(std.lp* b)
+    internal unsafe static void DestroyObjectTree(std.ObjectTree* b)
     {
         ObjectTreeClear(b);
-        DeallocateObjectNode((std.na*)((byte*)b + 8), *(std.mg._Node**)((byte*)b + 20), 1u);
+        DeallocateObjectNode((std.ObjectNodeAllocator*)((byte*)b + 8), *(std.ObjectTreeBase2._Node**)((byte*)b + 20), 1u);
         *(int*)((byte*)b + 20) = 0;
-        DestroyObjectTreeBase((std.mr*)b);
+        DestroyObjectTreeBase((std.ObjectTreeBase*)b);
     }
 
-    internal unsafe static void DestroyPairTree(std.ls* b)
+    internal unsafe static void DestroyPairTree(std.PairTree* b)
     {
         PairTreeClear(b);
-        DeallocatePairNode((std.mz*)((byte*)b + 8), *(std.mh._Node**)((byte*)b + 20), 1u);
+        DeallocatePairNode((std.PairNodeAllocator*)((byte*)b + 8), *(std.PairTreeBase2._Node**)((byte*)b + 20), 1u);
         *(int*)((byte*)b + 20) = 0;
-        DestroyPairTreeBase((std.my*)b);
+        DestroyPairTreeBase((std.PairTreeBase*)b);
     }
 
     /* ---- vectors of 4-byte slots ---- */
 
-    internal unsafe static std.mc* ConstructDeviceVectorConstIterator(std.mc* b, Device** _Ptr, std._Container_base_secure* _Pvector)
+    internal unsafe static std.DeviceVectorConstIterator* ConstructDeviceVectorConstIterator(std.DeviceVectorConstIterator* b, Device** _Ptr, std._Container_base_secure* _Pvector)
     {
         iterator(b, _Ptr, _Pvector);
         return b;
     }
 
-    internal unsafe static std.mc* AssignDeviceVectorConstIterator(std.mc* b, std.mc* _Right)
+    internal unsafe static std.DeviceVectorConstIterator* AssignDeviceVectorConstIterator(std.DeviceVectorConstIterator* b, std.DeviceVectorConstIterator* _Right)
     {
         assign(b, _Right);
         return b;
@@ -438,13 +438,13 @@ internal partial class Module1
     /// <summary>
     /// Moves the iterator by _Off elements.
     /// </summary>
-    internal unsafe static std.mc* AdvanceDeviceVectorConstIterator(std.mc* b, int _Off)
+    internal unsafe static std.DeviceVectorConstIterator* AdvanceDeviceVectorConstIterator(std.DeviceVectorConstIterator* b, int _Off)
     {
         setSlot(b, 8, slot(b, 8) + _Off * 4);
         return b;
     }
 
-    internal unsafe static Device** DeviceUninitCopy(Device** _First, Device** _Last, Device** _Dest, std.nd* _Al)
+    internal unsafe static Device** DeviceUninitCopy(Device** _First, Device** _Last, Device** _Dest, std.DeviceAllocator* _Al)
     {
         for (; _First != _Last; _First = (Device**)((byte*)_First + 4), _Dest = (Device**)((byte*)_Dest + 4))
         {
@@ -453,24 +453,24 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal unsafe static ROVInterface.Thruster** ThrusterVectorAt(std.op* b, uint _Pos)
+    internal unsafe static ROVInterface.Thruster** ThrusterVectorAt(std.ThrusterVector* b, uint _Pos)
     {
         return (ROVInterface.Thruster**)(slot(b, 8) + _Pos * 4);
     }
 
-    internal unsafe static ROVInterface.Light** LightVectorAt(std.oq* b, uint _Pos)
+    internal unsafe static ROVInterface.Light** LightVectorAt(std.LightVector* b, uint _Pos)
     {
         return (ROVInterface.Light**)(slot(b, 8) + _Pos * 4);
     }
 
-    internal unsafe static uint ThrusterVectorMaxSize(std.op* b)
+    internal unsafe static uint ThrusterVectorMaxSize(std.ThrusterVector* b)
     {
-        return DeviceVectorMaxSize((std.lv*)b);
+        return DeviceVectorMaxSize((std.DeviceVector*)b);
     }
 
-    internal unsafe static uint LightVectorMaxSize(std.oq* b)
+    internal unsafe static uint LightVectorMaxSize(std.LightVector* b)
     {
-        return DeviceVectorMaxSize((std.lv*)b);
+        return DeviceVectorMaxSize((std.DeviceVector*)b);
     }
 
     /// <summary>
@@ -486,48 +486,48 @@ internal partial class Module1
         ThrusterVectorTooLong();
     }
 
-    internal unsafe static ROVInterface.Thruster** AllocateThrusters(std.os* b, uint _Count)
+    internal unsafe static ROVInterface.Thruster** AllocateThrusters(std.ThrusterAllocator* b, uint _Count)
     {
-        return (ROVInterface.Thruster**)AllocateDevices((std.nd*)b, _Count);
+        return (ROVInterface.Thruster**)AllocateDevices((std.DeviceAllocator*)b, _Count);
     }
 
-    internal unsafe static ROVInterface.Light** AllocateLights(std.ox* b, uint _Count)
+    internal unsafe static ROVInterface.Light** AllocateLights(std.LightAllocator* b, uint _Count)
     {
-        return (ROVInterface.Light**)AllocateDevices((std.nd*)b, _Count);
+        return (ROVInterface.Light**)AllocateDevices((std.DeviceAllocator*)b, _Count);
     }
 
-    internal unsafe static void DeallocateThrusters(std.os* b, ROVInterface.Thruster** _Ptr, uint _Count)
+    internal unsafe static void DeallocateThrusters(std.ThrusterAllocator* b, ROVInterface.Thruster** _Ptr, uint _Count)
     {
-        DeallocateDevices((std.nd*)b, (Device**)_Ptr, _Count);
+        DeallocateDevices((std.DeviceAllocator*)b, (Device**)_Ptr, _Count);
     }
 
-    internal unsafe static void ThrusterVectorDestroyRange(std.op* b, ROVInterface.Thruster** _First, ROVInterface.Thruster** _Last)
+    internal unsafe static void ThrusterVectorDestroyRange(std.ThrusterVector* b, ROVInterface.Thruster** _First, ROVInterface.Thruster** _Last)
     {
-        DestroyDeviceRange((Device**)_First, (Device**)_Last, (std.nd*)((byte*)b + 4), default);
+        DestroyDeviceRange((Device**)_First, (Device**)_Last, (std.DeviceAllocator*)((byte*)b + 4), default);
     }
 
-    internal unsafe static void ThrusterUninitFill(ROVInterface.Thruster** _First, uint _Count, ROVInterface.Thruster** _Val, std.os* _Al)
+    internal unsafe static void ThrusterUninitFill(ROVInterface.Thruster** _First, uint _Count, ROVInterface.Thruster** _Val, std.ThrusterAllocator* _Al)
     {
-        DeviceUninitFill((Device**)_First, _Count, (Device**)_Val, (std.nd*)_Al, default, default);
+        DeviceUninitFill((Device**)_First, _Count, (Device**)_Val, (std.DeviceAllocator*)_Al, default, default);
     }
 
     /* ---- strings and Action records ---- */
 
     /* the characters: in place while the capacity is under 16, else on the heap */
-    private unsafe static sbyte* chars(std.ao* s)
+    private unsafe static sbyte* chars(std.basic_string* s)
     {
         return *(uint*)((byte*)s + 28) < 16u ? (sbyte*)s + 8 : (sbyte*)slot(s, 8);
     }
 
     /* an empty string in place */
-    private unsafe static void emptyString(std.ao* s)
+    private unsafe static void emptyString(std.basic_string* s)
     {
         *(uint*)((byte*)s + 28) = 15u;
         *(uint*)((byte*)s + 24) = 0u;
         *((sbyte*)s + 8) = 0;
     }
 
-    internal unsafe static sbyte* CharUninitCopy(sbyte* _First, sbyte* _Last, sbyte* _Dest, std.cb* _Al)
+    internal unsafe static sbyte* CharUninitCopy(sbyte* _First, sbyte* _Last, sbyte* _Dest, std.CharAllocator* _Al)
     {
         for (; _First != _Last; _First++, _Dest++)
         {
@@ -536,12 +536,12 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal unsafe static sbyte* CharUncheckedMove(sbyte* _First, sbyte* _Last, sbyte* _Ptr, std.cb* _Al)
+    internal unsafe static sbyte* CharUncheckedMove(sbyte* _First, sbyte* _Last, sbyte* _Ptr, std.CharAllocator* _Al)
     {
         return CharUninitCopy(_First, _Last, _Ptr, _Al);
     }
 
-    internal unsafe static void StringDestructor(std.ao* b)
+    internal unsafe static void StringDestructor(std.basic_string* b)
     {
         if (16u <= *(uint*)((byte*)b + 28))
         {
@@ -555,7 +555,7 @@ internal partial class Module1
     /// String assignment: the characters are copied into a buffer of this string's own, grown to
     /// the length with a capacity of length | 15 when it is too small.
     /// </summary>
-    internal unsafe static std.ao* AssignString(std.ao* b, std.ao* _Right)
+    internal unsafe static std.basic_string* AssignString(std.basic_string* b, std.basic_string* _Right)
     {
         if (b != _Right)
         {
@@ -578,7 +578,7 @@ internal partial class Module1
         return b;
     }
 
-    internal unsafe static void StringSwap(std.ao* _Left, std.ao* _Right)
+    internal unsafe static void StringSwap(std.basic_string* _Left, std.basic_string* _Right)
     {
         for (int offset = 8; offset < 32; offset++)
         {
@@ -590,7 +590,7 @@ internal partial class Module1
     /// Less-than by characters, read unsigned, then by length.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool StringLess(std.ao* _Left, std.ao* _Right)
+    internal unsafe static bool StringLess(std.basic_string* _Left, std.basic_string* _Right)
     {
         uint leftLength = *(uint*)((byte*)_Left + 24);
         uint rightLength = *(uint*)((byte*)_Right + 24);
@@ -606,9 +606,9 @@ internal partial class Module1
         return leftLength < rightLength;
     }
 
-    internal unsafe static void ConstructStringInPlace(std.ao* _Ptr, std.ao* _Val)
+    internal unsafe static void ConstructStringInPlace(std.basic_string* _Ptr, std.basic_string* _Val)
     {
-        std.ao* s = (std.ao*)@new(32u, _Ptr);
+        std.basic_string* s = (std.basic_string*)@new(32u, _Ptr);
         if (s != null)
         {
             ConstructContainerBase((std._Container_base_secure*)s);
@@ -617,9 +617,9 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static std.ao* StringUncheckedMove(std.ao* _First, std.ao* _Last, std.ao* _Ptr, std.il* _Al)
+    internal unsafe static std.basic_string* StringUncheckedMove(std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Ptr, std.StringAllocator* _Al)
     {
-        for (; _First != _Last; _First = (std.ao*)((byte*)_First + 32), _Ptr = (std.ao*)((byte*)_Ptr + 32))
+        for (; _First != _Last; _First = (std.basic_string*)((byte*)_First + 32), _Ptr = (std.basic_string*)((byte*)_Ptr + 32))
         {
             ConstructString(_Al, _Ptr, _First);
         }
@@ -628,7 +628,7 @@ internal partial class Module1
 
     internal unsafe static void ActionDestructor(BotInterface.BoundDevice.Action* b)
     {
-        StringDestructor((std.ao*)((byte*)b + 8));
+        StringDestructor((std.basic_string*)((byte*)b + 8));
     }
 
     /// <summary>
@@ -641,11 +641,11 @@ internal partial class Module1
         {
             *(int*)action = *(int*)_Val;
             *(sbyte*)(action + 4) = *(sbyte*)((byte*)_Val + 4);
-            ConstructStringInPlace((std.ao*)(action + 8), (std.ao*)((byte*)_Val + 8));
+            ConstructStringInPlace((std.basic_string*)(action + 8), (std.basic_string*)((byte*)_Val + 8));
         }
     }
 
-    internal unsafe static BotInterface.BoundDevice.Action* ActionUninitCopy(BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, BotInterface.BoundDevice.Action* _Dest, std.ie* _Al)
+    internal unsafe static BotInterface.BoundDevice.Action* ActionUninitCopy(BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, BotInterface.BoundDevice.Action* _Dest, std.ActionAllocator* _Al)
     {
         for (; _First != _Last; _First = (BotInterface.BoundDevice.Action*)((byte*)_First + 40), _Dest = (BotInterface.BoundDevice.Action*)((byte*)_Dest + 40))
         {
@@ -654,7 +654,7 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal unsafe static BotInterface.BoundDevice.Action* ActionUncheckedMove(BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, BotInterface.BoundDevice.Action* _Ptr, std.ie* _Al)
+    internal unsafe static BotInterface.BoundDevice.Action* ActionUncheckedMove(BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, BotInterface.BoundDevice.Action* _Ptr, std.ActionAllocator* _Al)
     {
         return ActionUninitCopy(_First, _Last, _Ptr, _Al);
     }
@@ -664,7 +664,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void DestroyIyValue(std.gu* b)
     {
-        StringDestructor((std.ao*)b);
+        StringDestructor((std.basic_string*)b);
     }
 }
 
@@ -678,22 +678,38 @@ namespace std
     public struct _Swap_move_tag { }
     public struct _Unchanged_checked_iterator_base_type_tag { }
     public struct _Undefined_move_tag { }
-    public struct ao { }
+    public struct ActionAllocator { }
+    public struct ActionVector { }
+    public struct ActionVectorIterator { }
+    public struct basic_string { }
     public struct bidirectional_iterator_tag { }
-    public struct cb { }
-    public struct ev { }
-    public struct ew { }
-    public struct ex { }
-    public struct gq { }
+    public struct ByteLess { }
+    public struct CharAllocator { }
+    public struct CharVector { }
+    public struct CharVectorIterator { }
+    public struct ContainerBase { }
+    public struct DeviceAllocator { }
+    public struct DeviceVector { }
+    public struct DeviceVectorConstIterator { }
+    public struct DeviceVectorIterator { }
     public struct gu { }
-    public struct gz { }
-    public struct hh { }
-    public struct hi { }
     public struct hw { }
-    public struct ie { }
-    public struct ij { }
-    public struct il { }
-    public struct ip { }
+    public struct IntLess { }
+    public struct IteratorA { }
+    public struct IteratorB { }
+    public struct IteratorBaseA { }
+    public struct IteratorBaseB { }
+    public struct IteratorBaseC { }
+    public struct IteratorBaseD { }
+    public struct IteratorBaseE { }
+    public struct IteratorC { }
+    public struct IteratorCoreD { }
+    public struct IteratorCoreE { }
+    public struct IteratorD { }
+    public struct IteratorE { }
+    public struct IteratorF { }
+    public struct IteratorRootD { }
+    public struct IteratorRootE { }
     public struct ix { public struct _Node { } }
     public struct iy { public struct _Node { } }
     public struct iz { public struct _Node { } }
@@ -704,58 +720,41 @@ namespace std
     public struct jz { }
     public struct ka { }
     public struct kb { }
-    public struct kw { }
-    public struct lb { }
-    public struct lk { }
-    public struct ll { }
+    public struct LightAllocator { }
+    public struct LightVector { }
     public struct lm { }
-    public struct ln { }
-    public struct lo { }
-    public struct lp { public struct const_iterator { } public struct iterator { } }
-    public struct lq { }
-    public struct lr { }
-    public struct ls { public struct const_iterator { } public struct iterator { } }
-    public struct lt { }
-    public struct lu { }
-    public struct lv { }
-    public struct lw { }
-    public struct lx { }
-    public struct ly { }
-    public struct ma { }
-    public struct mb { }
-    public struct mc { }
-    public struct md { }
-    public struct me { }
-    public struct mf { }
-    public struct mg { public struct _Node { } }
-    public struct mh { public struct _Node { } }
-    public struct mi { }
-    public struct mj { }
-    public struct mk { }
-    public struct ml { }
-    public struct mr { }
-    public struct ms { }
-    public struct my { }
-    public struct mz { }
-    public struct na { }
-    public struct nb { }
-    public struct nc { }
-    public struct nd { }
-    public struct op { }
-    public struct oq { }
-    public struct os { }
-    public struct ou { }
-    public struct ov { }
-    public struct ow { }
-    public struct ox { }
-    public struct oz { }
-    public struct pa { }
-    public struct pb { }
-    public struct pc { }
-    public struct pd { }
-    public struct pe { }
-    public struct pg { }
-    public struct ph { }
-    public struct pi { }
+    public struct ObjectAllocator { }
+    public struct ObjectNodeAllocator { }
+    public struct ObjectNodePointerAllocator { }
+    public struct ObjectSet { }
+    public struct ObjectSetIterator { }
+    public struct ObjectTree { public struct const_iterator { } public struct iterator { } }
+    public struct ObjectTreeBase { }
+    public struct ObjectTreeBase1 { }
+    public struct ObjectTreeBase2 { public struct _Node { } }
+    public struct ObjectTreeBase3 { }
+    public struct ObjectTreeBase4 { }
+    public struct ObjectValue { }
+    public struct PairAllocator { }
+    public struct PairKey { }
+    public struct PairKeyLess { }
+    public struct PairMap { }
+    public struct PairMapIterator { }
+    public struct PairNodeAllocator { }
+    public struct PairNodePointerAllocator { }
+    public struct PairTree { public struct const_iterator { } public struct iterator { } }
+    public struct PairTreeBase { }
+    public struct PairTreeBase1 { }
+    public struct PairTreeBase2 { public struct _Node { } }
+    public struct PairTreeBase3 { }
+    public struct PairTreeBase4 { }
+    public struct PairValue { }
     public struct random_access_iterator_tag { }
+    public struct StringAllocator { }
+    public struct StringLess { }
+    public struct StringVector { }
+    public struct StringVectorIterator { }
+    public struct ThrusterAllocator { }
+    public struct ThrusterVector { }
+    public struct VectorBase { }
 }
