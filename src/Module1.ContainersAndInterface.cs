@@ -73,8 +73,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocatePairNode(std.PairNodeAllocator* self, std.PairTreeBase2._Node* _Ptr, uint count)
     {
-        void* memory = (void*)_Ptr;
-        delete(memory);
+        delete(_Ptr);
     }
 
     internal static unsafe void DestroyPairNode(std.PairNodeAllocator* self, std.PairTreeBase2._Node* _Ptr)
@@ -332,8 +331,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateObjectNode(std.ObjectNodeAllocator* self, std.ObjectTreeBase2._Node* _Ptr, uint count)
     {
-        void* memory = (void*)_Ptr;
-        delete(memory);
+        delete(_Ptr);
     }
 
     internal static unsafe void DestroyObjectNodePointer(std.ObjectNodePointerAllocator* self, std.ObjectTreeBase2._Node** _Ptr)
@@ -413,38 +411,16 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool DeviceVectorIteratorNotEqual(std.DeviceVectorConstIterator* self, std.DeviceVectorConstIterator* _Right)
     {
-        int flag;
         // Defined as the negation of DeviceVectorIteratorEqual, so the two always agree.
-        if (!DeviceVectorIteratorEqual(self, _Right))
-        {
-            flag = 1;
-        }
-        else
-        {
-            flag = 0;
-        }
-
-        bool result = flag != 0;
-        return result;
+        return !DeviceVectorIteratorEqual(self, _Right);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool DeviceVectorIteratorLess(std.DeviceVectorConstIterator* self, std.DeviceVectorConstIterator* _Right)
     {
         DeviceVectorIteratorCompat(self, _Right);
-        int flag;
         // Positions are ordered by comparing their addresses at offset 8 as unsigned values.
-        if ((uint)(*(int*)((nint)self + 8)) < (uint)(*(int*)((nint)_Right + 8)))
-        {
-            flag = 1;
-        }
-        else
-        {
-            flag = 0;
-        }
-
-        bool result = flag != 0;
-        return result;
+        return (uint)(*(int*)((nint)self + 8)) < (uint)(*(int*)((nint)_Right + 8));
     }
 
     [SpecialName]
@@ -556,8 +532,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateDevices(std.DeviceAllocator* self, Device** _Ptr, uint count)
     {
-        void* memory = (void*)_Ptr;
-        delete(memory);
+        delete(_Ptr);
     }
 
     internal static unsafe Device** AllocateDevices(std.DeviceAllocator* self, uint _Count)
@@ -577,19 +552,8 @@ internal partial class Module1
     internal static unsafe bool DeviceVectorIteratorEqual(std.DeviceVectorConstIterator* self, std.DeviceVectorConstIterator* _Right)
     {
         DeviceVectorIteratorCompat(self, _Right);
-        int flag;
         // Two positions are equal when the addresses at offset 8 match.
-        if (*(int*)((nint)self + 8) == *(int*)((nint)_Right + 8))
-        {
-            flag = 1;
-        }
-        else
-        {
-            flag = 0;
-        }
-
-        bool result = flag != 0;
-        return result;
+        return *(int*)((nint)self + 8) == *(int*)((nint)_Right + 8);
     }
 
     internal static unsafe std.IteratorC* ConstructIteratorC(std.IteratorC* self)
@@ -715,12 +679,10 @@ internal partial class Module1
         // so a call with 0 (as DestroyObjectNodeInPlace makes) leaves the node allocated.
         if ((flags & 1u) != 0u)
         {
-            void* memory = (void*)self;
-            delete(memory);
+            delete(self);
         }
 
-        void* result = (void*)self;
-        return result;
+        return self;
     }
 
     internal static unsafe void DestroyObjectNodeValue(std.ObjectTreeBase2._Node* self)
@@ -845,12 +807,10 @@ internal partial class Module1
         // is returned either way.
         if ((flags & 1u) != 0u)
         {
-            void* memory = (void*)self;
-            delete(memory);
+            delete(self);
         }
 
-        void* result = (void*)self;
-        return result;
+        return self;
     }
 
     /// <summary>

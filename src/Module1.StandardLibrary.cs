@@ -7,26 +7,17 @@ internal partial class Module1
     /// </summary>
     internal unsafe static BotInterface.BoundDevice.Action* ActionVectorUmove(std.ActionVector* b, BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, BotInterface.BoundDevice.Action* _Ptr)
     {
-        BotInterface.BoundDevice.Action* result;
-        BotInterface.BoundDevice.Action* ptr = ActionUncheckedMove(_First, _Last, _Ptr, (std.ActionAllocator*)((byte*)b + 4));
-        result = ptr;
-        return result;
+        return ActionUncheckedMove(_First, _Last, _Ptr, (std.ActionAllocator*)((byte*)b + 4));
     }
 
     internal unsafe static sbyte* CharVectorUmove(std.CharVector* b, sbyte* _First, sbyte* _Last, sbyte* _Ptr)
     {
-        sbyte* result;
-        sbyte* ptr = CharUncheckedMove(_First, _Last, _Ptr, (std.CharAllocator*)((byte*)b + 4));
-        result = ptr;
-        return result;
+        return CharUncheckedMove(_First, _Last, _Ptr, (std.CharAllocator*)((byte*)b + 4));
     }
 
     internal unsafe static std.basic_string* StringVectorUmove(std.StringVector* b, std.basic_string* _First, std.basic_string* _Last, std.basic_string* _Ptr)
     {
-        std.basic_string* result;
-        std.basic_string* ptr = StringUncheckedMove(_First, _Last, _Ptr, (std.StringAllocator*)((byte*)b + 4));
-        result = ptr;
-        return result;
+        return StringUncheckedMove(_First, _Last, _Ptr, (std.StringAllocator*)((byte*)b + 4));
     }
 
     /// <summary>
@@ -121,9 +112,9 @@ internal partial class Module1
         DestroyIyNodeValue(b);
         if ((flags & 1u) != 0u)
         {
-            delete((byte*)b);
+            delete(b);
         }
-        return (void*)b;
+        return b;
     }
 
     internal unsafe static void DestroyIyNodeValue(std.iy._Node* b)
@@ -138,24 +129,13 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool ByteLessFunctor(std.ByteLess* b, byte* _Left, byte* _Right)
     {
-        int num;
-        if (*_Left < *_Right)
-        {
-            num = 1;
-        }
-        else
-        {
-            num = 0;
-        }
-        bool result = num != 0;
-        return result;
+        return *_Left < *_Right;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool StringLessFunctor(std.StringLess* b, std.basic_string* _Left, std.basic_string* _Right)
     {
-        bool result = StringLess(_Left, _Right);
-        return result;
+        return StringLess(_Left, _Right);
     }
 
     /// <summary>
@@ -164,35 +144,22 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool IntLessFunctor(std.IntLess* b, int* _Left, int* _Right)
     {
-        int num;
-        if (*_Left < *_Right)
-        {
-            num = 1;
-        }
-        else
-        {
-            num = 0;
-        }
-        bool result = num != 0;
-        return result;
+        return *_Left < *_Right;
     }
 
     internal unsafe static std.random_access_iterator_tag* CharIteratorCategory(std.random_access_iterator_tag* b, sbyte** _Iter)
     {
-        std.random_access_iterator_tag* result = b;
-        return result;
+        return b;
     }
 
     internal unsafe static std._Nonscalar_ptr_iterator_tag ActionPointerCategory(BotInterface.BoundDevice.Action** _Src, BotInterface.BoundDevice.Action** _Dest)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
 
     internal unsafe static std._Scalar_ptr_iterator_tag CharPointerCategory(sbyte** _Src, sbyte** _Dest)
     {
-        std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
-        return result;
+        return default(std._Scalar_ptr_iterator_tag);
     }
 
     internal unsafe static void CharUninitFill(sbyte* _First, uint _Count, sbyte* _Val, std.CharAllocator* _Al, std._Scalar_ptr_iterator_tag _PtrTag, std._Range_checked_iterator_tag _RangeTag)
@@ -202,8 +169,7 @@ internal partial class Module1
 
     internal unsafe static std._Nonscalar_ptr_iterator_tag StringPointerCategory(std.basic_string** _Src, std.basic_string** _Dest)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
 
     /// <summary>
@@ -228,14 +194,12 @@ internal partial class Module1
 
     internal unsafe static std.random_access_iterator_tag* ActionIteratorRangeCategory(std.random_access_iterator_tag* b, BotInterface.BoundDevice.Action** _Iter1, BotInterface.BoundDevice.Action** _Iter2)
     {
-        std.random_access_iterator_tag* result = b;
-        return result;
+        return b;
     }
 
     internal unsafe static std._Undefined_move_tag ActionMoveCategory(BotInterface.BoundDevice.Action** _Dest)
     {
-        std._Undefined_move_tag result = default(std._Undefined_move_tag);
-        return result;
+        return default(std._Undefined_move_tag);
     }
 
     internal unsafe static void DestroyCharRange(sbyte* _First, sbyte* _Last, std.CharAllocator* _Al, std._Scalar_ptr_iterator_tag _PtrTag)
@@ -250,14 +214,12 @@ internal partial class Module1
 
     internal unsafe static std.random_access_iterator_tag* CharIteratorRangeCategory(std.random_access_iterator_tag* b, sbyte** _Iter1, sbyte** _Iter2)
     {
-        std.random_access_iterator_tag* result = b;
-        return result;
+        return b;
     }
 
     internal unsafe static std._Undefined_move_tag CharMoveCategory(sbyte** _Dest)
     {
-        std._Undefined_move_tag result = default(std._Undefined_move_tag);
-        return result;
+        return default(std._Undefined_move_tag);
     }
 
     /// <summary>
@@ -280,14 +242,12 @@ internal partial class Module1
 
     internal unsafe static std.random_access_iterator_tag* StringIteratorRangeCategory(std.random_access_iterator_tag* b, std.basic_string** _Iter1, std.basic_string** _Iter2)
     {
-        std.random_access_iterator_tag* result = b;
-        return result;
+        return b;
     }
 
     internal unsafe static std._Swap_move_tag StringMoveCategory(std.basic_string** _Dest)
     {
-        std._Swap_move_tag result = default(std._Swap_move_tag);
-        return result;
+        return default(std._Swap_move_tag);
     }
 
     /// <summary>
@@ -324,50 +284,42 @@ internal partial class Module1
 
     internal unsafe static std._Nonscalar_ptr_iterator_tag ActionVectorIteratorPointerCategory(std.ActionVectorIterator* b, BotInterface.BoundDevice.Action** _Ptr)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
 
     internal unsafe static std._Scalar_ptr_iterator_tag CharVectorIteratorPointerCategory(std.CharVectorIterator* b, sbyte** _Ptr)
     {
-        std._Scalar_ptr_iterator_tag result = default(std._Scalar_ptr_iterator_tag);
-        return result;
+        return default(std._Scalar_ptr_iterator_tag);
     }
 
     internal unsafe static std._Nonscalar_ptr_iterator_tag StringVectorIteratorPointerCategory(std.StringVectorIterator* b, std.basic_string** _Ptr)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
 
     internal unsafe static BotInterface.BoundDevice.Action* ActionUninitMove(BotInterface.BoundDevice.Action* _First, BotInterface.BoundDevice.Action* _Last, BotInterface.BoundDevice.Action* _Dest, std.ActionAllocator* _Al, std._Undefined_move_tag _MoveTag, std._Range_checked_iterator_tag _RangeTag)
     {
-        BotInterface.BoundDevice.Action* result = ActionUninitCopy(_First, _Last, _Dest, _Al);
-        return result;
+        return ActionUninitCopy(_First, _Last, _Dest, _Al);
     }
 
     internal unsafe static BotInterface.BoundDevice.Action* ActionCheckedBase(BotInterface.BoundDevice.Action** _It, std._Unchanged_checked_iterator_base_type_tag tag)
     {
-        BotInterface.BoundDevice.Action* result = *_It;
-        return result;
+        return *_It;
     }
 
     internal unsafe static sbyte* CharUninitMove(sbyte* _First, sbyte* _Last, sbyte* _Dest, std.CharAllocator* _Al, std._Undefined_move_tag _MoveTag, std._Range_checked_iterator_tag _RangeTag)
     {
-        sbyte* result = CharUninitCopy(_First, _Last, _Dest, _Al);
-        return result;
+        return CharUninitCopy(_First, _Last, _Dest, _Al);
     }
 
     internal unsafe static sbyte* CharCheckedBase(sbyte** _It, std._Unchanged_checked_iterator_base_type_tag tag)
     {
-        sbyte* result = *_It;
-        return result;
+        return *_It;
     }
 
     internal unsafe static std.basic_string* StringCheckedBase(std.basic_string** _It, std._Unchanged_checked_iterator_base_type_tag tag)
     {
-        std.basic_string* result = *_It;
-        return result;
+        return *_It;
     }
 
     internal unsafe static void DestroyStringInPlace(std.basic_string* _Ptr)
@@ -389,9 +341,9 @@ internal partial class Module1
         StringDestructor(b);
         if ((flags & 1u) != 0u)
         {
-            delete((byte*)b);
+            delete(b);
         }
-        return (void*)b;
+        return b;
     }
 
     /// <summary>
@@ -403,48 +355,27 @@ internal partial class Module1
         ActionDestructor(b);
         if ((flags & 1u) != 0u)
         {
-            delete((byte*)b);
+            delete(b);
         }
-        return (void*)b;
+        return b;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool StringVectorIteratorNotEqual(std.StringVectorIterator* b, std.StringVectorIterator* _Right)
     {
-        int num;
-        if (!StringVectorIteratorEqual(b, _Right))
-        {
-            num = 1;
-        }
-        else
-        {
-            num = 0;
-        }
-        bool result = num != 0;
-        return result;
+        return !StringVectorIteratorEqual(b, _Right);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool StringVectorIteratorEqual(std.StringVectorIterator* b, std.StringVectorIterator* _Right)
     {
         StringVectorIteratorCompat(b, _Right);
-        int num;
-        if (*(int*)((byte*)b + 8) == *(int*)((byte*)_Right + 8))
-        {
-            num = 1;
-        }
-        else
-        {
-            num = 0;
-        }
-        bool result = num != 0;
-        return result;
+        return *(int*)((byte*)b + 8) == *(int*)((byte*)_Right + 8);
     }
 
     internal unsafe static std.random_access_iterator_tag* ActionIteratorCategory(std.random_access_iterator_tag* b, BotInterface.BoundDevice.Action** _Iter)
     {
-        std.random_access_iterator_tag* result = b;
-        return result;
+        return b;
     }
 
     internal unsafe static void SwapStrings(std.basic_string* _Left, std.basic_string* _Right)
@@ -454,26 +385,22 @@ internal partial class Module1
 
     internal unsafe static std.random_access_iterator_tag* StringIteratorCategory(std.random_access_iterator_tag* b, std.basic_string** _Iter)
     {
-        std.random_access_iterator_tag* result = b;
-        return result;
+        return b;
     }
 
     internal unsafe static std.random_access_iterator_tag* ActionVectorIteratorCategory(std.random_access_iterator_tag* b, std.ActionVectorIterator* _Iter)
     {
-        std.random_access_iterator_tag* result = b;
-        return result;
+        return b;
     }
 
     internal unsafe static std.random_access_iterator_tag* CharVectorIteratorCategory(std.random_access_iterator_tag* b, std.CharVectorIterator* _Iter)
     {
-        std.random_access_iterator_tag* result = b;
-        return result;
+        return b;
     }
 
     internal unsafe static std.random_access_iterator_tag* StringVectorIteratorCategory(std.random_access_iterator_tag* b, std.StringVectorIterator* _Iter)
     {
-        std.random_access_iterator_tag* result = b;
-        return result;
+        return b;
     }
 
     /// <summary>
@@ -494,84 +421,34 @@ internal partial class Module1
     internal unsafe static bool ActionVectorIteratorLess(std.ActionVectorIterator* b, std.ActionVectorIterator* _Right)
     {
         ActionVectorIteratorCompat(b, _Right);
-        int num;
-        if ((uint)*(int*)((byte*)b + 8) < (uint)*(int*)((byte*)_Right + 8))
-        {
-            num = 1;
-        }
-        else
-        {
-            num = 0;
-        }
-        bool result = num != 0;
-        return result;
+        return (uint)*(int*)((byte*)b + 8) < (uint)*(int*)((byte*)_Right + 8);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool CharVectorIteratorNotEqual(std.CharVectorIterator* b, std.CharVectorIterator* _Right)
     {
-        int num;
-        if (!CharVectorIteratorEqual(b, _Right))
-        {
-            num = 1;
-        }
-        else
-        {
-            num = 0;
-        }
-        bool result = num != 0;
-        return result;
+        return !CharVectorIteratorEqual(b, _Right);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool CharVectorIteratorLess(std.CharVectorIterator* b, std.CharVectorIterator* _Right)
     {
         CharVectorIteratorCompat(b, _Right);
-        int num;
-        if ((uint)*(int*)((byte*)b + 8) < (uint)*(int*)((byte*)_Right + 8))
-        {
-            num = 1;
-        }
-        else
-        {
-            num = 0;
-        }
-        bool result = num != 0;
-        return result;
+        return (uint)*(int*)((byte*)b + 8) < (uint)*(int*)((byte*)_Right + 8);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool StringVectorIteratorLess(std.StringVectorIterator* b, std.StringVectorIterator* _Right)
     {
         StringVectorIteratorCompat(b, _Right);
-        int num;
-        if ((uint)*(int*)((byte*)b + 8) < (uint)*(int*)((byte*)_Right + 8))
-        {
-            num = 1;
-        }
-        else
-        {
-            num = 0;
-        }
-        bool result = num != 0;
-        return result;
+        return (uint)*(int*)((byte*)b + 8) < (uint)*(int*)((byte*)_Right + 8);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool CharVectorIteratorEqual(std.CharVectorIterator* b, std.CharVectorIterator* _Right)
     {
         CharVectorIteratorCompat(b, _Right);
-        int num;
-        if (*(int*)((byte*)b + 8) == *(int*)((byte*)_Right + 8))
-        {
-            num = 1;
-        }
-        else
-        {
-            num = 0;
-        }
-        bool result = num != 0;
-        return result;
+        return *(int*)((byte*)b + 8) == *(int*)((byte*)_Right + 8);
     }
 
     internal unsafe static void bdj(std.ActionVectorIterator* b, char* chars, uint count)
@@ -602,8 +479,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static IDirectInput8W* DxInputGetDirectInput(DxInput* b)
     {
-        IDirectInput8W* result = *(IDirectInput8W**)((byte*)b + 72);
-        return result;
+        return *(IDirectInput8W**)((byte*)b + 72);
     }
 
     internal unsafe static void bdt(std.lm* b)
@@ -674,9 +550,9 @@ internal partial class Module1
         DestroyDevice(b);
         if ((flags & 1u) != 0u)
         {
-            delete((byte*)b);
+            delete(b);
         }
-        return (void*)b;
+        return b;
     }
 
     /// <summary>
@@ -791,8 +667,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool DxInputIsBinding(DxInput* b)
     {
-        bool result = *(byte*)((byte*)b + 80) != 0;
-        return result;
+        return *(byte*)((byte*)b + 80) != 0;
     }
 
     internal unsafe static void InputCallbackInput(DxInput.InputCallbackType* b, int actionID, int data)
@@ -801,15 +676,13 @@ internal partial class Module1
 
     internal unsafe static sbyte bfs(Device* b)
     {
-        sbyte result = *(sbyte*)((byte*)b + 36);
-        return result;
+        return *(sbyte*)((byte*)b + 36);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool bfu(Device* b)
     {
-        bool result = *(byte*)((byte*)b + 1140) != 0;
-        return result;
+        return *(byte*)((byte*)b + 1140) != 0;
     }
 
     /// <summary>
@@ -836,14 +709,12 @@ internal partial class Module1
 
     internal unsafe static std.ObjectValue* ObjectTreeIteratorValue(std.ObjectTree.iterator* b)
     {
-        std.ObjectValue* result = ObjectNodeValue(ObjectTreeIteratorNode((std.ObjectTree.const_iterator*)b));
-        return result;
+        return ObjectNodeValue(ObjectTreeIteratorNode((std.ObjectTree.const_iterator*)b));
     }
 
     internal unsafe static std.ObjectValue* ObjectTreeIteratorPointer(std.ObjectTree.iterator* b)
     {
-        std.ObjectValue* result = ObjectTreeIteratorValue(b);
-        return result;
+        return ObjectTreeIteratorValue(b);
     }
 
     internal unsafe static std.ObjectTree.iterator* PreIncrementObjectTreeIterator(std.ObjectTree.iterator* b)
@@ -855,17 +726,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool ObjectTreeConstIteratorNotEqual(std.ObjectTree.const_iterator* b, std.ObjectTree.const_iterator* _Right)
     {
-        int num;
-        if (!ObjectTreeConstIteratorEqual(b, _Right))
-        {
-            num = 1;
-        }
-        else
-        {
-            num = 0;
-        }
-        bool result = num != 0;
-        return result;
+        return !ObjectTreeConstIteratorEqual(b, _Right);
     }
 
     /// <summary>
@@ -886,8 +747,7 @@ internal partial class Module1
 
     internal unsafe static std.PairValue* PairTreeIteratorPointer(std.PairTree.iterator* b)
     {
-        std.PairValue* result = PairTreeIteratorValue(b);
-        return result;
+        return PairTreeIteratorValue(b);
     }
 
     internal unsafe static std.PairTree.iterator* PreIncrementPairTreeIterator(std.PairTree.iterator* b)
@@ -899,17 +759,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool PairTreeConstIteratorNotEqual(std.PairTree.const_iterator* b, std.PairTree.const_iterator* _Right)
     {
-        int num;
-        if (!PairTreeConstIteratorEqual(b, _Right))
-        {
-            num = 1;
-        }
-        else
-        {
-            num = 0;
-        }
-        bool result = num != 0;
-        return result;
+        return !PairTreeConstIteratorEqual(b, _Right);
     }
 
     internal unsafe static void DestroyObjectTreeBase4(std.ObjectTreeBase4* b)
@@ -1019,44 +869,37 @@ internal partial class Module1
     /// </summary>
     internal unsafe static sbyte* ObjectNodeHeadFlag(std.ObjectTreeBase2._Node* _Pnode)
     {
-        sbyte* result = (sbyte*)_Pnode + 49;
-        return result;
+        return (sbyte*)_Pnode + 49;
     }
 
     internal unsafe static std.basic_string* ObjectNodeKey(std.ObjectTreeBase2._Node* _Pnode)
     {
-        std.basic_string* result = ObjectTreeKey(ObjectNodeValue(_Pnode));
-        return result;
+        return ObjectTreeKey(ObjectNodeValue(_Pnode));
     }
 
     internal unsafe static std.ObjectTreeBase2._Node** ObjectNodeLeft(std.ObjectTreeBase2._Node* _Pnode)
     {
-        std.ObjectTreeBase2._Node** result = (std.ObjectTreeBase2._Node**)_Pnode;
-        return result;
+        return (std.ObjectTreeBase2._Node**)_Pnode;
     }
 
     internal unsafe static std.ObjectTreeBase2._Node** ObjectNodeRight(std.ObjectTreeBase2._Node* _Pnode)
     {
-        std.ObjectTreeBase2._Node** result = (std.ObjectTreeBase2._Node**)((byte*)_Pnode + 8);
-        return result;
+        return (std.ObjectTreeBase2._Node**)((byte*)_Pnode + 8);
     }
 
     internal unsafe static std.ObjectTreeBase2._Node** ObjectTreeLmost(std.ObjectTree* b)
     {
-        std.ObjectTreeBase2._Node** result = ObjectNodeLeft(*(std.ObjectTreeBase2._Node**)((byte*)b + 20));
-        return result;
+        return ObjectNodeLeft(*(std.ObjectTreeBase2._Node**)((byte*)b + 20));
     }
 
     internal unsafe static std.ObjectTreeBase2._Node** ObjectTreeRoot(std.ObjectTree* b)
     {
-        std.ObjectTreeBase2._Node** result = ObjectNodeParent(*(std.ObjectTreeBase2._Node**)((byte*)b + 20));
-        return result;
+        return ObjectNodeParent(*(std.ObjectTreeBase2._Node**)((byte*)b + 20));
     }
 
     internal unsafe static std.basic_string* ObjectTreeKey(std.ObjectValue* _Val)
     {
-        std.basic_string* result = (std.basic_string*)_Val;
-        return result;
+        return (std.basic_string*)_Val;
     }
 
     internal unsafe static void DestroyObjectTreeBase(std.ObjectTreeBase* b)
@@ -1074,38 +917,32 @@ internal partial class Module1
     /// </summary>
     internal unsafe static sbyte* PairNodeColor(std.PairTreeBase2._Node* _Pnode)
     {
-        sbyte* result = (sbyte*)_Pnode + 32;
-        return result;
+        return (sbyte*)_Pnode + 32;
     }
 
     internal unsafe static sbyte* PairNodeHeadFlag(std.PairTreeBase2._Node* _Pnode)
     {
-        sbyte* result = (sbyte*)_Pnode + 33;
-        return result;
+        return (sbyte*)_Pnode + 33;
     }
 
     internal unsafe static std.PairKey* PairNodeKey(std.PairTreeBase2._Node* _Pnode)
     {
-        std.PairKey* result = PairTreeKey(PairNodeValue(_Pnode));
-        return result;
+        return PairTreeKey(PairNodeValue(_Pnode));
     }
 
     internal unsafe static std.PairTreeBase2._Node** PairNodeLeft(std.PairTreeBase2._Node* _Pnode)
     {
-        std.PairTreeBase2._Node** result = (std.PairTreeBase2._Node**)_Pnode;
-        return result;
+        return (std.PairTreeBase2._Node**)_Pnode;
     }
 
     internal unsafe static std.PairTreeBase2._Node** PairNodeParent(std.PairTreeBase2._Node* _Pnode)
     {
-        std.PairTreeBase2._Node** result = (std.PairTreeBase2._Node**)((byte*)_Pnode + 4);
-        return result;
+        return (std.PairTreeBase2._Node**)((byte*)_Pnode + 4);
     }
 
     internal unsafe static std.PairTreeBase2._Node** PairNodeRight(std.PairTreeBase2._Node* _Pnode)
     {
-        std.PairTreeBase2._Node** result = (std.PairTreeBase2._Node**)((byte*)_Pnode + 8);
-        return result;
+        return (std.PairTreeBase2._Node**)((byte*)_Pnode + 8);
     }
 
     /// <summary>
@@ -1131,8 +968,7 @@ internal partial class Module1
 
     internal unsafe static std.PairTreeBase2._Node** PairTreeLmost(std.PairTree* b)
     {
-        std.PairTreeBase2._Node** result = PairNodeLeft(*(std.PairTreeBase2._Node**)((byte*)b + 20));
-        return result;
+        return PairNodeLeft(*(std.PairTreeBase2._Node**)((byte*)b + 20));
     }
 
     /// <summary>
@@ -1181,8 +1017,7 @@ internal partial class Module1
         {
             _Pnode = *PairNodeRight(_Pnode);
         }
-        std.PairTreeBase2._Node* result = _Pnode;
-        return result;
+        return _Pnode;
     }
 
     /// <summary>
@@ -1194,7 +1029,6 @@ internal partial class Module1
         {
             _Pnode = *PairNodeLeft(_Pnode);
         }
-        std.PairTreeBase2._Node* result = _Pnode;
-        return result;
+        return _Pnode;
     }
 }
