@@ -8,8 +8,7 @@ internal partial class Module1
     /// </summary>
     internal static int SendMessage(IntPtr hWnd, uint Msg, uint wParam, int lParam)
     {
-        int result = SendMessageW(hWnd, Msg, wParam, lParam);
-        return result;
+        return SendMessageW(hWnd, Msg, wParam, lParam);
     }
 
     /// <summary>

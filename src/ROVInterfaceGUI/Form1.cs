@@ -728,7 +728,7 @@ namespace ROVInterfaceGUI
         /// Runs once per second from timer1 (Interval 1000 ms). Only the heading is refreshed, and
         /// only while connected.
         /// </summary>
-        private unsafe void UpdateData()
+        private void UpdateData()
         {
             if (rov != null)
             {
@@ -742,7 +742,7 @@ namespace ROVInterfaceGUI
         /// the released interface. The menu always ends up reading "Connect", even if nothing was
         /// connected.
         /// </summary>
-        private unsafe void DisconnectRov()
+        private void DisconnectRov()
         {
             if (rov != null)
             {
@@ -795,20 +795,13 @@ namespace ROVInterfaceGUI
         private unsafe void BTN_TakeSnap_Click(object sender, EventArgs e)
         {
             string fileName = null;
-            int saveResult;
-            int grabResult;
-            IntPtr ptr;
             // Each capture message first checks that the capture window still exists. When it does
-            // not, the step is skipped and its result is recorded as 0.
+            // not, the step is skipped.
             if (IsWindow(this.hwndcap) != 0)
             {
                 // Grabs one frame into the capture buffer (WM_CAP_GRAB_FRAME_NOYIELD), which stops
                 // live preview until it is turned back on at the end of this handler.
-                grabResult = (int)SendMessage(this.hwndcap, 0x43c, 0, 0);
-            }
-            else
-            {
-                grabResult = 0;
+                SendMessage(this.hwndcap, 0x43c, 0, 0);
             }
             // The file name comes from a shared counter. For example, if Module1.SnapshotNumber is 3,
             // the file is "Snapshot3.bmp" and the counter becomes 4, so each click writes a new file.
@@ -821,19 +814,15 @@ namespace ROVInterfaceGUI
             {
                 // SendMessage is bound to SendMessageW, so the path must be a UTF-16 string in
                 // unmanaged memory.
-                ptr = Marshal.StringToHGlobalUni(fileName);
+                IntPtr ptr = Marshal.StringToHGlobalUni(fileName);
                 // WM_CAP_FILE_SAVEDIBW writes the grabbed frame to the given path as a bitmap.
-                saveResult = (int) SendMessage(this.hwndcap, 0x47d, 0, (nint) ptr);
+                SendMessage(this.hwndcap, 0x47d, 0, ptr);
                 Marshal.FreeHGlobal(ptr);
-            }
-            else
-            {
-                saveResult = 0;
             }
             // Turns preview back on (WM_CAP_SET_PREVIEW with 1), because the grab froze it.
             if (IsWindow(this.hwndcap) != 0)
             {
-                int previewResult = (int)SendMessage(this.hwndcap, 0x432, 1, 0);
+                SendMessage(this.hwndcap, 0x432, 1, 0);
             }
         }
 
@@ -842,25 +831,25 @@ namespace ROVInterfaceGUI
         /// slider range 0..100 is passed unchanged as the motor value. The Voltage, Internal Temp
         /// and Water Temp labels echo these slider values.
         /// </summary>
-        private unsafe void TB_UpDown_ValueChanged(object sender, EventArgs e)
+        private void TB_UpDown_ValueChanged(object sender, EventArgs e)
         {
             rov?.SetMotor(2, (short) this.TB_UpDown.Value);
             this.LBL_Voltage_Data.Text = Convert.ToString(this.TB_UpDown.Value);
         }
 
-        private unsafe void TB_LeftRight_ValueChanged(object sender, EventArgs e)
+        private void TB_LeftRight_ValueChanged(object sender, EventArgs e)
         {
             rov?.SetMotor(1, (short) this.TB_LeftRight.Value);
             this.LBL_InternalTmp_Data.Text = Convert.ToString(this.TB_LeftRight.Value);
         }
 
-        private unsafe void TB_ForwardReverse_ValueChanged(object sender, EventArgs e)
+        private void TB_ForwardReverse_ValueChanged(object sender, EventArgs e)
         {
             rov?.SetMotor(0, (short) this.TB_ForwardReverse.Value);
             this.LBL_WaterTmp_Data.Text = Convert.ToString(this.TB_ForwardReverse.Value);
         }
 
-        private unsafe void BTN_LightToggle_Click(object sender, EventArgs e)
+        private void BTN_LightToggle_Click(object sender, EventArgs e)
         {
             ResourceManager manager = new ResourceManager("ROVInterfaceGUI.Resources", System.Reflection.Assembly.GetExecutingAssembly());
             // The button caption doubles as the light state, so the caption texts here must match
@@ -891,7 +880,7 @@ namespace ROVInterfaceGUI
         /// Setting each slider to 0 raises its ValueChanged handler, so this sends motor value 0 on
         /// channels 0, 1 and 2 before the ping.
         /// </summary>
-        private unsafe void BTN_StopROV_Click(object sender, EventArgs e)
+        private void BTN_StopROV_Click(object sender, EventArgs e)
         {
             this.TB_ForwardReverse.Value = 0;
             this.TB_LeftRight.Value = 0;
@@ -906,23 +895,13 @@ namespace ROVInterfaceGUI
         private unsafe void optionsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             settingsWindow.ShowDialog();
-            int previewResult;
-            int driverResult;
             if (IsWindow(this.hwndcap) != 0)
             {
-                driverResult = (int)SendMessage(this.hwndcap, 0x40a, (uint) settingsWindow.GetCaptureDriverIndex(), 0);
-            }
-            else
-            {
-                driverResult = 0;
+                SendMessage(this.hwndcap, 0x40a, (uint) settingsWindow.GetCaptureDriverIndex(), 0);
             }
             if (IsWindow(this.hwndcap) != 0)
             {
-                previewResult = (int)SendMessage(this.hwndcap, 0x432, 1, 0);
-            }
-            else
-            {
-                previewResult = 0;
+                SendMessage(this.hwndcap, 0x432, 1, 0);
             }
         }
 
@@ -935,7 +914,7 @@ namespace ROVInterfaceGUI
         /// One menu item toggles the link: it disconnects when an interface exists and connects
         /// otherwise.
         /// </summary>
-        private unsafe void reconnectToolStripMenuItem_Click(object sender, EventArgs e)
+        private void reconnectToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (rov != null)
             {
@@ -947,7 +926,7 @@ namespace ROVInterfaceGUI
             }
         }
 
-        private unsafe void pingToolStripMenuItem_Click(object sender, EventArgs e)
+        private void pingToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (rov != null)
             {
@@ -958,7 +937,7 @@ namespace ROVInterfaceGUI
         /// <summary>
         /// Runs on timer2 to poll DirectInput devices.
         /// </summary>
-        private unsafe void updateInput(object sender, EventArgs e)
+        private void updateInput(object sender, EventArgs e)
         {
             input.Update();
         }
