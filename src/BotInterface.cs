@@ -113,12 +113,12 @@ public class BotInterface
 
         public sbyte getInput()
         {
-            sbyte type = 0;
+            sbyte deviceId = 0;
             if (m_device != null)
             {
-                type = m_device.getDeviceId();
+                deviceId = m_device.getDeviceId();
             }
-            return type;
+            return deviceId;
         }
 
         public sbyte outputDinA(int actionSignature)
@@ -196,9 +196,9 @@ public class BotPacket
     /// Packets built with data are marked dynamic; the empty constructor leaves it false with null
     /// data.
     /// </summary>
-    public BotPacket(sbyte type, byte deviceId, sbyte offset, sbyte length, byte[] data)
+    public BotPacket(sbyte action, byte deviceId, sbyte offset, sbyte length, byte[] data)
     {
-        this.action = type;
+        this.action = action;
         this.deviceId = deviceId;
         this.offset = offset;
         this.length = length;

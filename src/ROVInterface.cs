@@ -21,25 +21,25 @@ public class ROVInterface : BotInterface
     /// </summary>
     protected override void interpret(BotPacket command)
     {
-        // 'P' and 'Q' pass 1, 'S' passes 2 and any other action passes 4 as the header's third
-        // argument.
-        int weight;
+        // 'P' and 'Q' send the header's first byte, 'S' its first two and any other action all
+        // four.
+        int headerLength;
         switch (command.action)
         {
             case (sbyte)'P':
             case (sbyte)'Q':
-                weight = 1;
+                headerLength = 1;
                 break;
             case (sbyte)'S':
-                weight = 2;
+                headerLength = 2;
                 break;
             default:
-                weight = 4;
+                headerLength = 4;
                 break;
         }
         // The header is always four bytes, with offset and length narrowed to one byte each.
         byte[] header = { (byte)command.action, command.deviceId, (byte)command.offset, (byte)command.length };
-        Module1.SendBytes(m_Settings, header, weight);
+        Module1.SendBytes(m_Settings, header, headerLength);
         // The payload must follow its header, so this send keeps its place after the header send.
         Module1.SendBytes(m_Settings, command.data, command.length);
         base.interpret(command);
