@@ -1,13 +1,8 @@
 using System;
-using System.Drawing.Drawing2D;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using System.Security;
 using System.Windows.Forms;
-using System.Xml.Schema;
-using std;
 using ROVInterfaceGUI;
-using System.Security.Permissions;
 
 internal partial class Module1
 {
